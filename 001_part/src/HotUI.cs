@@ -1,0 +1,112 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Displays the "find these items" counter and rebuilds the per-slot marker sprites when a hot
+/// screen starts.
+/// </summary>
+[Serializable]
+public class HotUI : MonoBehaviour
+{
+	public HotUI()
+	{
+	}
+
+	public new void Awake()
+	{
+		// Last instance to wake becomes the shared reference; only one HotUI is expected per
+		// scene.
+		HotUI.main = this;
+	}
+
+	/// <summary>
+	/// Clears every slot, then respawns its marker only when the current screen supplies a hot-slot
+	/// sprite.
+	/// </summary>
+	public new void init()
+	{
+		for (int num = 0; num < this.slot.get_length(); num++)
+		{
+			this.slot[num].item = null;
+			if (ScreenManager.currentScreen.hotSlotSprite)
+			{
+				if (this.slot[num].sprite)
+				{
+					// Immediate destroy so the old marker is gone before the new one is spawned in
+					// the same frame.
+					UnityEngine.Object.DestroyImmediate(this.slot[num].sprite);
+				}
+				this.slot[num].sprite = (UnityEngine.Object.Instantiate(ScreenManager.currentScreen.hotSlotSprite, this.slot[num].go.transform.position, this.slot[num].go.transform.rotation) as GameObject);
+				this.slot[num].sprite.transform.parent = base.gameObject.transform;
+				Vector3 localPosition = this.slot[num].sprite.transform.localPosition;
+				float num2;
+				// z of -2 keeps the marker in front of the slot background.
+				localPosition.z = num2 = -2f;
+				Vector3 localPosition2;
+				this.slot[num].sprite.transform.localPosition = localPosition2 = localPosition;
+				if (ScreenManager.currentScreenID == ScreenID.Kidroom)
+				{
+					// Kidroom markers are shifted 3 units left.
+					float num3 = this.slot[num].sprite.transform.localPosition.x - 3f;
+					Vector3 localPosition3 = this.slot[num].sprite.transform.localPosition;
+					float x;
+					localPosition3.x = x = num3;
+					Vector3 localPosition4;
+					this.slot[num].sprite.transform.localPosition = localPosition4 = localPosition3;
+				}
+			}
+		}
+		// Reads "name : found/total", e.g. 3 of 8 found gives "Name : 3/8"; needs GameScreen.hot
+		// to hold at least one element.
+		this.label.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loca.NameCodetoText((GameScreen.hot[0] as GameElement).geName), " : "), GameScreen.hotFound), "/"), GameScreen.hot.length);
+		this.label.topColor = Color.white;
+		this.label.botColor = Color.white;
+		// The font mesh must be rebuilt, or the new text and colors are not drawn.
+		this.label.UpdateMesh(((MeshFilter)this.label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
+		GUIManager.destroyAllItems(base.gameObject);
+	}
+
+	/// <summary>
+	/// Returns the first slot with no item; returns 0 when every slot is full, the same as when
+	/// slot 0 is free.
+	/// </summary>
+	public new int getEmptySlotID()
+	{
+		int result = default(int);
+		for (int num = 0; num < this.slot.get_length(); num++)
+		{
+			if (!this.slot[num].item)
+			{
+				result = num;
+				// Setting the index to the length ends the loop at the first match.
+				num = this.slot.get_length();
+			}
+		}
+		return result;
+	}
+
+	public new void updateHotLabel()
+	{
+		this.label.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loca.NameCodetoText((GameScreen.hot[0] as GameElement).geName), " : "), GameScreen.hotFound), "/"), GameScreen.hot.length);
+		this.label.topColor = Color.white;
+		this.label.botColor = Color.white;
+		this.label.UpdateMesh(((MeshFilter)this.label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
+	}
+
+	public new void Main()
+	{
+	}
+
+	public int totalItem;
+
+	public int foundItem;
+
+	[NonSerialized]
+	public static HotUI main;
+
+	public exSpriteFont label;
+
+	public xSlot[] slot;
+}

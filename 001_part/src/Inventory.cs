@@ -1,0 +1,472 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Base slot: the scene anchor object and the item shown in it.
+/// </summary>
+[Serializable]
+public class Slot
+{
+	public GameObject go;
+
+	public Item item;
+}
+
+/// <summary>
+/// Inventory bar slot with a number tab and the index of the inventory entry it shows.
+/// </summary>
+[Serializable]
+public class iSlot : Slot
+{
+	public GameObject tab;
+
+	public exSpriteFont label;
+
+	public int itemInventoryID;
+}
+
+/// <summary>
+/// Pairs a saved name with the prefab to spawn for it.
+/// </summary>
+[Serializable]
+public class ItemsList
+{
+	public string geName;
+
+	public Item item;
+}
+
+/// <summary>
+/// Scrollable inventory bar; a profile's list of names is mapped to prefabs through itemsList.
+/// </summary>
+[Serializable]
+public class Inventory : MonoBehaviour
+{
+	public Inventory()
+	{
+	}
+
+	static Inventory()
+	{
+	}
+
+	public new void Start()
+	{
+		Inventory.main = this;
+		this.loadInventory();
+		// Button positions are offset by half the screen, since Rect.Contains is checked against
+		// Input.mousePosition, which counts from the lower-left corner.
+		this.boundingRectButtonLeft.x = this.buttonLeft.transform.position.x + (float)(Screen.width / 2);
+		this.boundingRectButtonLeft.y = this.buttonLeft.transform.position.y + (float)(Screen.height / 2);
+		this.boundingRectButtonLeft.width = ((exSprite)this.buttonLeft.GetComponent(typeof(exSprite))).width;
+		this.boundingRectButtonLeft.height = ((exSprite)this.buttonLeft.GetComponent(typeof(exSprite))).height;
+		this.boundingRectButtonRight.x = this.buttonRight.transform.position.x + (float)(Screen.width / 2);
+		this.boundingRectButtonRight.y = this.buttonRight.transform.position.y + (float)(Screen.height / 2);
+		this.boundingRectButtonRight.width = ((exSprite)this.buttonRight.GetComponent(typeof(exSprite))).width;
+		this.boundingRectButtonRight.height = ((exSprite)this.buttonRight.GetComponent(typeof(exSprite))).height;
+		this.boundingRectBag = ((exPlane)((exSprite)GUIManager.main.Bag.GetComponent(typeof(exSprite)))).boundingRect;
+		this.boundingRectInventory = ((exPlane)((exSprite)GUIManager.main.inventory.GetComponent(typeof(exSprite)))).boundingRect;
+		// Only x is shifted for the inventory rect; y is used as given by the sprite.
+		this.boundingRectInventory.x = this.boundingRectInventory.x + (float)(Screen.width / 2);
+	}
+
+	public new void loadInventory()
+	{
+		// Always starts empty, so missing save data leaves an empty bar rather than stale items.
+		this.itemsInInventory = new UnityScript.Lang.Array();
+		if (Save.data == null)
+		{
+			Debug.LogError(RuntimeServices.op_Addition("No Save data at GameScreen ", ScreenManager.currentScreenID));
+		}
+		else if (RuntimeServices.EqualityOperator(Save.data.currentProfile, null) || Save.data.profiles == null)
+		{
+			Debug.LogError(RuntimeServices.op_Addition("No Profile at GameScreen ", ScreenManager.currentScreenID));
+		}
+		else
+		{
+			// Saved names with no match in itemsList are dropped silently; duplicates are each
+			// added.
+			for (int num = 0; num < Save.data.profiles[Save.data.currentProfile].inventory.get_length(); num++)
+			{
+				for (int num2 = 0; num2 < this.itemsList.get_length(); num2++)
+				{
+					if (Save.data.profiles[Save.data.currentProfile].inventory[num] == this.itemsList[num2].geName)
+					{
+						this.itemsInInventory.Push(this.itemsList[num2]);
+						num2 = this.itemsList.get_length();
+					}
+				}
+			}
+		}
+		// Last visible slot starts at the newest item, capped at the last slot index; -1 with an
+		// empty inventory.
+		this.itemIDInLastSlot = this.itemsInInventory.length - 1;
+		if (this.itemIDInLastSlot > this.slot.Length - 1)
+		{
+			this.itemIDInLastSlot = this.slot.Length - 1;
+		}
+		this.updateInventoryDisplay(false);
+	}
+
+	public new void saveInventory()
+	{
+		// Rewrites the whole list in current order, so load and save keep the same ordering.
+		Save.data.profiles[Save.data.currentProfile].inventory = new string[this.itemsInInventory.length];
+		for (int i = 0; i < this.itemsInInventory.length; i++)
+		{
+			Save.data.profiles[Save.data.currentProfile].inventory[i] = (this.itemsInInventory[i] as ItemsList).geName;
+		}
+	}
+
+	/// <summary>
+	/// Returns the first slot whose spawned item has the given object name, or -1.
+	/// </summary>
+	public new int getFragOrPlumeSlotID(string prefabName)
+	{
+		int result = -1;
+		for (int num = 0; num < this.slot.get_length(); num++)
+		{
+			if (this.slot[num].item != null && ((UnityEngine.Object)this.slot[num].item.gameObject).name == prefabName)
+			{
+				result = num;
+				break;
+			}
+		}
+		return result;
+	}
+
+	public new void Update()
+	{
+		if (!ScreenManager.currentScreen)
+		{
+			return;
+		}
+		if (ScreenManager.currentScreen.gameMode == GameMode.None)
+		{
+			return;
+		}
+		// Bar clicks are handled only in exploration or complete modes, or while the profile is
+		// not lit up.
+		if (ScreenManager.currentScreen.gameMode == GameMode.Exploration || ScreenManager.currentScreen.gameMode == GameMode.Complete || !Save.data.profiles[Save.data.currentProfile].isLightUp)
+		{
+			if (Input.GetMouseButtonUp(0))
+			{
+				bool flag = false;
+				// The flag makes one click trigger at most one action: left button, then right,
+				// then dropping a held item.
+				if (Inventory.buttonsActive && this.buttonLeft.activeSelf)
+				{
+					if (this.boundingRectButtonLeft.Contains(Input.mousePosition))
+					{
+						InputDetection.instance.Rest();
+						this.moveInventoryToLeft();
+						flag = true;
+					}
+				}
+				if (!flag)
+				{
+					if (Inventory.buttonsActive && this.buttonRight.activeSelf)
+					{
+						if (this.boundingRectButtonRight.Contains(Input.mousePosition))
+						{
+							this.moveInventoryToRight();
+							InputDetection.instance.Rest();
+							flag = true;
+						}
+					}
+				}
+				if (!flag)
+				{
+					if (Item.inHand)
+					{
+						if (GUIManager.main.inventory.activeSelf)
+						{
+							if (this.boundingRectInventory.Contains(Input.mousePosition))
+							{
+								Item.inHand.backToInventory();
+								InputDetection.instance.Rest();
+								flag = true;
+							}
+						}
+					}
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Appends the matching entry at the end and returns its index, or -1 if the prefab is not
+	/// listed; the bar then scrolls so the new item sits in the last slot.
+	/// </summary>
+	public new int addItem(Item item)
+	{
+		int num = -1;
+		for (int num2 = 0; num2 < this.itemsList.get_length(); num2++)
+		{
+			if (item.prefab == this.itemsList[num2].item)
+			{
+				num = this.itemsInInventory.length;
+				this.itemsInInventory.Push(this.itemsList[num2]);
+				num2 = this.itemsList.get_length();
+			}
+		}
+		if (num == -1)
+		{
+			Debug.LogError(RuntimeServices.op_Addition(RuntimeServices.op_Addition("addItem. Item ", item.prefab.name), " is not in the items list of the Inventory. Check in the inspector!"));
+		}
+		else
+		{
+			this.itemIDInLastSlot = num;
+		}
+		// When the item is not already in a slot, its target slot is left empty, leaving space for
+		// the item arriving there.
+		this.updateInventoryDisplay(!item.inSlot);
+		// Saved only once the screen is loaded, so items added while a screen sets up do not
+		// overwrite the profile.
+		if (ScreenManager.currentScreenLoaded)
+		{
+			this.saveInventory();
+		}
+		return num;
+	}
+
+	public new void removeItem(Item item)
+	{
+		bool flag = false;
+		// Removes only the first entry with this prefab.
+		for (int num = 0; num < this.itemsInInventory.length; num++)
+		{
+			if (item.prefab == (this.itemsInInventory[num] as ItemsList).item)
+			{
+				((System.Collections.CollectionBase)this.itemsInInventory).RemoveAt(num);
+				num = this.itemsInInventory.length;
+				flag = true;
+			}
+		}
+		if (!flag)
+		{
+			Debug.LogError(RuntimeServices.op_Addition(RuntimeServices.op_Addition("removeItem. Item ", item.gameObject.name), " is not in the items of the player's Inventory!"));
+		}
+		else
+		{
+			// After removal the view snaps back to the newest item.
+			this.itemIDInLastSlot = this.itemsInInventory.length - 1;
+			this.updateInventoryDisplay(false);
+		}
+		if (ScreenManager.currentScreenLoaded)
+		{
+			this.saveInventory();
+		}
+	}
+
+	public new void moveToInventoryID(int id)
+	{
+	}
+
+	public new void moveInventoryToLeft()
+	{
+		// Scrolling wraps: left from index 0 goes to the last item, right from the last goes to 0.
+		this.itemIDInLastSlot--;
+		if (this.itemIDInLastSlot < 0)
+		{
+			this.itemIDInLastSlot = this.itemsInInventory.length - 1;
+		}
+		this.updateInventoryDisplay(false);
+	}
+
+	public new void moveInventoryToRight()
+	{
+		this.itemIDInLastSlot++;
+		if (this.itemIDInLastSlot >= this.itemsInInventory.length)
+		{
+			this.itemIDInLastSlot = 0;
+		}
+		this.updateInventoryDisplay(false);
+	}
+
+	/// <summary>
+	/// Rebuilds every slot from scratch; item objects previously spawned in slots are destroyed
+	/// first.
+	/// </summary>
+	public new void updateInventoryDisplay(bool keepLastEmpty)
+	{
+		for (int num = 0; num < this.slot.get_length(); num++)
+		{
+			this.slot[num].item = null;
+			this.slot[num].itemInventoryID = -1;
+			this.slot[num].tab.SetActive(false);
+			this.slot[num].label.text = string.Empty;
+			this.slot[num].label.UpdateMesh(((MeshFilter)this.slot[num].label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
+		}
+		Item[] array = null;
+		array = GUIManager.main.inventoryItems.GetComponentsInChildren<Item>();
+		foreach (Item item in array)
+		{
+			if (item.inSlot)
+			{
+				UnityEngine.Object.Destroy(item.gameObject);
+			}
+		}
+		this.buttonLeft.SetActive(false);
+		this.buttonRight.SetActive(false);
+		// Fits: items fill slots from 0 in order and no scroll buttons show.
+		if (this.itemsInInventory.length <= this.slot.get_length())
+		{
+			for (int num = 0; num < this.itemsInInventory.length; num++)
+			{
+				if (!keepLastEmpty || num != this.itemIDInLastSlot)
+				{
+					this.slot[num].item = (UnityEngine.Object.Instantiate((this.itemsInInventory[num] as ItemsList).item) as Item);
+					this.slot[num].item.gameObject.transform.parent = GUIManager.main.inventoryItems.gameObject.transform;
+					this.slot[num].item.gameObject.transform.position = this.slot[num].go.transform.position;
+					this.slot[num].item.prefab = (this.itemsInInventory[num] as ItemsList).item;
+					this.slot[num].item.inSlot = true;
+					this.slot[num].item.gameElement = new GameElement();
+					this.slot[num].item.gameElement.geName = (this.itemsInInventory[num] as ItemsList).geName;
+				}
+				this.slot[num].itemInventoryID = num;
+				this.slot[num].tab.SetActive(true);
+				this.slot[num].label.text = (num + 1).ToString();
+				this.slot[num].label.UpdateMesh(((MeshFilter)this.slot[num].label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
+			}
+		}
+		else
+		{
+			// Overflow: fill slots from the last one backwards, wrapping the index. With 7 items,
+			// 5 slots and last id 1, slots show 4,5,6,0,1 (labels 5,6,7,1,2).
+			int num = this.itemIDInLastSlot;
+			for (int num2 = this.slot.get_length() - 1; num2 >= 0; num2--)
+			{
+				if (!keepLastEmpty || num != this.itemIDInLastSlot)
+				{
+					this.slot[num2].item = (UnityEngine.Object.Instantiate((this.itemsInInventory[num] as ItemsList).item) as Item);
+					this.slot[num2].item.gameObject.transform.parent = GUIManager.main.inventoryItems.gameObject.transform;
+					this.slot[num2].item.gameObject.transform.position = this.slot[num2].go.transform.position;
+					this.slot[num2].item.prefab = (this.itemsInInventory[num] as ItemsList).item;
+					this.slot[num2].item.inSlot = true;
+					this.slot[num2].item.gameElement = new GameElement();
+					this.slot[num2].item.gameElement.geName = (this.itemsInInventory[num] as ItemsList).geName;
+				}
+				this.slot[num2].itemInventoryID = num;
+				this.slot[num2].tab.SetActive(true);
+				this.slot[num2].label.text = (num + 1).ToString();
+				this.slot[num2].label.UpdateMesh(((MeshFilter)this.slot[num2].label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
+				num--;
+				if (num < 0)
+				{
+					num = this.itemsInInventory.length - 1;
+				}
+			}
+			this.buttonLeft.SetActive(true);
+			this.buttonRight.SetActive(true);
+			// First overflow opens the scroll tutorial once; -1 marks it as not yet shown.
+			if (Save.data.profiles[Save.data.currentProfile].tutoIndex[6] == -1)
+			{
+				Save.data.profiles[Save.data.currentProfile].openTuto[6] = true;
+				Save.data.profiles[Save.data.currentProfile].tutoIndex[6] = 63;
+				Save.data.profiles[Save.data.currentProfile].isBigTuto[6] = true;
+			}
+			Inventory.buttonsActive = true;
+		}
+	}
+
+	/// <summary>
+	/// Returns the first empty entry, or 0 when none is found.
+	/// </summary>
+	public new int getEmptyInventoryID()
+	{
+		int result = default(int);
+		for (int num = 0; num < this.itemsInInventory.length; num++)
+		{
+			if (!RuntimeServices.ToBool(this.itemsInInventory[num]))
+			{
+				result = num;
+				num = this.itemsInInventory.length;
+			}
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Index of the last filled slot: count-1 when it fits, else the final slot; -1 when empty.
+	/// </summary>
+	public new int getLastSlotID()
+	{
+		int result = -1;
+		if (this.itemsInInventory.length <= this.slot.get_length())
+		{
+			result = this.itemsInInventory.length - 1;
+		}
+		else
+		{
+			result = this.slot.get_length() - 1;
+		}
+		return result;
+	}
+
+	public new int getSlotID(Item item)
+	{
+		int num = -1;
+		for (int num2 = 0; num2 < this.slot.get_length(); num2++)
+		{
+			// Slots fill from 0 when the bar fits, so the first empty slot ends the search.
+			if (this.slot[num2].item == null)
+			{
+				break;
+			}
+			if (((UnityEngine.Object)this.slot[num2].item.gameObject).name == ((UnityEngine.Object)item.gameObject).name)
+			{
+				num = num2;
+				num2 = this.slot.get_length();
+			}
+		}
+		// Not shown: fall back to the last filled slot.
+		if (num == -1)
+		{
+			if (this.itemsInInventory.length < this.slot.get_length())
+			{
+				num = this.itemsInInventory.length - 1;
+			}
+			else
+			{
+				num = this.slot.get_length() - 1;
+			}
+		}
+		return num;
+	}
+
+	public new void Main()
+	{
+	}
+
+	public GameObject buttonLeft;
+
+	public GameObject buttonRight;
+
+	public iSlot[] slot;
+
+	public UnityScript.Lang.Array itemsInInventory;
+
+	public ItemsList[] itemsList;
+
+	[NonSerialized]
+	public static Inventory main;
+
+	private Slot emptySlot;
+
+	private int itemIDInLastSlot;
+
+	private Rect boundingRectButtonLeft;
+
+	private Rect boundingRectButtonRight;
+
+	private Rect boundingRectBag;
+
+	private Rect boundingRectInventory;
+
+	[NonSerialized]
+	public static bool buttonsActive;
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+[System.Serializable]
+public class NavBox : MonoBehaviour
+{
+	public GameScreen destination;
+
+	/// <summary>
+	/// Runs when the component is constructed and only logs, so a NavBox without a BoxCollider
+	/// still works.
+	/// </summary>
+	public NavBox()
+	{
+		if(!GetComponent("BoxCollider"))
+			Debug.Log("The NavBox " + gameObject.name + " requires a Box Collider");
+	}
+
+	// Use this for initialization
+	public new void Start ()
+	{
+	
+	}
+	
+	// Update is called once per frame
+	public new void Update ()
+	{
+
+	}
+}

@@ -1,0 +1,133 @@
+using System;
+#if UNITY_ANDROID
+using UnityEngine;
+
+/// <summary>
+/// MChartboostAnd : IChartboost
+/// </summary>
+public class MChartboostAnd : IChartboost
+{
+    //singleton
+    static private MChartboostAnd instance = null;
+    private int CacheCount_Its;
+    private int tryTime_Its;
+    private int CacheCount_Mas;
+    private int tryTime_Mas;
+    private MChartboostAnd()
+    { }
+    static public MChartboostAnd GetInstance()
+    {
+        if (instance == null) { instance = new MChartboostAnd(); }
+        return instance;
+    }
+
+    public override bool Init()
+    {
+        //API
+        ChartBoostAppID = Config.IsUseForRelease ? Config.ChartboostAppID_ReleaseAND : Config.ChartboostAppID_TestAND;
+        ChartBoostAppSignature = Config.IsUseForRelease ? Config.ChartboostAppSignature_ReleaseAND : Config.ChartboostAppSignature_TestAND;
+
+        //chartboost API initial
+        ChartBoostAndroid.init(ChartBoostAppID, ChartBoostAppSignature);
+
+        ChartBoostAndroid.onStart();
+
+        return (ChartBoostAppID != string.Empty && ChartBoostAppSignature != string.Empty);
+    }
+
+    private void CachedInterstitial(string location)
+    {
+        if (CacheCount_Its < tryTime_Its)
+        {
+            CacheCount_Its++;
+        }
+        else
+        {
+            ChartBoostAndroidManager.didFailToLoadInterstitialEvent -= CachedInterstitial;
+        }
+
+        ChartBoostAndroid.cacheInterstitial(location);
+    }
+
+    private void ShowInterstitial(string location)
+    {
+        ChartBoostAndroid.showInterstitial(location);
+
+        ChartBoostAndroidManager.didCacheInterstitialEvent -= ShowInterstitial;
+        ChartBoostAndroidManager.didFailToLoadInterstitialEvent -= CachedInterstitial;
+    }
+
+    public override void DisplayInterstitia(string location)
+    {
+        CacheCount_Its = 0;
+        tryTime_Its = Config.TryTimeInAd;
+
+        CachedInterstitial(location);
+        ChartBoostAndroidManager.didCacheInterstitialEvent += ShowInterstitial;
+        ChartBoostAndroidManager.didFailToLoadInterstitialEvent += CachedInterstitial;
+    }
+
+    private void CachedMoreApps()
+    {
+        if (CacheCount_Mas < tryTime_Mas)
+        {
+            CacheCount_Mas++;
+        }
+        else
+        {
+            ChartBoostAndroidManager.didFailToLoadMoreAppsEvent -= CachedMoreApps;
+        }
+
+        ChartBoostAndroid.cacheMoreApps();
+    }
+
+    private void ShowMoreApps()
+    {
+        ChartBoostAndroid.showMoreApps();
+
+        ChartBoostAndroidManager.didCacheMoreAppsEvent -= ShowMoreApps;
+        ChartBoostAndroidManager.didFailToLoadMoreAppsEvent -= CachedMoreApps;
+    }
+
+    public override void DisplayMoreApps()
+    {
+        CacheCount_Mas = 0;
+        tryTime_Mas = Config.TryTimeInAd;
+
+        CachedMoreApps();
+        ChartBoostAndroidManager.didCacheMoreAppsEvent += ShowMoreApps;
+        ChartBoostAndroidManager.didFailToLoadMoreAppsEvent += CachedMoreApps;       
+    }
+
+    public override void didCacheInterstitial(Action<string> delegateItem)
+    {
+        ChartBoostAndroidManager.didCacheInterstitialEvent += delegateItem;
+    }
+
+    public override void didFailToLoadInterstitial(Action<string> delegateItem)
+    {
+        ChartBoostAndroidManager.didFailToLoadInterstitialEvent += delegateItem;
+    }
+
+    public override void didFinishInterstitial(Action<string> delegateItem)
+    {
+        ChartBoostAndroidManager.didFinishInterstitialEvent += delegateItem;
+    }
+
+    public override void didCacheMoreApps(Action delegateItem)
+    {
+        ChartBoostAndroidManager.didCacheMoreAppsEvent += delegateItem;
+    }
+
+    public override void didFailToLoadMoreApps(Action delegateItem)
+    {
+        ChartBoostAndroidManager.didFailToLoadMoreAppsEvent += delegateItem;
+    }
+
+    public override void didFinishMoreApps(Action<string> delegateItem)
+    {
+        ChartBoostAndroidManager.didFinishMoreAppsEvent += delegateItem;
+    }
+
+}
+#endif
