@@ -44,6 +44,14 @@ public class GameElement : MonoBehaviour {
 	[System.NonSerialized]
 	public static int showTopTextType = 0;
 	
+	// Values of showTopTextType: the text block shown by showTopText.
+	public enum showType { Nothing, NotShow, WrongItemType }
+	
+	public exSprite geSprite
+	{
+		get{ return GetComponent<exSprite>(); }
+	}
+	
 	private bool initialized = false;
 	
 	
@@ -473,5 +481,12 @@ public class GameElement : MonoBehaviour {
 			return true;
 		
 		return false;
+	}	
+	public virtual void Update()
+	{
+	}
+	
+	public virtual void Main()
+	{
 	}
 }

@@ -530,4 +530,33 @@ public class GameScreen : MonoBehaviour
 	public virtual void Main()
 	{
 	}
+
+	public virtual void Update()
+	{
+	}
+
+	// Screen functions that element states reach by name (GameElement.callFunction); the screens
+	// that have them override these.
+	public virtual IEnumerator openMainGate()
+	{
+		yield break;
+	}
+
+	public virtual IEnumerator playMovieFinished()
+	{
+		yield break;
+	}
+
+	public virtual void use_MainGate_Key()
+	{
+	}
+
+	public virtual void activate_MainGate_Key()
+	{
+	}
+
+	public virtual IEnumerator YieldWords()
+	{
+		yield break;
+	}
 }

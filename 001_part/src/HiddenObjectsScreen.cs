@@ -19,7 +19,7 @@ public class HiddenObjectsScreen : GameScreen
 		base.Start();
 	}
 
-	public virtual void Update()
+	public override void Update()
 	{
 	}
 

@@ -102,7 +102,7 @@ public class InsideHut : GameScreen
 		if (mouseOver) {			
 			if(ge == page)
 			{
-				if(gameMode == GameMode.Exploration && page.currentState != GameElementStateID.CanTake  && page.currentState != GameElementStateID.CanTake)
+				if(gameMode == GameMode.Exploration && page.currentState != GameElementStateID.CanTake  && page.currentState != GameElementStateID.Taken)
 					page.currentState = GameElementStateID.CanTake;
 			if(Item.inHand == null && HUDTool.ToolInHand == null && page.currentState == GameElementStateID.CanTake && Carnet.pageStatus[page.geName] == false )
 			{

@@ -176,7 +176,7 @@ public class Livingroom : GameScreen
                         }
                         else if (ge == page)
                         {
-                                 if(gameMode == GameMode.Exploration && page.currentState != GameElementStateID.CanTake && page.currentState != GameElementStateID.CanTake)
+                                 if(gameMode == GameMode.Exploration && page.currentState != GameElementStateID.CanTake && page.currentState != GameElementStateID.Taken)
                                  {
                                         page.currentState = GameElementStateID.CanTake;
                                  }

@@ -127,7 +127,7 @@ public class Pavilion: GameScreen
 			if (ge == page)
 			{
 					//ﾓｰﾄﾞがgameMode.Exploration、取得系ページ状態gameElement.currentState.CanTakeではない時
-					if(gameMode == GameMode.Exploration && page.currentState!=GameElementStateID.CanTake && page.currentState!=GameElementStateID.CanTake)
+					if(gameMode == GameMode.Exploration && page.currentState!=GameElementStateID.CanTake && page.currentState!=GameElementStateID.Taken)
 					{	//ｴﾚﾒﾝﾄのｽﾃｰﾀｽgameElement.currentState.CanTakeを代入
 						page.currentState = GameElementStateID.CanTake;
 					}

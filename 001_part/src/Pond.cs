@@ -270,7 +270,7 @@ public class Pond : GameScreen {
 			// item or tool in hand.
 			if (page == ge) {
 				if (gameMode == GameMode.Exploration) {
-					if(page.currentState != GameElementStateID.CanTake && page.currentState != GameElementStateID.CanTake)
+					if(page.currentState != GameElementStateID.CanTake && page.currentState != GameElementStateID.Taken)
 					{
 						page.currentState = GameElementStateID.CanTake;		
 					}

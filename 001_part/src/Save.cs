@@ -190,7 +190,7 @@ public class Save : MonoBehaviour {
 		else if(lanTemp == "Italian")
 			data.lan = "it";
 		else if(lanTemp == "Spanish")
-			data.lan = "sp";
+			data.lan = "es";
 
 		data.indexWindowed = 0;
 		data.resolution = 0;

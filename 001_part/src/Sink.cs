@@ -47,8 +47,8 @@ public class Sink : GameScreen {
 			if(ge == page){
 				if(gameMode == GameMode.Exploration)
 				{
-					// The page is moved into CanTake unless it is already in CanTake or NotTaken.
-					if(page.currentState != GameElementStateID.CanTake && page.currentState != GameElementStateID.NotTaken)
+					// The page is moved into CanTake unless it is already in CanTake or Taken.
+					if(page.currentState != GameElementStateID.CanTake && page.currentState != GameElementStateID.Taken)
 					page.currentState = GameElementStateID.CanTake;
 				}
 					

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds the game's one message loader, kept across scenes.
+/// </summary>
+public static class LocCtrl
+{
+	private static LocalizationDBLoader loader;
+
+	public static LocalizationDBLoader i
+	{
+		get
+		{
+			if (!loader)
+			{
+				GameObject go = new GameObject("LocCtrl");
+				Object.DontDestroyOnLoad(go);
+				loader = (LocalizationDBLoader)go.AddComponent(typeof(LocalizationDBLoader));
+			}
+			return loader;
+		}
+	}
+}
