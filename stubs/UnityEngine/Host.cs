@@ -333,6 +333,12 @@ namespace UnityEngine
 
 		public static void KeyUp(KeyCode key) { Input.keysUp.Add(key); }
 
+		/// <summary>The components of the given type on active objects, in the order the objects were made.</summary>
+		public static T[] Active<T>() where T : Component
+		{
+			return Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).Where(c => !c.destroyed).ToArray();
+		}
+
 		/// <summary>Where an object stands on the screen, through the camera that sees its layer.</summary>
 		public static Vector3 ScreenPoint(GameObject go, Camera camera)
 		{

@@ -101,8 +101,10 @@ namespace UnityEngine
 		{
 			foreach (RequireComponent r in componentType.GetCustomAttributes(typeof(RequireComponent), true))
 				if (GetComponent(r.m_Type) == null) AddComponent(r.m_Type);
-			Component c = (Component)Activator.CreateInstance(componentType, true);
+			// The engine makes the component on its object before its constructor runs.
+			Component c = (Component)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(componentType);
 			Attach(c);
+			componentType.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)?.Invoke(c, null);
 			Host.Added(c);
 			return c;
 		}
@@ -215,6 +217,7 @@ namespace UnityEngine
 				parentTransform = value;
 				value?.children.Add(this);
 				position = world;
+				if (value != null && value.go.isAsset) Host.Asset(go);
 				if (was != go.activeInHierarchy) Host.ActiveChanged(go, !was);
 			}
 		}

@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using static Build;
+
+/// <summary>
+/// The screens, each loaded additively into the shell, built from their classes' fields: elements
+/// named as the scripts find them, nav boxes to the screens their names give, the hot and
+/// hidden-object lists, and the puzzles' items and scripted states.
+/// </summary>
+public static class Rooms
+{
+	// Screens with a hot phase and with a hidden-object phase; the hidden objects' key prefix.
+	static readonly Dictionary<ScreenID, string> hiddenKeys = new Dictionary<ScreenID, string>
+	{
+		{ ScreenID.Attic, "ATTHIDDEN_" }, { ScreenID.Boothstand, "IKHIDDEN_" }, { ScreenID.Bottom, "BPONDHIDDEN_" },
+		{ ScreenID.Cellar, "CAVEHIDDEN_" }, { ScreenID.Dresser, "DRHIDDEN_" }, { ScreenID.ElectricMeter, "EMHIDDEN_" },
+		{ ScreenID.Entrance, "ITHIDDEN_" }, { ScreenID.Flowers, "FPHIDDEN_" }, { ScreenID.Garden, "KGHIDDEN_" },
+		{ ScreenID.GardeningHouse, "SHEDHIDDEN_" }, { ScreenID.GlassRoof, "IGHIDDEN_" }, { ScreenID.GreenHouse, "OGHIDDEN_" },
+		{ ScreenID.InsideHut, "ISHEDHIDDEN_" }, { ScreenID.Kidroom, "NURSEHIDDEN_" }, { ScreenID.Kitchen, "KITCHHIDDEN_" },
+		{ ScreenID.Library, "BOOKHIDDEN_" }, { ScreenID.Livingroom, "BUFFHIDDEN_" }, { ScreenID.Mainroom, "BEDHIDDEN_" },
+		{ ScreenID.Patio, "TERHIDDEN_" }, { ScreenID.Pavilion, "OKHIDDEN_" }, { ScreenID.Playground, "PGHIDDEN_" },
+		{ ScreenID.Pond, "PONDHIDDEN_" }, { ScreenID.Sandbox, "SBHIDDEN_" }, { ScreenID.Sink, "SINKHIDDEN_" },
+		{ ScreenID.Stairs, "STAIRHIDDEN_" }, { ScreenID.Statue, "SFHIDDEN_" }, { ScreenID.SwimmingPool, "SPHIDDEN_" },
+		{ ScreenID.Swing, "SWGHIDDEN_" }, { ScreenID.Table, "GTHIDDEN_" }, { ScreenID.Trapdoor, "TDHIDDEN_" },
+		{ ScreenID.Vestibule, "VESTHIDDEN_" }, { ScreenID.Wardrobe, "CSHIDDEN_" }, { ScreenID.Watering, "WSHIDDEN_" },
+		{ ScreenID.Well, "WELLHIDDEN_" }, { ScreenID.Wheelbarrow, "WHHIDDEN_" }, { ScreenID.Workbench, "WBHIDDEN_" },
+	};
+
+	// The journal page of each screen that has one.
+	public static readonly Dictionary<ScreenID, string> pages = new Dictionary<ScreenID, string>
+	{
+		{ ScreenID.MainGate, "GTDIARY_1" }, { ScreenID.Cellar, "WSDIARY_1" }, { ScreenID.Dresser, "DRDIARY_1" },
+		{ ScreenID.GlassRoof, "IGDIARY_1" }, { ScreenID.InsideHut, "ISHEDDIARY_1" }, { ScreenID.Kidroom, "NURSEDIARY_1" },
+		{ ScreenID.Sink, "SINKDIARY_1" }, { ScreenID.Wardrobe, "CSDIARY_1" }, { ScreenID.Entrance, "ITDIARY_1" },
+		{ ScreenID.Flowers, "FPDIARY_1" }, { ScreenID.Livingroom, "BOOKDIARY_1" }, { ScreenID.Mainroom, "BEDDIARY_1" },
+		{ ScreenID.Pavilion, "OKDIARY_1" }, { ScreenID.Pond, "PONDDIARY_1" }, { ScreenID.Vestibule, "VESTDIARY_1" },
+	};
+
+	// Object names the scripts look up by path, where they differ from the field name.
+	static readonly Dictionary<string, string> names = new Dictionary<string, string>
+	{
+		{ "MainGate.mailBox", "MailBox" }, { "MainGate.gateLock", "GateLock" }, { "MainGate.key", "Key" },
+		{ "Library.tv", "Library-tv" }, { "Workbench.Secateur", "Workbench-Secateur" }, { "Wardrobe.page", "Wardrobe-Page" },
+		{ "Pavilion.page", "Pavilion_page" }, { "Mainroom.feuille", "Mainroom-feuille" }, { "Mainroom.TiroirFerme", "Mainroom-TiroirFerme" },
+		{ "Livingroom.page", "Livingroom-page" }, { "Livingroom.HorlogeF", "Livingroom-Horloge" }, { "Kidroom.page", "Kidroom-journal" },
+		{ "InsideHut.page", "InsideHut-Page" }, { "Glassroof.page", "Glassroof-Page" }, { "GardeningHouse.porte_Cabane", "GardeningHouse-Porte Cabane" },
+		{ "Flowers.Roseaux", "Flowers-Roseaux" }, { "Flowers.page", "Flowers-Page" }, { "Entrance.porte", "Entrance-porte" },
+		{ "Entrance.page", "Entrance-page" }, { "ElectricMeter.computerOFF", "ElectricMeter-interrupteur" },
+	};
+
+	static readonly Dictionary<ScreenID, string> othersNames = new Dictionary<ScreenID, string>
+	{
+		{ ScreenID.MainGate, "Others" }, { ScreenID.Library, "library_Others" }, { ScreenID.Well, "Well_Others" },
+		{ ScreenID.Pavilion, "Pavilion_Others" }, { ScreenID.GreenHouse, "Greenhouse-Others" }, { ScreenID.GlassRoof, "Glassroof_Others" },
+		{ ScreenID.MainMap, "MainMap_Others" },
+	};
+
+	public static void Load(ScreenID id)
+	{
+		Type type = Type.GetType(id + ", Game");
+		if (type == null || !typeof(GameScreen).IsAssignableFrom(type))
+			type = id == ScreenID.GlassRoof ? typeof(Glassroof) : typeof(HiddenObjectsScreen);
+		Camera("Main Camera", true);
+		GameObject root = Go(id == ScreenID.MainGate ? "MainGate_Screen" : id + "_Screen");
+		GameScreen screen = (GameScreen)root.AddComponent(type);
+		screen.background = Go("Background", root);
+		Add<Girl>(Go("Girl", root, 0, 0, typeof(AudioSource))).girlPrefab = Shell.GirlPrefab();
+		screen.navigationNode = Go("Navigation", root);
+		string others;
+		screen.othersNode = Go(othersNames.TryGetValue(id, out others) ? others : id + "-Others", root);
+		string hidden;
+		screen.gameMode = GameMode.Exploration;
+		if (hiddenKeys.TryGetValue(id, out hidden))
+		{
+			bool hot = type.GetField("PlayHotSound") != null;
+			bool ho = type.GetField("PlayHocSound") != null || type == typeof(HiddenObjectsScreen);
+			if (ho)
+			{
+				screen.HiddenObjectsNode = Go(id + "-HiddenObjects", root);
+				for (int i = 0; i < 4; i++)
+					Element(hidden + (i % 3 + 1), screen.HiddenObjectsNode, -600 + 400 * i, 0, hidden + (i % 3 + 1));
+				screen.gameMode = GameMode.HiddenObjects;
+			}
+			if (hot)
+			{
+				screen.HotNode = Go(id + "-Hot", root);
+				for (int i = 0; i < 3; i++)
+					Element("Hot" + (i + 1), screen.HotNode, -600 + 400 * i, -300, hidden + "THEME");
+				screen.gameMode = GameMode.Hot;
+			}
+		}
+		if (id == ScreenID.MainMap)
+			screen.gameMode = GameMode.Map;
+		int others_ = 0, navs = 0;
+		for (Type t = type; t != typeof(GameScreen); t = t.BaseType)
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+			{
+				string name;
+				if (!names.TryGetValue(type.Name + "." + f.Name, out name))
+					name = f.Name.Trim();
+				if (f.FieldType == typeof(GameElement))
+				{
+					ScreenID target;
+					if (Target(f.Name, out target))
+					{
+						GameElement nav = Element("NavBox_" + target, screen.navigationNode, -800 + 400 * (navs % 5), 600 - 200 * (navs++ / 5), null, true);
+						Add<GameNavigation>(nav.gameObject).targetScreen = target;
+						f.SetValue(screen, nav);
+					}
+					else
+						f.SetValue(screen, Element(name, screen.othersNode, -800 + 300 * (others_ % 6), 300 - 250 * (others_++ / 6), null));
+				}
+				else if (f.FieldType == typeof(GameObject))
+					f.SetValue(screen, Go(name, screen.othersNode, 0, 0, typeof(exSprite)));
+				else if (f.FieldType == typeof(exSprite))
+					f.SetValue(screen, Go(name, screen.othersNode, 0, 0, typeof(exSprite)).GetComponent<exSprite>());
+				else if (f.FieldType == typeof(AudioClip))
+					f.SetValue(screen, new AudioClip { name = f.Name });
+			}
+		string page;
+		if (pages.TryGetValue(id, out page))
+			Page(screen, type, page);
+		if (id == ScreenID.MainGate)
+			MainGate((MainGate)screen);
+	}
+
+	/// <summary>A nav box's target: the screen its field is named after.</summary>
+	static bool Target(string field, out ScreenID target)
+	{
+		string name = field.Replace("navBox", "").Replace("NavBox", "").Replace("nav", "").Replace("_", "");
+		foreach (ScreenID id in Enum.GetValues(typeof(ScreenID)))
+			if (string.Equals(id.ToString(), name, StringComparison.OrdinalIgnoreCase))
+			{
+				target = id;
+				return true;
+			}
+		target = ScreenID.MainMap;
+		return false;
+	}
+
+	/// <summary>
+	/// An element with its twelve states, one a GameElementStateID, touched through its mask (a nav
+	/// box through its own box).
+	/// </summary>
+	public static GameElement Element(string name, GameObject parent, float x, float y, string geName, bool nav = false)
+	{
+		GameObject go = Go(name, parent, x, y, typeof(AudioSource), typeof(GameElement));
+		if (nav)
+			Box(go, 120, 120);
+		else
+		{
+			GameObject mask = Go("Mask", go, 0, 0, typeof(MeshRenderer));
+			mask.tag = "Mask";
+			mask.GetComponent<MeshRenderer>().material.mainTexture = new Texture2D { name = name + "Mask" };
+			Box(mask, 120, 120);
+		}
+		GameElement ge = go.GetComponent<GameElement>();
+		ge.geName = geName ?? name;
+		ge.state = new GameElementState[12];
+		for (int i = 0; i < ge.state.Length; i++)
+			ge.state[i] = new GameElementState { sprite = new SpriteDef(), topTextOnSelect = new string[0] };
+		return ge;
+	}
+
+	/// <summary>The screen's journal page and the copy of it that flies to the journal.</summary>
+	static void Page(GameScreen screen, Type type, string geName)
+	{
+		foreach (string field in new[] { "page", "feuille" })
+		{
+			FieldInfo f = type.GetField(field);
+			if (f != null)
+				((GameElement)f.GetValue(screen)).geName = geName;
+		}
+		foreach (string field in new[] { "goPage", "goPage_2" })
+		{
+			FieldInfo f = type.GetField(field);
+			if (f == null)
+				continue;
+			GameObject go = (GameObject)f.GetValue(screen);
+			Add<Item>(go);
+			go.SetActive(false);
+		}
+	}
+
+	static void Scripted(GameElement ge, GameElementStateID state, string function)
+	{
+		ge.state[(int)state].scriptOnChange = "GEBehaviour";
+		ge.state[(int)state].functionOnStartScript = function;
+	}
+
+	/// <summary>The mailbox holds the page; taking the page frees the key; the key opens the gate.</summary>
+	static void MainGate(MainGate gate)
+	{
+		gate.mailBox.CurrentState = GameElementStateID.CanTake;
+		foreach (GameElement tip in new[] { gate.tips_MailBox, gate.tips_Lock, gate.tips_Key })
+			UnityEngine.Object.DestroyImmediate(tip.gameObject);
+		gate.tips_MailBox = gate.mailBox;
+		gate.tips_Lock = gate.gateLock;
+		gate.tips_Key = gate.key;
+		Scripted(gate.page, GameElementStateID.Taken, "activate_MainGate_Key");
+		gate.key.state[(int)GameElementStateID.Taken].itemObtained = Items.Get("Key_MainGate_Item");
+		gate.key.state[(int)GameElementStateID.Taken].render = false;
+		gate.gateLock.state[0].itemRequired = Items.Get("Key_MainGate_Item");
+		gate.gateLock.state[0].topTextOnSelect = new[] { "LOCK_0", "LOCK_1", "LOCK_2", "" };
+		Scripted(gate.gateLock, GameElementStateID.Open, "openMainGate");
+	}
+}
