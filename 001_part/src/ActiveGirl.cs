@@ -89,7 +89,7 @@ public class ActiveGirl : MonoBehaviour
 			case "Pavilion":
 				random = 8;
 			break;
-			case "ShedOutside":
+			case "GardeningHouse":
 				random = 8;
 			break;
 			case "Pond":

@@ -45,14 +45,15 @@ public class GreenHouse : GameScreen
 	
 	public override void Update ()
 	{
-		// Color alpha normally lies in 0..1, so the check against 10 is reached only if alpha
-		// climbs past that. Until then, each frame adds 0.01, about 100 frames from 0 to 1.
+		// Each frame adds 0.01 to the alpha, about 100 frames from 0 to 1; once it is full the door
+		// sound plays, once.
 		if(corde_alpha_flag)
 		{
-			if(corde_Sprite.color.a > 10)
+			if(corde_Sprite.color.a >= 1)
 			{
 				if(Save.data.areSoundsON)
 					audio.PlayOneShot(DoorOpen);
+				corde_alpha_flag = false;
 			}else
 			{
 				float tmpColor = corde_Sprite.color.a+0.01f;

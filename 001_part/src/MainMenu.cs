@@ -109,11 +109,11 @@ public class MainMenu : MonoBehaviour {
 		}
 		//set the first back ground music
 		
+		main = this;
 		GameObject begin = GameObject.FindGameObjectWithTag("MenuMusic");
 		
 		// Menu music persists across menu visits, so only one instance is created.
 		if(begin) return;
-		main = this;
 		
  		begin = (GameObject)Instantiate(music);
 		// The tag is how later menu visits and the Begin and Continue buttons find this object.

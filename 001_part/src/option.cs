@@ -35,8 +35,8 @@ public class option : MonoBehaviour {
 	
 	public virtual void Init () {
 		LocCtrl.i.LoadDB();
-		// An unknown or missing "lan" value keeps the current index, which starts at 0.
-		for(int i = 0;i < str_language.Length;i ++)if(PlayerPrefs.GetString("lan") == str_language[i])language_num = i; 
+		// The index of the language in use; an unknown value keeps the current index, which starts at 0.
+		for(int i = 0;i < str_language.Length;i ++)if(Save.data.lan == str_language[i])language_num = i; 
 		language.text = lDB.db.GetMessage(29 + language_num);
 		bo.text = lDB.db.GetMessage(4);
 		sons.text = lDB.db.GetMessage(11);

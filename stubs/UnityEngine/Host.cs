@@ -270,7 +270,11 @@ namespace UnityEngine
 			Time.deltaTime = dt;
 			Time.time += dt;
 			Time.fixedTime = Time.time;
-			foreach (Action a in later.ToArray()) { later.Remove(a); a(); }
+			foreach (Action a in later.ToArray())
+			{
+				later.Remove(a);
+				try { a(); } catch (Exception e) { Report(e); }
+			}
 			MonoBehaviour[] list = behaviours.ToArray();
 			foreach (MonoBehaviour mb in list)
 				if (Runs(mb) && !mb.started)
@@ -318,6 +322,8 @@ namespace UnityEngine
 			objects.Clear(); behaviours.Clear(); toAwake.Clear(); coroutines.Clear(); toDestroy.Clear(); toLoad.Clear(); later.Clear();
 			Errors.Clear(); OpenedURLs.Clear(); JavaCalls.Clear();
 			QuitRequested = false;
+			SystemLanguage = SystemLanguage.English;
+			Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 			Time.time = 0;
 			Input.Clear();
 		}

@@ -1,0 +1,98 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test is a new launch of the game: an empty scene, the statics as a new process has them,
+/// and its own PlayerPrefs file (kept across the boots of one test).
+/// </summary>
+public abstract class Fresh
+{
+	static readonly List<(FieldInfo field, object value)> statics = Statics();
+
+	static List<(FieldInfo, object)> Statics()
+	{
+		var fields = new List<(FieldInfo, object)>();
+		foreach (Assembly a in new[] { typeof(Save).Assembly, typeof(GoogleIAB).Assembly })
+			foreach (Type t in a.GetTypes().Where(t => !t.IsGenericTypeDefinition && t.Namespace == null))
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral))
+					fields.Add((f, f.GetValue(null)));
+		return fields;
+	}
+
+	protected Fresh()
+	{
+		PlayerPrefs.Path = Path.GetTempFileName();
+		File.Delete(PlayerPrefs.Path);
+	}
+
+	/// <summary>Launches the game (again) on the data saved so far; setup runs before the boot.</summary>
+	protected static void Launch(Action setup = null)
+	{
+		Host.Reset();
+		foreach ((FieldInfo f, object value) in statics)
+		{
+			if (!f.IsInitOnly)
+				f.SetValue(null, value);
+			else if (value is IList list && !(value is System.Array))
+				list.Clear();
+		}
+		setup?.Invoke();
+		Player.Boot();
+	}
+
+	/// <summary>Launches and waits out the splash.</summary>
+	protected static void ToMenu()
+	{
+		Launch();
+		Player.Wait(400);
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+	}
+
+	protected static string Text(string name)
+	{
+		return Player.Find(name).GetComponent<UILabel>().text;
+	}
+
+	/// <summary>Makes a profile from the profile screen and selects it.</summary>
+	protected static void NewProfile(int slot, string name)
+	{
+		Player.Click("Slot" + slot + "/AddPlayer");
+		Player.Type("Input", name);
+		Player.Click("AddOk");
+	}
+
+	/// <summary>A new profile begins the game: the first screen, once loaded, with the guide and tutorials dismissed.</summary>
+	protected static void BeginGame()
+	{
+		ToMenu();
+		Player.Click("Begin");
+		NewProfile(0, "Ann");
+		Player.Click("Slot0/PlayerName");
+		Player.Click("Begin");
+		Player.Wait(300);
+		Dismiss();
+	}
+
+	/// <summary>Sends the guide away and closes the tutorial bubbles, as the player does.</summary>
+	protected static void Dismiss()
+	{
+		for (int i = 0; i < 20 && (Girl.existGirl || TutoBulle.existBulle); i++)
+		{
+			Player.Click(Girl.existGirl ? "Exit" : "Close");
+			Player.Wait(60);
+		}
+	}
+
+	protected static void NoErrors()
+	{
+		Assert.Empty(Host.Errors);
+	}
+}
