@@ -65,6 +65,7 @@ public static class Rooms
 		Camera("Main Camera", true);
 		GameObject root = Go(id == ScreenID.MainGate ? "MainGate_Screen" : id + "_Screen");
 		GameScreen screen = (GameScreen)root.AddComponent(type);
+		Add<AudioSource>(root);
 		screen.background = Go("Background", root);
 		Add<Girl>(Go("Girl", root, 0, 0, typeof(AudioSource))).girlPrefab = Shell.GirlPrefab();
 		screen.navigationNode = Go("Navigation", root);
@@ -80,14 +81,14 @@ public static class Rooms
 			{
 				screen.HiddenObjectsNode = Go(id + "-HiddenObjects", root);
 				for (int i = 0; i < 4; i++)
-					Element(hidden + (i % 3 + 1), screen.HiddenObjectsNode, -600 + 400 * i, 0, hidden + (i % 3 + 1));
+					Found(Element("Hidden" + (i + 1), screen.HiddenObjectsNode, -600 + 400 * i, 0, hidden + (i % 3 + 1)));
 				screen.gameMode = GameMode.HiddenObjects;
 			}
 			if (hot)
 			{
 				screen.HotNode = Go(id + "-Hot", root);
 				for (int i = 0; i < 3; i++)
-					Element("Hot" + (i + 1), screen.HotNode, -600 + 400 * i, -300, hidden + "THEME");
+					Found(Element("Hot" + (i + 1), screen.HotNode, -600 + 400 * i, -300, hidden + "THEME"));
 				screen.gameMode = GameMode.Hot;
 			}
 		}
@@ -162,6 +163,12 @@ public static class Rooms
 		for (int i = 0; i < ge.state.Length; i++)
 			ge.state[i] = new GameElementState { sprite = new SpriteDef(), topTextOnSelect = new string[0] };
 		return ge;
+	}
+
+	/// <summary>A found object flies to its list as an item.</summary>
+	static void Found(GameElement ge)
+	{
+		ge.state[(int)GameElementStateID.Found].itemObtained = Items.Get(ge.name + "_Item");
 	}
 
 	/// <summary>The screen's journal page and the copy of it that flies to the journal.</summary>

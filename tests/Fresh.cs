@@ -84,10 +84,12 @@ public abstract class Fresh
 	/// <summary>Sends the guide away and closes the tutorial bubbles, as the player does.</summary>
 	protected static void Dismiss()
 	{
-		for (int i = 0; i < 20 && (Girl.existGirl || TutoBulle.existBulle); i++)
+		for (int i = 0; i < 20; i++)
 		{
-			Player.Click(Girl.existGirl ? "Exit" : "Close");
 			Player.Wait(60);
+			if (!Girl.existGirl && !TutoBulle.existBulle)
+				return;
+			Player.Click(Girl.existGirl ? "Exit" : "Close");
 		}
 	}
 

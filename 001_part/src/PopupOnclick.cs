@@ -12,7 +12,7 @@ public class PopupOnclick : MonoBehaviour {
 		time = 0;
 		begin = false;
 		
-		// Registers purchase callbacks, which only log the purchase.
+		// Registers purchase callbacks; a purchase that succeeds marks its product owned.
 		MiddleWareManager.Ins.other.InApp.didPurchaseSucceededEvent(purchaseSucceededEvent);
 		MiddleWareManager.Ins.other.InApp.didConsumePurchaseSucceededEvent(consumePurchaseSucceededEvent);
 	}
@@ -123,12 +123,17 @@ public class PopupOnclick : MonoBehaviour {
 	}
 	
 	public virtual void Shopping(){
+		MiddleWareManager.Ins.other.InApp.purchaseProduct(StoreOnclick.choose);
 		popBox.SetActive(false);
 	}
 	
 	public virtual void purchaseSucceededEvent(GooglePurchase purchase)
 		{
 			Debug.Log("purchaseSucceededEvent: " + purchase);
+			int product = System.Array.IndexOf(Config.IsUseForRelease ? Config.ProductIDs_ReleaseAND : Config.ProductIDs_TestAND, purchase.productId);
+			if(product < 0) return;
+			Save.data.Products[product] = true;
+			Save.SaveData();
 		}
 	
 	public virtual void consumePurchaseSucceededEvent(GooglePurchase purchase)
