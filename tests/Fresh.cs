@@ -33,9 +33,10 @@ public abstract class Fresh
 		File.Delete(PlayerPrefs.Path);
 	}
 
-	/// <summary>Launches the game (again) on the data saved so far; setup runs before the boot.</summary>
+	/// <summary>Quits the game if it runs, then launches it on the data saved so far; setup runs before the boot.</summary>
 	protected static void Launch(Action setup = null)
 	{
+		Host.Quit();
 		Host.Reset();
 		foreach ((FieldInfo f, object value) in statics)
 		{
@@ -77,6 +78,17 @@ public abstract class Fresh
 		NewProfile(0, "Ann");
 		Player.Click("Slot0/PlayerName");
 		Player.Click("Begin");
+		Player.Wait(300);
+		Dismiss();
+	}
+
+	/// <summary>Launches again and continues the game where the profile left it.</summary>
+	protected static void Continue()
+	{
+		ToMenu();
+		if (GameObject.Find("PopUpBox") != null)
+			Player.Click("MenuNoSprite");
+		Player.Click("Continuer");
 		Player.Wait(300);
 		Dismiss();
 	}

@@ -37,9 +37,7 @@ public class GameTests : Fresh
 		Assert.Empty(Profile.inventory);
 		Assert.Contains(FlurryAndroid.Events, e => e.name == "Open the portal" && e.parameters["Profile"] == "0");
 
-		ToMenu();
-		Player.Click("Continuer");
-		Player.Wait(300);
+		Continue();
 		Assert.Equal(ScreenID.MainMap, ScreenManager.currentScreenID);
 		NoErrors();
 	}
@@ -56,9 +54,7 @@ public class GameTests : Fresh
 		Assert.False(Carnet.existCarnet);
 		Assert.Null(GameObject.Find("CarnetFond"));
 
-		ToMenu();
-		Player.Click("Continuer");
-		Player.Wait(300);
+		Continue();
 		Assert.Equal(ScreenID.MainGate, ScreenManager.currentScreenID);
 		Assert.True(Carnet.pageStatus["GTDIARY_1"]);
 		Assert.Null(GameObject.Find("page"));
@@ -72,10 +68,7 @@ public class GameTests : Fresh
 		BeginGame();
 		Profile.currentScreen = ScreenID.Kitchen;
 		Save.SaveData();
-		ToMenu();
-		Player.Click("Continuer");
-		Player.Wait(300);
-		Dismiss();
+		Continue();
 		Assert.Equal(GameMode.Hot, ScreenManager.currentScreen.gameMode);
 		for (int i = 1; i <= 3; i++)
 		{

@@ -14,6 +14,7 @@ public class MenuTests : Fresh
 		Assert.Contains(FlurryAndroid.Events, e => e.name == "Time played" && e.timed);
 		Assert.Equal("Begin", Text("Begin"));
 		Assert.Equal("No profile selected", Text("UserName"));
+		Assert.Contains(Host.JavaCalls, c => c.EndsWith(".AdMobBannerActivity.showAdMobBanner"));
 		NoErrors();
 	}
 
