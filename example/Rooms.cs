@@ -47,8 +47,42 @@ public static class Rooms
 		{ "Livingroom.page", "Livingroom-page" }, { "Livingroom.HorlogeF", "Livingroom-Horloge" }, { "Kidroom.page", "Kidroom-journal" },
 		{ "InsideHut.page", "InsideHut-Page" }, { "Glassroof.page", "Glassroof-Page" }, { "GardeningHouse.porte_Cabane", "GardeningHouse-Porte Cabane" },
 		{ "Flowers.Roseaux", "Flowers-Roseaux" }, { "Flowers.page", "Flowers-Page" }, { "Entrance.porte", "Entrance-porte" },
-		{ "Entrance.page", "Entrance-page" }, { "ElectricMeter.computerOFF", "ElectricMeter-interrupteur" },
+		{ "Entrance.page", "Entrance-page" }, { "ElectricMeter.computerON", "ElectricMeter-interrupteur" },
+		{ "Attic.Gants", "Attic-Gants" }, { "Attic.puzzleParticale", "PuzzlePar" }, { "Cellar.bouteille", "Cellar-bouteille" },
+		{ "Cellar.bouteillecasse", "Cellar-bouteillecasse" },
 	};
+
+	const string Fragment = "Fragment(H)_Wheelbarrow_Item", Feather = "Watering-PlumeBleue-GUI";
+
+	// The item an element takes (its first state's itemRequired).
+	static readonly Dictionary<string, string> requires = new Dictionary<string, string>
+	{
+		{ "MainGate.gateLock", "Key_MainGate_Item" }, { "Entrance.porte", "Key_Entrance_Item" },
+		{ "GardeningHouse.porte_Cabane", "Key_GardeningHouse_Item" }, { "GreenHouse.corde", "Knife_GreenHouse_Item" },
+		{ "Mainroom.TiroirFerme", "Key_Mainroom_Item" }, { "Pond.Pond_feuilles", "Balai_Pond_Item" },
+		{ "Pond.Pond_ponton", "Planche_Pond_Item" }, { "Trapdoor.Trappe", "Key_Trapdoor_Item" },
+		{ "Vestibule.porteF", "Key_Vestibule_Item" }, { "Well.Well_Corde", "Corde_Well_Item" }, { "Well.Well_Seau", "Seau_Well_Item" },
+	};
+
+	// The item an element gives when it is taken.
+	static readonly Dictionary<string, string> gives = new Dictionary<string, string>
+	{
+		{ "MainGate.key", "Key_MainGate_Item" }, { "Flowers.fragment", Fragment }, { "Livingroom.Fragment8", Fragment },
+		{ "Well.Well_Fragment", Fragment }, { "Library.tv", Feather }, { "Watering.Watering_PlumeBleue", Feather },
+	};
+
+	// What finding a screen's hidden objects gives; the screens not listed give a fragment.
+	static readonly Dictionary<ScreenID, string> rewards = new Dictionary<ScreenID, string>
+	{
+		{ ScreenID.Garden, "Key_Entrance_Item" }, { ScreenID.Playground, "Key_GardeningHouse_Item" },
+		{ ScreenID.Pavilion, "Knife_GreenHouse_Item" }, { ScreenID.Kidroom, "Key_Mainroom_Item" },
+		{ ScreenID.Patio, "Balai_Pond_Item" }, { ScreenID.Wheelbarrow, "Planche_Pond_Item" },
+		{ ScreenID.Workbench, "Key_Trapdoor_Item" }, { ScreenID.Kitchen, "Key_Vestibule_Item" },
+		{ ScreenID.GreenHouse, "Corde_Well_Item" }, { ScreenID.Sandbox, "Seau_Well_Item" }, { ScreenID.Bottom, "marteau_Statue_Item" },
+	};
+
+	// Objects that fly away as items: the pages to the journal, the tools to the bag.
+	static readonly string[] flying = { "goPage", "goPage_2", "tool" };
 
 	static readonly Dictionary<ScreenID, string> othersNames = new Dictionary<ScreenID, string>
 	{
@@ -83,6 +117,8 @@ public static class Rooms
 				for (int i = 0; i < 4; i++)
 					Found(Element("Hidden" + (i + 1), screen.HiddenObjectsNode, -600 + 400 * i, 0, hidden + (i % 3 + 1)));
 				screen.gameMode = GameMode.HiddenObjects;
+				string reward;
+				screen.itemObtainedOnCompleteHO = Items.Get(rewards.TryGetValue(id, out reward) ? reward : Fragment);
 			}
 			if (hot)
 			{
@@ -114,17 +150,32 @@ public static class Rooms
 						f.SetValue(screen, Element(name, screen.othersNode, -800 + 300 * (others_ % 6), 300 - 250 * (others_++ / 6), null));
 				}
 				else if (f.FieldType == typeof(GameObject))
-					f.SetValue(screen, Go(name, screen.othersNode, 0, 0, typeof(exSprite)));
+				{
+					GameObject go = Go(name, screen.othersNode, 0, 0, typeof(exSprite));
+					if (Array.IndexOf(flying, f.Name) >= 0)
+						Inactive(Add<Item>(go).gameObject);
+					f.SetValue(screen, go);
+				}
 				else if (f.FieldType == typeof(exSprite))
 					f.SetValue(screen, Go(name, screen.othersNode, 0, 0, typeof(exSprite)).GetComponent<exSprite>());
 				else if (f.FieldType == typeof(AudioClip))
 					f.SetValue(screen, new AudioClip { name = f.Name });
 			}
-		string page;
-		if (pages.TryGetValue(id, out page))
-			Page(screen, type, page);
+		foreach (FieldInfo f in type.GetFields())
+		{
+			string key = type.Name + "." + f.Name, item;
+			GameElement ge = f.GetValue(screen) as GameElement;
+			if (requires.TryGetValue(key, out item))
+				ge.state[0].itemRequired = Items.Get(item);
+			if (gives.TryGetValue(key, out item))
+				ge.state[(int)GameElementStateID.Taken].itemObtained = Items.Get(item);
+			if ((f.Name == "page" || f.Name == "feuille") && pages.ContainsKey(id))
+				ge.geName = pages[id];
+		}
 		if (id == ScreenID.MainGate)
 			MainGate((MainGate)screen);
+		if (id == ScreenID.Attic)
+			((Attic)screen).nav_Puzzle.transform.position += new Vector3(0, 0, 10);
 	}
 
 	/// <summary>A nav box's target: the screen its field is named after.</summary>
@@ -171,26 +222,6 @@ public static class Rooms
 		ge.state[(int)GameElementStateID.Found].itemObtained = Items.Get(ge.name + "_Item");
 	}
 
-	/// <summary>The screen's journal page and the copy of it that flies to the journal.</summary>
-	static void Page(GameScreen screen, Type type, string geName)
-	{
-		foreach (string field in new[] { "page", "feuille" })
-		{
-			FieldInfo f = type.GetField(field);
-			if (f != null)
-				((GameElement)f.GetValue(screen)).geName = geName;
-		}
-		foreach (string field in new[] { "goPage", "goPage_2" })
-		{
-			FieldInfo f = type.GetField(field);
-			if (f == null)
-				continue;
-			GameObject go = (GameObject)f.GetValue(screen);
-			Add<Item>(go);
-			go.SetActive(false);
-		}
-	}
-
 	static void Scripted(GameElement ge, GameElementStateID state, string function)
 	{
 		ge.state[(int)state].scriptOnChange = "GEBehaviour";
@@ -207,9 +238,7 @@ public static class Rooms
 		gate.tips_Lock = gate.gateLock;
 		gate.tips_Key = gate.key;
 		Scripted(gate.page, GameElementStateID.Taken, "activate_MainGate_Key");
-		gate.key.state[(int)GameElementStateID.Taken].itemObtained = Items.Get("Key_MainGate_Item");
 		gate.key.state[(int)GameElementStateID.Taken].render = false;
-		gate.gateLock.state[0].itemRequired = Items.Get("Key_MainGate_Item");
 		gate.gateLock.state[0].topTextOnSelect = new[] { "LOCK_0", "LOCK_1", "LOCK_2", "" };
 		Scripted(gate.gateLock, GameElementStateID.Open, "openMainGate");
 	}

@@ -93,6 +93,51 @@ public abstract class Fresh
 		Dismiss();
 	}
 
+	protected static sProfile Profile { get { return Save.data.profiles[Save.data.currentProfile]; } }
+
+	/// <summary>
+	/// A new game whose profile is then arranged and continued on the given screen, its lists
+	/// already found.
+	/// </summary>
+	protected static void Explore(ScreenID screen, Action<sProfile> arrange = null)
+	{
+		BeginGame();
+		Profile.currentScreen = screen;
+		Profile.screens[(int)screen].gameMode = GameMode.Exploration;
+		if (arrange != null)
+			arrange(Profile);
+		Save.SaveData();
+		Continue();
+		Assert.Equal(screen, ScreenManager.currentScreenID);
+	}
+
+	/// <summary>Opens the tool bag, takes the tool and drops it on the target.</summary>
+	protected static void UseTool(string tool, string target)
+	{
+		Player.Click("HUDMask");
+		Dismiss();
+		if (!HUDTool.instance.IsOpen)
+			Player.Click("HUDMask");
+		Player.Drag(tool, target);
+		Dismiss();
+	}
+
+	/// <summary>Drags the item from the inventory onto the target.</summary>
+	protected static void UseItem(string item, string target)
+	{
+		Player.Drag(item + "(Clone)", target);
+		Dismiss();
+	}
+
+	/// <summary>Takes the page and lets the journal close.</summary>
+	protected static void TakePage(string page)
+	{
+		Player.Click(page);
+		Player.Wait(200);
+		Player.Click("Background");
+		Dismiss();
+	}
+
 	/// <summary>Sends the guide away and closes the tutorial bubbles, as the player does.</summary>
 	protected static void Dismiss()
 	{

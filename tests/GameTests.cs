@@ -4,8 +4,6 @@ using Xunit;
 
 public class GameTests : Fresh
 {
-	static sProfile Profile { get { return Save.data.profiles[Save.data.currentProfile]; } }
-
 	/// <summary>Takes the mailbox's page; it flies to the journal, which opens on it.</summary>
 	static void TakePage()
 	{

@@ -35,9 +35,9 @@ public class Attic : GameScreen
    if(!Save.data.profiles[Save.data.currentProfile].tools.toolsSlots[2])
         	  puzzleParticale.gameObject.SetActive(false);
 
-  // Reaching 14 fragments and 2 plumes sets isGoPuzzle in the save, so the puzzle check passes on
-  // every later visit as well.
-  if(Save.data.profiles[Save.data.currentProfile].fragmentNum>=14&&Save.data.profiles[Save.data.currentProfile].getPlumeNum>=2)
+  // Reaching 14 fragments and 2 plumes sets isGoPuzzle in the save and completes the screen once;
+  // the puzzle check passes on every later visit as well.
+  if(!Save.data.profiles[Save.data.currentProfile].isGoPuzzle&&Save.data.profiles[Save.data.currentProfile].fragmentNum>=14&&Save.data.profiles[Save.data.currentProfile].getPlumeNum>=2)
 
         {
         	  Save.data.profiles[Save.data.currentProfile].isGoPuzzle=true;
