@@ -122,16 +122,20 @@ public abstract class Fresh
 		Dismiss();
 	}
 
-	/// <summary>Drags the item from the inventory onto the target.</summary>
+	/// <summary>Drags the item from the inventory onto the target (again, if the tutorial sent it back).</summary>
 	protected static void UseItem(string item, string target)
 	{
-		Player.Drag(item + "(Clone)", target);
-		Dismiss();
+		for (int i = 0; i < 2 && GameObject.Find(item + "(Clone)") != null; i++)
+		{
+			Player.Drag(item + "(Clone)", target);
+			Dismiss();
+		}
 	}
 
 	/// <summary>Takes the page and lets the journal close.</summary>
 	protected static void TakePage(string page)
 	{
+		Dismiss();
 		Player.Click(page);
 		Player.Wait(200);
 		Player.Click("Background");

@@ -44,4 +44,131 @@ public class RoomTests : Fresh
 		Assert.True(Page("WSDIARY_1"));
 		NoErrors();
 	}
+
+	[Fact]
+	public void SixRoomsEachGiveTheirPage()
+	{
+		var rooms = new[] { (ScreenID.Dresser, "page", "DRDIARY_1"), (ScreenID.GlassRoof, "Glassroof-Page", "IGDIARY_1"), (ScreenID.InsideHut, "InsideHut-Page", "ISHEDDIARY_1"),
+			(ScreenID.Kidroom, "Kidroom-journal", "NURSEDIARY_1"), (ScreenID.Sink, "page", "SINKDIARY_1"), (ScreenID.Wardrobe, "Wardrobe-Page", "CSDIARY_1") };
+		Explore(ScreenID.MainMap);
+		foreach ((ScreenID room, string page, string name) in rooms)
+		{
+			Profile.currentScreen = room;
+			Profile.screens[(int)room].gameMode = GameMode.Exploration;
+			Save.SaveData();
+			Continue();
+			TakePage(page);
+			TakePage(page);
+			Assert.True(Page(name), name);
+		}
+		Assert.Equal(6, Profile.getPageNum);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheElectricMeterSwitchesTheLightOn()
+	{
+		Explore(ScreenID.ElectricMeter);
+		Player.Click("ElectricMeter-interrupteur");
+		Assert.True(Profile.isLightUp);
+		Assert.True(Save.data.Achivements[1]);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheEntranceKeyOpensTheDoorToTheHall()
+	{
+		Explore(ScreenID.Entrance, p => p.inventory = new[] { "TOOL_1" });
+		Assert.Null(GameObject.Find("NavBox_Vestibule"));
+		UseItem("Key_Entrance_Item", "Entrance-porte");
+		Assert.True(Profile.isOpendoor);
+		Assert.NotNull(GameObject.Find("NavBox_Vestibule"));
+		Assert.Empty(Profile.inventory);
+		TakePage("Entrance-page");
+		Assert.True(Page("ITDIARY_1"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void FlowersTheSecateurCutsTheReedsForAFragment()
+	{
+		Explore(ScreenID.Flowers, p => p.tools.toolsSlots[3] = true);
+		UseTool("Tool4_Secateur", "Flowers-Roseaux");
+		Player.Wait(400);
+		Assert.True(Profile.isCutRoseaux);
+		Assert.Equal(1, Profile.fragmentNum);
+		Assert.Equal(new[] { "INVENTORY_FRAG" }, Profile.inventory);
+		TakePage("Flowers-Page");
+		Assert.True(Page("FPDIARY_1"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheShedKeyOpensTheShed()
+	{
+		Explore(ScreenID.GardeningHouse, p => p.inventory = new[] { "TOOL_3" });
+		UseItem("Key_GardeningHouse_Item", "GardeningHouse-Porte Cabane");
+		Assert.True(Profile.isUseClede_La);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheKnifeCutsTheGreenhouseRope()
+	{
+		Explore(ScreenID.GreenHouse, p => p.inventory = new[] { "TOOL_4" });
+		UseItem("Knife_GreenHouse_Item", "corde");
+		Assert.True(Profile.isCutCorde);
+		Player.Wait(200);
+		Assert.False(((GreenHouse)ScreenManager.currentScreen).corde_alpha_flag);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheGloveFindsTheFeatherInTheLibraryTelevision()
+	{
+		Explore(ScreenID.Library, p => p.tools.toolsSlots[2] = true);
+		UseTool("Tool3_Gant", "Library-tv");
+		Assert.True(Profile.plumeNum[0]);
+		Assert.Equal(1, Profile.getPlumeNum);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheScrewdriverOpensTheClockOnItsFragment()
+	{
+		Explore(ScreenID.Livingroom, p => p.tools.toolsSlots[0] = true);
+		UseTool("Tool1_TourneVis", "Livingroom-Horloge");
+		Assert.True(Profile.isTournevisFindPage);
+		Continue();
+		Player.Click("Fragment8");
+		Player.Wait(200);
+		Assert.True(Profile.isGetFragment8);
+		Assert.Equal(1, Profile.fragmentNum);
+		TakePage("Livingroom-page");
+		Assert.True(Page("BOOKDIARY_1"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheKeyOpensTheBedroomDrawerOnAPage()
+	{
+		Explore(ScreenID.Mainroom, p => p.inventory = new[] { "TOOL_5" });
+		UseItem("Key_Mainroom_Item", "Mainroom-TiroirFerme");
+		Assert.True(Profile.isOpenDrawer);
+		TakePage("Mainroom-feuille");
+		Assert.True(Page("BEDDIARY_1"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheSecateurCutsTheIvyOfThePavilion()
+	{
+		Explore(ScreenID.Pavilion, p => p.tools.toolsSlots[3] = true);
+		UseTool("Tool4_Secateur", "Pavilion_lierre");
+		Assert.True(Profile.isCut);
+		Assert.NotNull(GameObject.Find("NavBox_Boothstand"));
+		TakePage("Pavilion_page");
+		Assert.True(Page("OKDIARY_1"));
+		NoErrors();
+	}
 }
