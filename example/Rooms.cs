@@ -81,6 +81,12 @@ public static class Rooms
 		{ ScreenID.GreenHouse, "Corde_Well_Item" }, { ScreenID.Sandbox, "Seau_Well_Item" }, { ScreenID.Bottom, "marteau_Statue_Item" },
 	};
 
+	// Elements that do not start Idle.
+	static readonly Dictionary<string, GameElementStateID> initial = new Dictionary<string, GameElementStateID>
+	{
+		{ "MainGate.mailBox", GameElementStateID.CanTake }, { "Watering.Watering_PlumeBleue", GameElementStateID.Empty },
+	};
+
 	// Objects that fly away as items: the pages to the journal, the tools to the bag.
 	static readonly string[] flying = { "goPage", "goPage_2", "tool" };
 
@@ -169,6 +175,9 @@ public static class Rooms
 				ge.state[0].itemRequired = Items.Get(item);
 			if (gives.TryGetValue(key, out item))
 				ge.state[(int)GameElementStateID.Taken].itemObtained = Items.Get(item);
+			GameElementStateID state;
+			if (initial.TryGetValue(key, out state))
+				ge.CurrentState = state;
 			if ((f.Name == "page" || f.Name == "feuille") && pages.ContainsKey(id))
 				ge.geName = pages[id];
 		}
@@ -176,6 +185,8 @@ public static class Rooms
 			MainGate((MainGate)screen);
 		if (id == ScreenID.Attic)
 			((Attic)screen).nav_Puzzle.transform.position += new Vector3(0, 0, 10);
+		if (id == ScreenID.Pond)
+			((Pond)screen).page.gameObject.SetActive(false);
 	}
 
 	/// <summary>A nav box's target: the screen its field is named after.</summary>
@@ -231,7 +242,6 @@ public static class Rooms
 	/// <summary>The mailbox holds the page; taking the page frees the key; the key opens the gate.</summary>
 	static void MainGate(MainGate gate)
 	{
-		gate.mailBox.CurrentState = GameElementStateID.CanTake;
 		foreach (GameElement tip in new[] { gate.tips_MailBox, gate.tips_Lock, gate.tips_Key })
 			UnityEngine.Object.DestroyImmediate(tip.gameObject);
 		gate.tips_MailBox = gate.mailBox;

@@ -171,4 +171,91 @@ public class RoomTests : Fresh
 		Assert.True(Page("OKDIARY_1"));
 		NoErrors();
 	}
+
+	[Fact]
+	public void ThePondsBroomSecateurAndPlankOpenItsPageBottomAndStatue()
+	{
+		Explore(ScreenID.Pond, p => { p.inventory = new[] { "TOOL_6", "TOOL_7" }; p.tools.toolsSlots[3] = true; });
+		Assert.Null(GameObject.Find("NavBox_Bottom"));
+		Assert.Null(GameObject.Find("page"));
+		UseItem("Balai_Pond_Item", "Pond_feuilles");
+		Assert.True(Profile.isUseBalai);
+		TakePage("page");
+		Assert.True(Page("PONDDIARY_1"));
+		UseTool("Tool4_Secateur", "Pond_Roseaux");
+		Assert.True(Profile.isUseSecateur);
+		Assert.NotNull(GameObject.Find("NavBox_Bottom"));
+		UseItem("Planche_Pond_Item", "Pond_ponton");
+		Assert.True(Profile.isPasserelle);
+		Assert.NotNull(GameObject.Find("NavBox_Statue"));
+		Assert.Null(GameObject.Find("Pond_ponton/Prrticle_lightTip_4(Clone)"));
+		Assert.Empty(Profile.inventory);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheTrapdoorIsUnlockedThenOpenedToTheCellar()
+	{
+		Explore(ScreenID.Trapdoor, p => p.inventory = new[] { "TOOL_9" });
+		Assert.Null(GameObject.Find("NavBox_Cellar"));
+		UseItem("Key_Trapdoor_Item", "Trappe");
+		Assert.True(Profile.isTrappeUnLock);
+		Player.Click("Trappedoor");
+		Assert.True(Profile.isTrappeOpen);
+		Assert.NotNull(GameObject.Find("NavBox_Cellar"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheHallIsDarkUntilTheLightThenItsKeyOpensTheLivingRoom()
+	{
+		Explore(ScreenID.Vestibule, p => { p.inventory = new[] { "TOOL_10" }; p.screens[(int)ScreenID.Vestibule].gameMode = GameMode.None; });
+		Assert.Equal(GameMode.Hot, ScreenManager.currentScreen.gameMode);
+		Assert.False(GUIManager.main.hot.activeSelf);
+		Profile.isLightUp = true;
+		Profile.screens[(int)ScreenID.Vestibule].gameMode = GameMode.Exploration;
+		Save.SaveData();
+		Continue();
+		UseItem("Key_Vestibule_Item", "porteF");
+		Assert.True(Profile.isOpenPorte);
+		TakePage("page");
+		Assert.True(Page("VESTDIARY_1"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheWateringCanHidesTheSecondFeather()
+	{
+		Explore(ScreenID.Watering);
+		Player.Click("Watering_PlumeBleue");
+		Player.Wait(200);
+		Assert.True(Profile.plumeNum[1]);
+		Assert.Equal(1, Profile.getPlumeNum);
+		Assert.Equal(new[] { "SPECIAL_BLUEFEATHER" }, Profile.inventory);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheRopeAndTheBucketBringUpTheWellsFragment()
+	{
+		Explore(ScreenID.Well, p => p.inventory = new[] { "TOOL_11", "TOOL_12" });
+		UseItem("Corde_Well_Item", "Well_Corde");
+		Assert.True(Profile.isUseCorde);
+		UseItem("Seau_Well_Item", "Well_Seau");
+		Assert.True(Profile.isUseSeau);
+		Player.Click("Well_Fragment");
+		Player.Wait(200);
+		Assert.Equal(1, Profile.fragmentNum);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheGloveTakesTheSecateurToTheToolBag()
+	{
+		Explore(ScreenID.Workbench, p => p.tools.toolsSlots[2] = true);
+		UseTool("Tool3_Gant", "Workbench-Secateur");
+		Player.Wait(200);
+		Assert.True(Profile.tools.toolsSlots[3]);
+		NoErrors();
+	}
 }

@@ -412,9 +412,9 @@ public class Pond : GameScreen {
 					Inventory.main.removeItem(Item.inHand);
 					Item.inHand.destroy();
 					Item.inHand = null;
-					if(GameObject.Find("Pond-Others/Pond_ponton/Prrticle_lightTip_2(Clone)")!=null)
+					if(GameObject.Find("Pond-Others/Pond_ponton/Prrticle_lightTip_4(Clone)")!=null)
 					{
-						Destroy(GameObject.Find("Pond-Others/Pond_ponton/Prrticle_lightTip_2(Clone)"));
+						Destroy(GameObject.Find("Pond-Others/Pond_ponton/Prrticle_lightTip_4(Clone)"));
 					}
 					
 					Pond_statue.gameObject.SetActive(false);
