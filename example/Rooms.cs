@@ -62,6 +62,7 @@ public static class Rooms
 		{ "Mainroom.TiroirFerme", "Key_Mainroom_Item" }, { "Pond.Pond_feuilles", "Balai_Pond_Item" },
 		{ "Pond.Pond_ponton", "Planche_Pond_Item" }, { "Trapdoor.Trappe", "Key_Trapdoor_Item" },
 		{ "Vestibule.porteF", "Key_Vestibule_Item" }, { "Well.Well_Corde", "Corde_Well_Item" }, { "Well.Well_Seau", "Seau_Well_Item" },
+		{ "Puzzle.Table", Fragment }, { "Puzzle.plumeDroite", Feather }, { "Puzzle.plumeGauche", Feather },
 	};
 
 	// The item an element gives when it is taken.
@@ -103,7 +104,7 @@ public static class Rooms
 		if (type == null || !typeof(GameScreen).IsAssignableFrom(type))
 			type = id == ScreenID.GlassRoof ? typeof(Glassroof) : typeof(HiddenObjectsScreen);
 		Camera("Main Camera", true);
-		GameObject root = Go(id == ScreenID.MainGate ? "MainGate_Screen" : id + "_Screen");
+		GameObject root = Go(id == ScreenID.MainGate ? "MainGate_Screen" : id == ScreenID.Puzzle ? "Puzzle-screen" : id + "_Screen");
 		GameScreen screen = (GameScreen)root.AddComponent(type);
 		Add<AudioSource>(root);
 		screen.background = Go("Background", root);
@@ -146,7 +147,7 @@ public static class Rooms
 				if (f.FieldType == typeof(GameElement))
 				{
 					ScreenID target;
-					if (Target(f.Name, out target))
+					if (Target(f.Name, id == ScreenID.MainMap, out target))
 					{
 						GameElement nav = Element("NavBox_" + target, screen.navigationNode, -800 + 400 * (navs % 5), 600 - 200 * (navs++ / 5), null, true);
 						Add<GameNavigation>(nav.gameObject).targetScreen = target;
@@ -187,11 +188,16 @@ public static class Rooms
 			((Attic)screen).nav_Puzzle.transform.position += new Vector3(0, 0, 10);
 		if (id == ScreenID.Pond)
 			((Pond)screen).page.gameObject.SetActive(false);
+		if (id == ScreenID.Puzzle)
+			Puzzle((Puzzle)screen);
 	}
 
-	/// <summary>A nav box's target: the screen its field is named after.</summary>
-	static bool Target(string field, out ScreenID target)
+	/// <summary>A nav box's target: the screen its field is named after (the map's fields are all nav boxes).</summary>
+	static bool Target(string field, bool map, out ScreenID target)
 	{
+		target = ScreenID.MainMap;
+		if (!map && !field.StartsWith("nav", StringComparison.OrdinalIgnoreCase))
+			return false;
 		string name = field.Replace("navBox", "").Replace("NavBox", "").Replace("nav", "").Replace("_", "");
 		foreach (ScreenID id in Enum.GetValues(typeof(ScreenID)))
 			if (string.Equals(id.ToString(), name, StringComparison.OrdinalIgnoreCase))
@@ -199,7 +205,6 @@ public static class Rooms
 				target = id;
 				return true;
 			}
-		target = ScreenID.MainMap;
 		return false;
 	}
 
@@ -237,6 +242,26 @@ public static class Rooms
 	{
 		ge.state[(int)state].scriptOnChange = "GEBehaviour";
 		ge.state[(int)state].functionOnStartScript = function;
+	}
+
+	/// <summary>
+	/// The jigsaw: four fragments in a square, each next to two others; once they are all put
+	/// together the closing movie plays.
+	/// </summary>
+	static void Puzzle(Puzzle puzzle)
+	{
+		PuzzleFragment jigsaw = Add<PuzzleFragment>(Inactive(puzzle.puzzleFragment));
+		jigsaw.puzzleOverall = puzzle.puzzleOverall;
+		jigsaw.puzzlePlume = new[] { puzzle.puzzlePlumeDroite, puzzle.puzzlePlumeGauche };
+		jigsaw.Movie = Inactive(Go("Movie", puzzle.gameObject, 0, 0, typeof(MemoriesExtro)));
+		jigsaw.fragments = new global::Fragment[4];
+		for (int i = 0; i < 4; i++)
+			jigsaw.fragments[i] = new global::Fragment
+			{
+				obj = Go("Fragment" + i, puzzle.puzzleFragment, 100 * (i % 2), -100 * (i / 2)),
+				mask = new Texture2D { width = 100, height = 100 },
+				adjacentFragments = new[] { new AdjacentFragment { index = i ^ 1 }, new AdjacentFragment { index = i ^ 2 } },
+			};
 	}
 
 	/// <summary>The mailbox holds the page; taking the page frees the key; the key opens the gate.</summary>
