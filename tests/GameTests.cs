@@ -87,6 +87,9 @@ public class GameTests : Fresh
 		Assert.Equal(GameMode.Complete, Profile.screens[(int)ScreenID.Kitchen].gameMode);
 		Assert.InRange(Profile.score, 1000, 1100);
 		Assert.Contains(FlurryAndroid.Events, e => e.name == "Complete a screen" && e.parameters["Profile"] == "0");
+		Player.Wait(200);
+		Assert.Equal(new[] { "TOOL_10" }, Profile.inventory);
+		Assert.Equal(GameElementStateID.Go, Player.Find("NavBox_Sink").GetComponent<GameElement>().currentState);
 		NoErrors();
 	}
 }
