@@ -127,7 +127,7 @@ namespace UnityEngine
 		public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
 
 		/// <summary>Straight lines between the keys.</summary>
-		public float Evaluate(float time)
+		internal float Evaluate(float time)
 		{
 			if (keys.Length == 0) return time;
 			if (time <= keys[0].time) return keys[0].value;

@@ -64,7 +64,7 @@ namespace UnityEngine
 		internal bool active = true;
 		string tagName = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
+		
 
 		public GameObject(string name)
 		{
@@ -168,16 +168,10 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public Component GetComponent(string type) { return go.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
-		public Component GetComponentInChildren(Type type) { return go.GetComponentInChildren(type); }
-		public Component[] GetComponentsInChildren(Type type) { return go.GetComponentsInChildren(type); }
-		public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(); }
-		public void SendMessage(string methodName) { go.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 		public Renderer renderer { get { return go.renderer; } }
 		public AudioSource audio { get { return go.audio; } }
 		public Collider collider { get { return go.collider; } }
 		public Animation animation { get { return go.animation; } }
-		public Camera camera { get { return go.camera; } }
 	}
 
 	/// <summary>Positions add up the parents' local positions; rotation and scale are kept as set.</summary>
