@@ -481,7 +481,8 @@ public class GameElement : MonoBehaviour {
 			return true;
 		
 		return false;
-	}	
+	}
+	
 	public virtual void Update()
 	{
 	}

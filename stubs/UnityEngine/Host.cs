@@ -185,15 +185,12 @@ namespace UnityEngine
 				if (c is MonoBehaviour mb && !mb.destroyed && Call(mb, name, value, hasValue) is IEnumerator routine) StartCoroutine(mb, routine);
 		}
 
-		/// <summary>Sends a message to every active script, as the engine does for OnApplicationQuit.</summary>
-		public static void Broadcast(string name, object value = null, bool hasValue = false)
+		/// <summary>The engine's quit: OnApplicationQuit to every active script.</summary>
+		public static void Quit()
 		{
 			foreach (MonoBehaviour mb in behaviours.ToArray())
-				if (!mb.destroyed && mb.awoken && mb.go.activeInHierarchy) Call(mb, name, value, hasValue);
+				if (!mb.destroyed && mb.awoken && mb.go.activeInHierarchy) Call(mb, "OnApplicationQuit");
 		}
-
-		/// <summary>The engine's quit: OnApplicationQuit to every active script.</summary>
-		public static void Quit() { Broadcast("OnApplicationQuit"); }
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
@@ -308,12 +305,6 @@ namespace UnityEngine
 		}
 
 		static bool Runs(MonoBehaviour mb) { return !mb.destroyed && mb.awoken && mb.enabled && mb.go.activeInHierarchy; }
-
-		/// <summary>Runs frames for the given seconds of game time.</summary>
-		public static void Run(float seconds, float dt = 1f / 60)
-		{
-			for (float t = 0; t < seconds; t += dt) Frame(dt);
-		}
 
 		/// <summary>Clears the scene, the time and the records, for a new run in the same process.</summary>
 		public static void Reset()
