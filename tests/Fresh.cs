@@ -70,14 +70,20 @@ public abstract class Fresh
 		Player.Click("AddOk");
 	}
 
-	/// <summary>A new profile begins the game: the first screen, once loaded, with the guide and tutorials dismissed.</summary>
-	protected static void BeginGame()
+	/// <summary>A new profile is made and chosen, and Begin pressed.</summary>
+	protected static void NewGame()
 	{
 		ToMenu();
 		Player.Click("Begin");
 		NewProfile(0, "Ann");
 		Player.Click("Slot0/PlayerName");
 		Player.Click("Begin");
+	}
+
+	/// <summary>A new game: the first screen, once loaded, with the guide and tutorials dismissed.</summary>
+	protected static void BeginGame()
+	{
+		NewGame();
 		Player.Wait(300);
 		Dismiss();
 	}

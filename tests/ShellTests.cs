@@ -87,11 +87,7 @@ public class ShellTests : Fresh
 	[Fact]
 	public void TheGateTutorialsFollowTheirChainToTheEnd()
 	{
-		ToMenu();
-		Player.Click("Begin");
-		NewProfile(0, "Ann");
-		Player.Click("Slot0/PlayerName");
-		Player.Click("Begin");
+		NewGame();
 		Player.Wait(300);
 		Player.Click("Exit");
 		Player.Wait(200);
@@ -122,11 +118,7 @@ public class ShellTests : Fresh
 	[Fact]
 	public void TheGuideComesOnceAScreenAndHoldsTheInputWhileShown()
 	{
-		ToMenu();
-		Player.Click("Begin");
-		NewProfile(0, "Ann");
-		Player.Click("Slot0/PlayerName");
-		Player.Click("Begin");
+		NewGame();
 		Player.Wait(200);
 		Assert.True(Girl.existGirl);
 		Assert.True(Profile.MainGate_GirlDisplayOrNot);
