@@ -137,7 +137,7 @@ public static class Rooms
 		}
 		if (id == ScreenID.MainMap)
 			screen.gameMode = GameMode.Map;
-		int others_ = 0, navs = 0;
+		int placed = 0, navs = 0;
 		for (Type t = type; t != typeof(GameScreen); t = t.BaseType)
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 			{
@@ -154,7 +154,7 @@ public static class Rooms
 						f.SetValue(screen, nav);
 					}
 					else
-						f.SetValue(screen, Element(name, screen.othersNode, -800 + 300 * (others_ % 6), 300 - 250 * (others_++ / 6), null));
+						f.SetValue(screen, Element(name, screen.othersNode, -800 + 300 * (placed % 6), 300 - 250 * (placed++ / 6), null));
 				}
 				else if (f.FieldType == typeof(GameObject))
 				{
