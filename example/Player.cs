@@ -29,13 +29,13 @@ public static class Player
 		return go;
 	}
 
-	/// <summary>Screen objects are seen through the screen's camera, the rest through the interface's.</summary>
+	/// <summary>The interface (under "GUI") is seen through its own camera, the rest through the main camera.</summary>
 	static Camera CameraFor(GameObject go)
 	{
 		for (Transform t = go.transform; t != null; t = t.parent)
-			if (t.GetComponent(typeof(GameScreen)) != null)
-				return Camera.main;
-		return Host.Active<Camera>().FirstOrDefault(c => c.gameObject.tag != "MainCamera") ?? Camera.main;
+			if (t.name == "GUI")
+				return Host.Active<Camera>().First(c => c.gameObject.tag != "MainCamera");
+		return Camera.main;
 	}
 
 	static void MouseOn(GameObject go, float dx, float dy)

@@ -33,6 +33,7 @@ public static class Shell
 		g.exitButton = ReturnButton("ExitButton", node, 400, false, out g.exitText);
 		g.AdventureMusic = Music("MusicAdventure", gui).gameObject;
 		g.HotMusic = Music("MusicHot_Hoc", gui).gameObject;
+		Add<BackgroundMusic>(Music("Ambience").gameObject);
 		g.green_backgound = Inactive(Go("GreenBackground", gui, 0, 0, typeof(UISprite), typeof(green_background)));
 		g.rightItemSign = Prefab("RightItemSign");
 		g.TipSign = Prefab("TipSign");
@@ -90,7 +91,13 @@ public static class Shell
 		Box(g.Dog, 80, 80).gameObject.layer = LayerMask.NameToLayer("GUI");
 		SmartDog dog = g.Dog.GetComponent<SmartDog>();
 		dog.UICamera = guiCamera;
-		dog.particleprefab = Prefab("Hint_FX");
+		HintFx hint = Add<HintFx>(Prefab("Hint_FX"));
+		hint.Fx_1 = Go("Fx_1", hint.gameObject);
+		hint.Fx_2 = Go("Fx_2", hint.gameObject);
+		hint.FadeTime = 300;
+		hint.AlphaValue = 1;
+		hint.Mat = new Material();
+		dog.particleprefab = hint.gameObject;
 		dog.Tipback = Add<exSprite>(Go("DogTip", g.Dog, 0, 80));
 		dog.Tiptex_1 = Label("DogTipText1", dog.Tipback.gameObject);
 		dog.Tiptex_2 = Label("DogTipText2", dog.Tipback.gameObject, 0, -20);
@@ -211,7 +218,14 @@ public static class Shell
 		}
 		GameObject bubble = Go("bulleAndText", girl, 0, 200, typeof(UILabel), typeof(TelravelText), typeof(Bullet));
 		Box(bubble, 600, 100);
-		Box(Go("Exit", bubble, 300, 50, typeof(Exit)), 40, 40);
+		Box(Go("exit", girl, 360, 300, typeof(Exit)), 40, 40);
+		GirlAndText caption = Add<GirlAndText>(girl);
+		caption.girl = girl.transform.FindChild("Simone_1/Simone_1_Come").gameObject;
+		caption.textBox = caption.text = bubble;
+		exit_1 leave = Add<exit_1>(Go("exitWatcher", girl));
+		leave.girl_pre = caption.girl;
+		leave.girl_back = girl.transform.FindChild("Simone_1/Simone_1_Back").gameObject;
+		leave.textBox = leave.text = bubble;
 		return girl;
 	}
 }

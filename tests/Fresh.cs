@@ -156,7 +156,7 @@ public abstract class Fresh
 			Player.Wait(60);
 			if (!Girl.existGirl && !TutoBulle.existBulle)
 				return;
-			Player.Click(Girl.existGirl ? "Exit" : "Close");
+			Player.Click(Girl.existGirl ? "exit" : "Close");
 		}
 	}
 

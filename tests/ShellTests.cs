@@ -81,6 +81,7 @@ public class ShellTests : Fresh
 		Assert.Equal("The dog is resting. Ask him again a little later.", SmartDog.instance.Tiptex_1.text);
 		Player.Wait(30 * 60);
 		Assert.True(SmartDog.canUseDog);
+		Assert.Null(GameObject.Find("Hint_FX(Clone)"));
 		NoErrors();
 	}
 
@@ -89,7 +90,7 @@ public class ShellTests : Fresh
 	{
 		NewGame();
 		Player.Wait(300);
-		Player.Click("Exit");
+		Player.Click("exit");
 		Player.Wait(200);
 		Assert.True(TutoBulle.existBulle);
 		Assert.Equal("Welcome! Explore the place and tap whatever catches your eye.", Text("TutoBulle0/TutoBig/Text"));
@@ -126,7 +127,7 @@ public class ShellTests : Fresh
 		Assert.Equal(GameElementStateID.CanTake, Player.Find("MailBox").GetComponent<GameElement>().currentState);
 		Player.Click("bulleAndText");
 		Assert.Equal("The old gate. Someone left something in the mailbox.", Text("bulleAndText"));
-		Player.Click("Exit");
+		Player.Click("exit");
 		Assert.False(Girl.existGirl);
 		Assert.Null(GameObject.Find("girlPrefab(Clone)"));
 		Continue();
