@@ -32,7 +32,8 @@ namespace UnityEngine
 		public static SystemLanguage SystemLanguage = SystemLanguage.English;
 		public static NetworkReachability Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 
-		internal static IEnumerable<GameObject> Live() { return objects.Where(g => !g.destroyed).ToArray(); }
+		/// <summary>The scene's objects; callers that destroy while they go through it take a copy.</summary>
+		internal static IEnumerable<GameObject> Live() { return objects.Where(g => !g.destroyed); }
 
 		/// <summary>What a plugin answers from the device, delivered before the next frame's scripts run.</summary>
 		internal static void Later(Action answer) { later.Add(answer); }
@@ -295,7 +296,7 @@ namespace UnityEngine
 				toLoad.RemoveAt(0);
 				if (!additive)
 				{
-					foreach (GameObject g in Live()) if (g.transform.parent == null && !g.keptOnLoad) DestroyNow(g);
+					foreach (GameObject g in Live().ToArray()) if (g.transform.parent == null && !g.keptOnLoad) DestroyNow(g);
 					Application.loadedLevel = scene;
 				}
 				Load(scene);
@@ -309,7 +310,7 @@ namespace UnityEngine
 		/// <summary>Clears the scene, the time and the records, for a new run in the same process.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject g in Live()) if (g.transform.parent == null) DestroyNow(g);
+			foreach (GameObject g in Live().ToArray()) if (g.transform.parent == null) DestroyNow(g);
 			objects.Clear(); behaviours.Clear(); toAwake.Clear(); coroutines.Clear(); toDestroy.Clear(); toLoad.Clear(); later.Clear();
 			Errors.Clear(); OpenedURLs.Clear(); JavaCalls.Clear();
 			QuitRequested = false;
