@@ -92,23 +92,29 @@ namespace UnityEngine
 			else if (c.go.activeInHierarchy) Wake(mb);
 		}
 
-		internal static void ActiveChanged(GameObject go, bool nowActive)
+		/// <summary>The scripts on go and below it that are active now.</summary>
+		internal static MonoBehaviour[] Scripts(GameObject go)
+		{
+			return go.InChildren(typeof(MonoBehaviour), false).Cast<MonoBehaviour>().ToArray();
+		}
+
+		/// <summary>After go was (de)activated or moved: the scripts that came in or went out of the active scene.</summary>
+		internal static void ActiveChanged(GameObject go, MonoBehaviour[] before)
 		{
 			if (go.isAsset) return;
-			foreach (MonoBehaviour mb in go.InChildren(typeof(MonoBehaviour), !nowActive).Cast<MonoBehaviour>().ToArray())
-			{
-				if (mb.destroyed) continue;
-				if (nowActive)
-				{
-					if (loading > 0 && !mb.awoken) { if (!toAwake.Contains(mb)) toAwake.Add(mb); }
-					else if (!mb.awoken) Wake(mb);
-					else if (mb.enabled) Call(mb, "OnEnable");
-				}
-				else if (mb.awoken)
+			MonoBehaviour[] after = Scripts(go);
+			foreach (MonoBehaviour mb in before.Except(after, ReferenceEqualityComparer.Instance))
+				if (!mb.destroyed && mb.awoken)
 				{
 					if (mb.enabled) Call(mb, "OnDisable");
 					StopCoroutines(mb);
 				}
+			foreach (MonoBehaviour mb in after.Except(before, ReferenceEqualityComparer.Instance))
+			{
+				if (mb.destroyed) continue;
+				if (loading > 0 && !mb.awoken) { if (!toAwake.Contains(mb)) toAwake.Add(mb); }
+				else if (!mb.awoken) Wake(mb);
+				else if (mb.enabled) Call(mb, "OnEnable");
 			}
 		}
 

@@ -85,9 +85,9 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			if (active == value) return;
-			bool was = activeInHierarchy;
+			MonoBehaviour[] before = Host.Scripts(this);
 			active = value;
-			if (was != activeInHierarchy) Host.ActiveChanged(this, !was);
+			Host.ActiveChanged(this, before);
 		}
 
 		internal Component Attach(Component c)
@@ -206,13 +206,13 @@ namespace UnityEngine
 			set
 			{
 				Vector3 world = position;
-				bool was = go.activeInHierarchy;
+				MonoBehaviour[] before = Host.Scripts(go);
 				parentTransform?.children.Remove(this);
 				parentTransform = value;
 				value?.children.Add(this);
 				position = world;
 				if (value != null && value.go.isAsset) Host.Asset(go);
-				if (was != go.activeInHierarchy) Host.ActiveChanged(go, !was);
+				Host.ActiveChanged(go, before);
 			}
 		}
 
