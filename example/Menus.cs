@@ -106,12 +106,14 @@ public static class Menus
 		Camera("Main Camera", true);
 		GameObject screen = Go("Option", null, 0, 0, typeof(option));
 		option o = screen.GetComponent<option>();
-		o.lDB = LocCtrl.i;
+		o.lDB = Add<LocalizationDBLoader>(screen);
 		o.bo = Label("Title", screen, 0, 300);
 		o.sons = Label("SoundsLabel", screen, -200, 150);
 		o.Sprite_son = Add<UISlider>(Go("SoundsSlider", screen, 100, 150));
+		Box(o.Sprite_son.gameObject, 300, 30);
 		o.mus = Label("MusicLabel", screen, -200, 80);
 		o.Sprite_mus = Add<UISlider>(Go("MusicSlider", screen, 100, 80));
+		Box(o.Sprite_mus.gameObject, 300, 30);
 		GameObject language = Go("Language", screen, 0, 0, typeof(OptionOnclick));
 		Box(language, 300, 60);
 		o.language = Label("LanguageLabel", language);

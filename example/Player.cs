@@ -43,16 +43,24 @@ public static class Player
 		Host.MouseAt(Host.ScreenPoint(go, CameraFor(go)) + new Vector3(dx, dy, 0));
 	}
 
+	/// <summary>Whether NGUI's ray reaches the object: it takes only enabled colliders.</summary>
+	static bool Touchable(GameObject go)
+	{
+		return go.activeInHierarchy && go.collider != null && go.collider.enabled;
+	}
+
 	/// <summary>A tap on the object: the mouse over it, the button down and up, NGUI's press and click.</summary>
 	public static void Click(string name, float dx = 0, float dy = 0)
 	{
 		GameObject go = Find(name);
+		bool ngui = Touchable(go);
 		MouseOn(go, dx, dy);
 		Host.MouseDown();
-		UICamera.Press(go, true);
+		if (ngui)
+			UICamera.Press(go, true);
 		Host.Frame();
 		Host.MouseUp();
-		if (go.activeInHierarchy)
+		if (ngui && go.activeInHierarchy)
 		{
 			UICamera.Press(go, false);
 			UICamera.Click(go);
@@ -61,17 +69,72 @@ public static class Player
 		Wait(40);
 	}
 
-	/// <summary>Presses on one object, moves to the other and lets go there.</summary>
-	public static void Drag(string from, string to)
+	/// <summary>Presses on one object (offset by DX DY), moves to the other (offset) and lets go there; NGUI drags what it pressed.</summary>
+	public static void Drag(string from, string to, float fromDx = 0, float fromDy = 0, float toDx = 0, float toDy = 0)
 	{
-		MouseOn(Find(from), 0, 0);
+		GameObject pressed = Find(from);
+		bool ngui = Touchable(pressed);
+		MouseOn(pressed, fromDx, fromDy);
+		Vector3 start = Input.mousePosition;
 		Host.MouseDown();
+		if (ngui)
+			UICamera.Press(pressed, true);
 		Host.Frame();
-		MouseOn(Find(to), 0, 0);
+		MouseOn(Find(to), toDx, toDy);
+		if (ngui && pressed.activeInHierarchy)
+			UICamera.Drag(pressed, Input.mousePosition - start);
 		Host.Frame();
 		Host.MouseUp();
+		if (ngui && pressed.activeInHierarchy)
+			UICamera.Press(pressed, false);
 		Host.Frame();
 		Wait(40);
+	}
+
+	/// <summary>
+	/// Fingers on the screen at the points (one or two), moved over ten frames to the other
+	/// points if given, then lifted; two taps in a row make a double tap.
+	/// </summary>
+	public static void Touch(Vector2[] from, Vector2[] to)
+	{
+		Input.Touches.Clear();
+		foreach (Vector2 p in from)
+			Input.Touches.Add(new Touch { position = p, phase = TouchPhase.Began });
+		Host.Frame();
+		for (int step = 1; to != null && step <= 10; step++)
+		{
+			for (int i = 0; i < from.Length; i++)
+			{
+				Vector2 p = (Vector3)from[i] + ((Vector3)to[i] - (Vector3)from[i]) * (step / 10f);
+				Input.Touches[i] = new Touch { position = p, deltaPosition = (Vector3)p - (Vector3)Input.Touches[i].position, phase = TouchPhase.Moved };
+			}
+			Host.Frame();
+		}
+		for (int i = 0; i < from.Length; i++)
+			Input.Touches[i] = new Touch { position = Input.Touches[i].position, phase = TouchPhase.Ended };
+		Host.Frame();
+		Input.Touches.Clear();
+		Wait(10);
+	}
+
+	/// <summary>Points "X Y [X Y]" in screen pixels.</summary>
+	static Vector2[] Points(string text)
+	{
+		float[] n = text.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(float.Parse).ToArray();
+		if (n.Length != 2 && n.Length != 4)
+			throw new ArgumentException("one or two points are wanted: " + text);
+		return Enumerable.Range(0, n.Length / 2).Select(i => new Vector2(n[2 * i], n[2 * i + 1])).ToArray();
+	}
+
+	/// <summary>A name with an optional offset "NAME [DX DY]".</summary>
+	static string At(string text, out float dx, out float dy)
+	{
+		string[] at = text.Trim().Split(' ');
+		dx = dy = 0;
+		if (at.Length >= 3 && float.TryParse(at[at.Length - 2], out dx) && float.TryParse(at[at.Length - 1], out dy))
+			return string.Join(" ", at.Take(at.Length - 2));
+		dx = dy = 0;
+		return text.Trim();
 	}
 
 	/// <summary>Text typed into a label (the name box of the profile popup).</summary>
@@ -99,7 +162,10 @@ public static class Player
 		return "[" + Application.loadedLevelName + (ScreenManager.currentScreen ? " / " + ScreenManager.currentScreenID : "") + "]\n  " + string.Join("\n  ", texts);
 	}
 
-	/// <summary>One line of the player's actions: click NAME [DX DY], drag FROM TO, type NAME TEXT, key KEY, wait FRAMES.</summary>
+	/// <summary>
+	/// One line of the player's actions: click NAME [DX DY], drag FROM [DX DY] to TO [DX DY],
+	/// touch X Y [X Y] [to X Y [X Y]], type NAME TEXT, key KEY, wait FRAMES.
+	/// </summary>
 	public static void Do(string line)
 	{
 		string[] words = line.Trim().Split(' ', 2);
@@ -107,15 +173,19 @@ public static class Player
 		switch (words[0])
 		{
 			case "click":
-				string[] at = rest.Split(' ');
-				float dx = 0, dy = 0;
-				if (at.Length >= 3 && float.TryParse(at[at.Length - 2], out dx) && float.TryParse(at[at.Length - 1], out dy))
-					rest = string.Join(" ", at.Take(at.Length - 2));
-				Click(rest, dx, dy);
+				float dx, dy;
+				string name = At(rest, out dx, out dy);
+				Click(name, dx, dy);
 				break;
 			case "drag":
 				string[] ends = rest.Split(" to ");
-				Drag(ends[0], ends[1]);
+				float fromDx, fromDy, toDx, toDy;
+				string from = At(ends[0], out fromDx, out fromDy), to = At(ends[1], out toDx, out toDy);
+				Drag(from, to, fromDx, fromDy, toDx, toDy);
+				break;
+			case "touch":
+				string[] points = rest.Split(" to ");
+				Touch(Points(points[0]), points.Length > 1 ? Points(points[1]) : null);
 				break;
 			case "type":
 				string[] parts = rest.Split(' ', 2);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using static Build;
@@ -82,6 +83,22 @@ public static class Rooms
 		{ ScreenID.GreenHouse, "Corde_Well_Item" }, { ScreenID.Sandbox, "Seau_Well_Item" }, { ScreenID.Bottom, "marteau_Statue_Item" },
 	};
 
+	// What an element that takes an item or a tool says: its description, then its success, as
+	// "describe/success" keys; the wrong-item texts are the same everywhere.
+	static readonly Dictionary<string, string> texts = new Dictionary<string, string>
+	{
+		{ "Cellar.bouteille", "/CAVEDIALOGUE_1" }, { "Cellar.bouteillecasse", "/CAVEDIALOGUE_2" },
+		{ "Entrance.porte", "ITINTERACTIVE_1/ITDIALOGUE_1,ITDIALOGUE_2" }, { "Flowers.Roseaux", "FPINTERACTIVE_1/FPDIALOGUE_1,FPDIALOGUE_2" },
+		{ "GardeningHouse.porte_Cabane", "SHEDINTERACTIVE_1/SHEDDIALOGUE_1,SHEDDIALOGUE_2" }, { "GreenHouse.corde", "OGINTERACTIVE_1/OGDIALOGUE_1,OGDIALOGUE_2" },
+		{ "Library.tv", "BOOKINTERACTIVE_1/BOOKDIALOG_1,BOOKDIALOG_2" }, { "Livingroom.HorlogeF", "/" },
+		{ "Mainroom.TiroirFerme", "BEDINTERACTIVE_1/BEDDIALOGUE_1,BEDDIALOGUE_2" }, { "Pavilion.Pavilion_lierre", "OKINTERACTIVE_1,OKINTERACTIVE_2/OKDIALOGUE_1,OKDIALOGUE_2" },
+		{ "Pond.Pond_feuilles", "PONDINTERACTIVE_1/PONDDIALOGUE_1" }, { "Pond.Pond_Roseaux", "PONDINTERACTIVE_2/PONDDIALOGUE_2" },
+		{ "Pond.Pond_ponton", "PONDINTERACTIVE_3/PONDDIALOGUE_3" }, { "Puzzle.Table", "/" }, { "Puzzle.plumeDroite", "/" }, { "Puzzle.plumeGauche", "/" },
+		{ "Trapdoor.Trappe", "TRAP_LOCK_0,TRAP_LOCK_1,TRAP_LOCK_2/TRAP_LOCK_3" }, { "Vestibule.porteF", "VESTINTERACTIVE_1/VESTDIALOGUE_1,VESTDIALOGUE_2,VESTDIALOGUE_3" },
+		{ "Well.Well_Corde", "WELLINTERACTIVE_1/WELLDIALOGUE_1" }, { "Well.Well_Seau", "WELLINTERACTIVE_1/WELLDIALOGUE_2" },
+		{ "Workbench.Secateur", "WBINTERACTIVE_1/WBDIALOGUE_1,WBDIALOGUE_2" },
+	};
+
 	// Elements that do not start Idle.
 	static readonly Dictionary<string, GameElementStateID> initial = new Dictionary<string, GameElementStateID>
 	{
@@ -103,6 +120,7 @@ public static class Rooms
 		Type type = Type.GetType(id + ", Game");
 		if (type == null || !typeof(GameScreen).IsAssignableFrom(type))
 			type = id == ScreenID.GlassRoof ? typeof(Glassroof) : typeof(HiddenObjectsScreen);
+		ScreenID target;
 		Camera("Main Camera", true);
 		GameObject root = Go(id == ScreenID.MainGate ? "MainGate_Screen" : id == ScreenID.Puzzle ? "Puzzle-screen" : id + "_Screen");
 		GameScreen screen = (GameScreen)root.AddComponent(type);
@@ -146,13 +164,8 @@ public static class Rooms
 					name = f.Name.Trim();
 				if (f.FieldType == typeof(GameElement))
 				{
-					ScreenID target;
 					if (Target(f.Name, id == ScreenID.MainMap, out target))
-					{
-						GameElement nav = Element("NavBox_" + target, screen.navigationNode, -800 + 400 * (navs % 5), 600 - 200 * (navs++ / 5), null, true);
-						Add<GameNavigation>(nav.gameObject).targetScreen = target;
-						f.SetValue(screen, nav);
-					}
+						f.SetValue(screen, Nav(screen, target, navs++));
 					else
 						f.SetValue(screen, Element(name, screen.othersNode, -800 + 300 * (placed % 6), 300 - 250 * (placed++ / 6), null));
 				}
@@ -168,6 +181,11 @@ public static class Rooms
 				else if (f.FieldType == typeof(AudioClip))
 					f.SetValue(screen, new AudioClip { name = f.Name });
 			}
+		// A screen with no class of its own leads back to each screen that has a way to it.
+		if (type == typeof(HiddenObjectsScreen))
+			foreach (Type t in type.Assembly.GetTypes())
+				if (t.IsSubclassOf(typeof(GameScreen)) && t.GetFields().Any(f => f.FieldType == typeof(GameElement) && Target(f.Name, false, out target) && target == id))
+					Nav(screen, (ScreenID)Enum.Parse(typeof(ScreenID), t.Name, true), navs++);
 		foreach (FieldInfo f in type.GetFields())
 		{
 			string key = type.Name + "." + f.Name, item;
@@ -181,6 +199,11 @@ public static class Rooms
 				ge.CurrentState = state;
 			if ((f.Name == "page" || f.Name == "feuille") && pages.ContainsKey(id))
 				ge.geName = pages[id];
+			if (texts.TryGetValue(key, out item))
+			{
+				string[] blocks = item.Split('/');
+				ge.state[0].topTextOnSelect = Block(blocks[0]).Concat(Block(blocks[1])).Concat(new[] { "BADOBJECT_1", "BADOBJECT_2", "BADOBJECT_3", "BADOBJECT_4" }).ToArray();
+			}
 		}
 		if (id == ScreenID.MainGate)
 			MainGate((MainGate)screen);
@@ -188,8 +211,43 @@ public static class Rooms
 			((Attic)screen).nav_Puzzle.transform.position += new Vector3(0, 0, 10);
 		if (id == ScreenID.Pond)
 			((Pond)screen).page.gameObject.SetActive(false);
+		if (id == ScreenID.Well)
+			((Well)screen).Well_Seau.gameObject.SetActive(false);
+		if (id == ScreenID.Vestibule)
+			Vestibule((Vestibule)screen);
 		if (id == ScreenID.Puzzle)
 			Puzzle((Puzzle)screen);
+	}
+
+	/// <summary>A nav box to the target screen, the n-th of its screen.</summary>
+	static GameElement Nav(GameScreen screen, ScreenID target, int n)
+	{
+		GameElement nav = Element("NavBox_" + target, screen.navigationNode, -800 + 400 * (n % 5), 600 - 200 * (n / 5), null, true);
+		Add<GameNavigation>(nav.gameObject).targetScreen = target;
+		return nav;
+	}
+
+	/// <summary>One block of four lines of an element's texts, the unused lines empty.</summary>
+	static IEnumerable<string> Block(string keys)
+	{
+		return keys.Split(',').Concat(new[] { "", "", "" }).Take(4);
+	}
+
+	/// <summary>
+	/// The hall in the dark shows only its darkness and the way out: what it hides are the
+	/// screen's own lists, others and nav boxes.
+	/// </summary>
+	static void Vestibule(Vestibule hall)
+	{
+		hall.ThisHotNode = hall.HotNode;
+		hall.ThisHocNode = hall.HiddenObjectsNode;
+		hall.ThisothersNode = hall.othersNode;
+		hall.Thisnavigation_Entrance = hall.NavBox_Entrance.gameObject;
+		hall.Thisnavigation_Kitchen = hall.NavBox_Kitchen.gameObject;
+		hall.Thisnavigation_Livingroom = hall.NavBox_Livingroom.gameObject;
+		hall.Thisnavigation_Stairs = hall.NavBox_Stairs.gameObject;
+		hall.lights.transform.parent = hall.transform;
+		hall.Black_Sprite.transform.parent = hall.transform;
 	}
 
 	/// <summary>A nav box's target: the screen its field is named after (the map's fields are all nav boxes).</summary>

@@ -121,7 +121,8 @@ public static class Shell
 		hud.toolAnimations = new GameObject[4];
 		for (int i = 0; i < 4; i++)
 		{
-			GameObject tool = Go(toolNames[i], tools, 100 * i - 150, 150, typeof(exSprite), typeof(Item));
+			// Out of the bag until the profile owns it.
+			GameObject tool = Inactive(Go(toolNames[i], tools, 100 * i - 150, 150, typeof(exSprite), typeof(Item)));
 			tool.tag = "HoT";
 			tool.layer = LayerMask.NameToLayer("GUI");
 			Box(tool, 60, 60);

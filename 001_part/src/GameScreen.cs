@@ -473,7 +473,9 @@ public class GameScreen : MonoBehaviour
 		{
 		case GameMode.Hot:
 		{
-			GameScore.IncreaseScore(100);
+			// Only a find made by the player scores; restoring saved Found states runs while the screen loads.
+			if (ScreenManager.currentScreenLoaded)
+				GameScore.IncreaseScore(100);
 			hotFound++;
 			HotUI.main.updateHotLabel();
 			if (hotFound == hot.length)
@@ -493,7 +495,8 @@ public class GameScreen : MonoBehaviour
 		}
 		case GameMode.HiddenObjects:
 		{
-			GameScore.IncreaseScore(200);
+			if (ScreenManager.currentScreenLoaded)
+				GameScore.IncreaseScore(200);
 			hiddenObjectsFound++;
 			if (hiddenObjectsFound == hiddenObjects.length)
 			{

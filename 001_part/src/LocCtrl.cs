@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds the game's one message loader, kept across scenes.
+/// Holds the game's one message loader: the one a scene holds while it exists, else one kept
+/// across scenes.
 /// </summary>
 public static class LocCtrl
 {
@@ -18,6 +19,12 @@ public static class LocCtrl
 				loader = (LocalizationDBLoader)go.AddComponent(typeof(LocalizationDBLoader));
 			}
 			return loader;
+		}
+		set
+		{
+			if (loader && loader != value)
+				Object.Destroy(loader.gameObject);
+			loader = value;
 		}
 	}
 }

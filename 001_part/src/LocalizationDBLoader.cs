@@ -45,6 +45,11 @@ public class LocalizationDBLoader : MonoBehaviour
 {
 	public LocalizationDB db;
 
+	public void Awake()
+	{
+		LocCtrl.i = this;
+	}
+
 	public void LoadDB()
 	{
 		string lan = PlayerPrefs.GetString("lan");

@@ -1,5 +1,6 @@
 // Small working replacement for NGUI 2.x: widgets keep their text, sprite and colour; tweens run
-// over time; the click delivery NGUI's UICamera does for the scripts (OnPress, OnClick).
+// over time; sliders follow the pointer; the delivery NGUI's UICamera does for the scripts (OnPress,
+// OnClick, OnDrag).
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
@@ -25,6 +26,18 @@ public class UISprite : UIWidget
 public class UISlider : MonoBehaviour
 {
 	public float sliderValue = 1;
+
+	void OnPress(bool pressed) { if (pressed) Follow(); }
+
+	void OnDrag(Vector2 delta) { Follow(); }
+
+	/// <summary>The value is the pointer's place along the slider's collider, from its left end (0) to its right end (1).</summary>
+	void Follow()
+	{
+		float width = GetComponent<BoxCollider>().size.x;
+		float x = Camera.main.ScreenToWorldPoint(Input.mousePosition).x - transform.position.x;
+		sliderValue = x / width + 0.5f < 0 ? 0 : x / width + 0.5f > 1 ? 1 : x / width + 0.5f;
+	}
 }
 
 public class UIEventListener : MonoBehaviour
@@ -51,6 +64,8 @@ public static class UICamera
 	public static void Press(GameObject go, bool pressed) { go.SendMessage("OnPress", pressed); }
 
 	public static void Click(GameObject go) { go.SendMessage("OnClick"); }
+
+	public static void Drag(GameObject go, Vector2 delta) { go.SendMessage("OnDrag", delta); }
 }
 
 public abstract class UITweener : MonoBehaviour
