@@ -72,7 +72,7 @@ public static class Player
 	/// <summary>Presses on one object (offset by DX DY), moves to the other (offset) and lets go there; NGUI drags what it pressed.</summary>
 	public static void Drag(string from, string to, float fromDx = 0, float fromDy = 0, float toDx = 0, float toDy = 0)
 	{
-		GameObject pressed = Find(from);
+		GameObject pressed = Find(from), target = Find(to);
 		bool ngui = Touchable(pressed);
 		MouseOn(pressed, fromDx, fromDy);
 		Vector3 start = Input.mousePosition;
@@ -80,7 +80,7 @@ public static class Player
 		if (ngui)
 			UICamera.Press(pressed, true);
 		Host.Frame();
-		MouseOn(Find(to), toDx, toDy);
+		MouseOn(target, toDx, toDy);
 		if (ngui && pressed.activeInHierarchy)
 			UICamera.Drag(pressed, Input.mousePosition - start);
 		Host.Frame();
