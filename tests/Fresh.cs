@@ -117,6 +117,29 @@ public abstract class Fresh
 		Assert.Equal(screen, ScreenManager.currentScreenID);
 	}
 
+	/// <summary>Goes through the nav box and waits out the loading, the guide and the tutorials.</summary>
+	protected static void Go(string navBox)
+	{
+		Player.Click(navBox);
+		Player.Wait(300);
+		Dismiss();
+	}
+
+	/// <summary>Taps each object still shown until it is found (a first tap may only open a tutorial).</summary>
+	protected static void FindAll(params string[] names)
+	{
+		foreach (string name in names)
+			for (int i = 0; i < 3 && GameObject.Find(name) != null && GameObject.Find(name).GetComponent<GameElement>().currentState == GameElementStateID.Hidden; i++)
+			{
+				Player.Click(name);
+				Dismiss();
+			}
+		Player.Wait(300);
+		Dismiss();
+	}
+
+	protected static readonly string[] Hot = { "Hot1", "Hot2", "Hot3" }, Hidden = { "Hidden1", "Hidden2", "Hidden3", "Hidden4" };
+
 	/// <summary>Opens the tool bag, takes the tool and drops it on the target.</summary>
 	protected static void UseTool(string tool, string target)
 	{
@@ -144,7 +167,7 @@ public abstract class Fresh
 		Dismiss();
 		Player.Click(page);
 		Player.Wait(200);
-		Player.Click("Background");
+		Player.Click(ScreenManager.currentScreen.name + "/Background");
 		Dismiss();
 	}
 

@@ -12,22 +12,30 @@ public class GameTests : Fresh
 		Player.Wait(200);
 	}
 
-	[Fact]
-	public void TheGatePageGoesToTheJournalTheKeyOpensTheGateAndTheMapLoads()
+	/// <summary>The gate: the page to the journal, the key to the inventory and onto the lock, the movie, the map.</summary>
+	static void OpenTheGate()
 	{
-		BeginGame();
-		Assert.Equal(ScreenID.MainGate, ScreenManager.currentScreenID);
 		TakePage();
 		Assert.True(Player.Find("CarnetFond").activeSelf);
 		Assert.True(Carnet.existCarnet);
 		Player.Click("Key");
 		Assert.False(Carnet.existCarnet);
+		Assert.Null(GameObject.Find("CarnetFond"));
 		Player.Click("Key");
 		Assert.Equal(new[] { "GATE_KEY" }, Profile.inventory);
 		Dismiss();
 		Player.Drag("Key_MainGate_Item(Clone)", "GateLock");
 		Assert.Contains(Host.JavaCalls, c => c.EndsWith(".PlayVideo.playGameBeginVideo"));
 		Player.Wait(200);
+		Dismiss();
+	}
+
+	[Fact]
+	public void TheGatePageGoesToTheJournalTheKeyOpensTheGateAndTheMapLoads()
+	{
+		BeginGame();
+		Assert.Equal(ScreenID.MainGate, ScreenManager.currentScreenID);
+		OpenTheGate();
 		Assert.False(MainGate.moviePlay);
 		Assert.Equal(ScreenID.MainMap, ScreenManager.currentScreenID);
 		Assert.True(Save.data.Achivements[0]);
@@ -37,26 +45,46 @@ public class GameTests : Fresh
 
 		Continue();
 		Assert.Equal(ScreenID.MainMap, ScreenManager.currentScreenID);
+		Assert.True(Profile.pageStatus[System.Array.IndexOf(Profile.pageGeName, "GTDIARY_1")]);
+		Assert.True(Carnet.pageStatus["GTDIARY_1"]);
 		NoErrors();
 	}
 
 	[Fact]
-	public void ACollectedPageIsKeptInTheProfileAndSkippedAfterAReload()
+	public void FromTheGateTheGardenKeyTheLitHallAndTheStairsLeadToTheAtticsGlove()
 	{
 		BeginGame();
-		TakePage();
-		int page = System.Array.IndexOf(Profile.pageGeName, "GTDIARY_1");
-		Assert.True(Profile.pageStatus[page]);
-		Assert.True(Carnet.existCarnet);
-		Player.Click("Key");
-		Assert.False(Carnet.existCarnet);
-		Assert.Null(GameObject.Find("CarnetFond"));
-
-		Continue();
-		Assert.Equal(ScreenID.MainGate, ScreenManager.currentScreenID);
-		Assert.True(Carnet.pageStatus["GTDIARY_1"]);
-		Assert.Null(GameObject.Find("page"));
-		Assert.Equal(GameElementStateID.Open, Player.Find("MailBox").GetComponent<GameElement>().currentState);
+		OpenTheGate();
+		Go("NavBox_Garden");
+		FindAll(Hot.Concat(Hidden).ToArray());
+		Go("NavBox_MainMap");
+		Go("NavBox_Entrance");
+		FindAll(Hot.Concat(Hidden).ToArray());
+		UseItem("Key_Entrance_Item", "Entrance-porte");
+		Go("NavBox_Vestibule");
+		// In the dark the hall shows nothing to find: a tap where a hot object stands, then the way out.
+		Assert.Null(GameObject.Find("Hot1"));
+		Player.Click("Vestibule_Screen/Background", -600, -300);
+		Go("NavBox_Entrance");
+		Assert.Equal(ScreenID.Entrance, ScreenManager.currentScreenID);
+		Go("NavBox_Patio");
+		FindAll(Hot.Concat(Hidden).ToArray());
+		Go("NavBox_ElectricMeter");
+		FindAll(Hidden);
+		Player.Click("ElectricMeter-interrupteur");
+		Go("NavBox_Patio");
+		Go("NavBox_Entrance");
+		Go("NavBox_Vestibule");
+		FindAll(Hot.Concat(Hidden).ToArray());
+		Go("NavBox_Stairs");
+		FindAll(Hidden);
+		Go("NavBox_Attic");
+		Assert.Equal(ScreenID.Attic, ScreenManager.currentScreenID);
+		FindAll(Hidden);
+		Player.Click("Attic-Gants");
+		Player.Click("Attic-Gants");
+		Player.Wait(200);
+		Assert.True(Profile.tools.toolsSlots[2]);
 		NoErrors();
 	}
 
@@ -68,6 +96,7 @@ public class GameTests : Fresh
 		Save.SaveData();
 		Continue();
 		Assert.Equal(GameMode.Hot, ScreenManager.currentScreen.gameMode);
+		Assert.Equal("Things to find : 0/3", HotUI.main.label.text);
 		for (int i = 1; i <= 3; i++)
 		{
 			Player.Click("Hot" + i);
@@ -77,8 +106,17 @@ public class GameTests : Fresh
 		Assert.Equal(GameMode.HiddenObjects, ScreenManager.currentScreen.gameMode);
 		// 100 a hot object, less a point every 5 seconds spent in the phase.
 		Assert.InRange(Profile.score, 250, 300);
+		// Four objects, two of one name: one cell a name, the repeated one counted.
+		Assert.Equal(new[] { "Object 1 x2", "Object 2", "Object 3", "" }, HiddenObjectsUI.main.cells.Take(4).Select(c => c.label.text));
 		Dismiss();
-		for (int i = 1; i <= 4; i++)
+		Player.Click("Hidden1");
+		Dismiss();
+		Assert.Equal("Object 1", HiddenObjectsUI.main.cells[0].label.text);
+		int score = Profile.score;
+
+		Continue();
+		Assert.InRange(Profile.score, score - 3, score);
+		for (int i = 2; i <= 4; i++)
 		{
 			Player.Click("Hidden" + i);
 			Dismiss();

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -60,6 +61,9 @@ public class RoomTests : Fresh
 			TakePage(page);
 			TakePage(page);
 			Assert.True(Page(name), name);
+			// Hovered again, a taken page stays taken (the glass roof's own test sets any page it can take).
+			if (room != ScreenID.GlassRoof)
+				Assert.Equal(GameElementStateID.Taken, ScreenManager.currentScreen.othersNode.GetComponentsInChildren(typeof(GameElement), true).Cast<GameElement>().First(g => g.name == page).currentState);
 		}
 		Assert.Equal(6, Profile.getPageNum);
 		NoErrors();
@@ -78,26 +82,33 @@ public class RoomTests : Fresh
 	[Fact]
 	public void TheEntranceKeyOpensTheDoorToTheHall()
 	{
-		Explore(ScreenID.Entrance, p => p.inventory = new[] { "TOOL_1" });
+		Explore(ScreenID.Entrance, p => p.inventory = new[] { "TOOL_1", "TOOL_7" });
 		Assert.Null(GameObject.Find("NavBox_Vestibule"));
+		UseItem("Planche_Pond_Item", "Entrance-porte");
+		Assert.Equal("That is not the right object.", GUIManager.main.UIElement[0].label.text);
+		Assert.False(Profile.isOpendoor);
 		UseItem("Key_Entrance_Item", "Entrance-porte");
 		Assert.True(Profile.isOpendoor);
 		Assert.NotNull(GameObject.Find("NavBox_Vestibule"));
-		Assert.Empty(Profile.inventory);
+		Assert.Equal(new[] { "TOOL_7" }, Profile.inventory);
 		TakePage("Entrance-page");
 		Assert.True(Page("ITDIARY_1"));
 		NoErrors();
 	}
 
 	[Fact]
-	public void FlowersTheSecateurCutsTheReedsForAFragment()
+	public void FlowersTheSecateurCutsTheReedsForTheLastFragment()
 	{
-		Explore(ScreenID.Flowers, p => p.tools.toolsSlots[3] = true);
+		Explore(ScreenID.Flowers, p => { p.fragmentNum = 13; p.inventory = new[] { "INVENTORY_FRAG" }; p.tools.toolsSlots[3] = true; });
 		UseTool("Tool4_Secateur", "Flowers-Roseaux");
 		Player.Wait(400);
 		Assert.True(Profile.isCutRoseaux);
-		Assert.Equal(1, Profile.fragmentNum);
+		Assert.Equal(14, Profile.fragmentNum);
 		Assert.Equal(new[] { "INVENTORY_FRAG" }, Profile.inventory);
+		Assert.True(Save.data.Achivements[2]);
+		Assert.True(Save.data.Achivements[3]);
+		Assert.Contains(FlurryAndroid.Events, e => e.name == "Find all fragments");
+		Assert.Equal(14, PlayerPrefs.GetInt("fragment number", 0));
 		TakePage("Flowers-Page");
 		Assert.True(Page("FPDIARY_1"));
 		NoErrors();
@@ -239,6 +250,8 @@ public class RoomTests : Fresh
 	public void TheRopeAndTheBucketBringUpTheWellsFragment()
 	{
 		Explore(ScreenID.Well, p => p.inventory = new[] { "TOOL_11", "TOOL_12" });
+		// The bucket has nowhere to go before the rope.
+		Assert.Null(GameObject.Find("Well_Seau"));
 		UseItem("Corde_Well_Item", "Well_Corde");
 		Assert.True(Profile.isUseCorde);
 		UseItem("Seau_Well_Item", "Well_Seau");
@@ -253,6 +266,13 @@ public class RoomTests : Fresh
 	public void TheGloveTakesTheSecateurToTheToolBag()
 	{
 		Explore(ScreenID.Workbench, p => p.tools.toolsSlots[2] = true);
+		Player.Click("HUDMask");
+		Dismiss();
+		if (!HUDTool.instance.IsOpen)
+			Player.Click("HUDMask");
+		// The bag holds only the tools owned.
+		Assert.NotNull(GameObject.Find("Tool3_Gant"));
+		Assert.Null(GameObject.Find("Tool4_Secateur"));
 		UseTool("Tool3_Gant", "Workbench-Secateur");
 		Player.Wait(200);
 		Assert.True(Profile.tools.toolsSlots[3]);
