@@ -3,23 +3,25 @@ using Xunit;
 
 public class LocalisationTests : Fresh
 {
-	[Theory]
-	[InlineData(SystemLanguage.English, "Begin", "Profiles", "The gate is locked.")]
-	[InlineData(SystemLanguage.French, "Commencer", "Profils", "Le portail est fermé à clé.")]
-	public void LabelsByIdByProfileConstantAndByKeyAreInTheSystemLanguage(SystemLanguage language, string begin, string profiles, string locked)
+	[Fact]
+	public void LabelsByIdByProfileConstantAndByKeyAreInTheSystemLanguageWhichIsSaved()
 	{
-		Launch(() => Host.SystemLanguage = language);
+		Launch(() => Host.SystemLanguage = SystemLanguage.French);
+		Assert.Equal("fr", Save.data.lan);
 		Player.Wait(400);
-		Assert.Equal(begin, Text("Begin"));
+		Assert.Equal("Commencer", Text("Begin"));
 		Player.Click("Begin");
-		Assert.Equal(profiles, Text("ProfilLabel"));
+		Assert.Equal("Profils", Text("ProfilLabel"));
 		NewProfile(0, "Ann");
 		Player.Click("Slot0/PlayerName");
 		Player.Click("Begin");
 		Player.Wait(300);
 		Dismiss();
 		Player.Click("GateLock");
-		Assert.Equal(locked, GUIManager.main.UIElement[0].label.text);
+		Assert.Equal("Le portail est fermé à clé.", GUIManager.main.UIElement[0].label.text);
+
+		Launch();
+		Assert.Equal("fr", Save.data.lan);
 		NoErrors();
 	}
 }

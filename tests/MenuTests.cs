@@ -11,6 +11,7 @@ public class MenuTests : Fresh
 		Assert.Equal(6, Save.data.profiles.Length);
 		Assert.All(Save.data.profiles, Assert.Null);
 		Assert.Contains(FlurryAndroid.Events, e => e.name == "onStartSession");
+		Assert.Contains("init", ChartBoostAndroid.Calls);
 		Assert.Contains(FlurryAndroid.Events, e => e.name == "Time played" && e.timed);
 		Assert.Equal("Begin", Text("Begin"));
 		Assert.Equal("No profile selected", Text("UserName"));
@@ -90,8 +91,9 @@ public class MenuTests : Fresh
 		ToMenu();
 		Player.Click("Options");
 		Assert.Equal("English", Text("LanguageLabel"));
-		Player.Find("SoundsSlider").GetComponent<UISlider>().sliderValue = 0.5f;
-		Player.Find("MusicSlider").GetComponent<UISlider>().sliderValue = 0;
+		// The sounds slider to its left end, the music one to its middle.
+		Player.Drag("SoundsSlider", "SoundsSlider", 0, 0, -200, 0);
+		Player.Drag("MusicSlider", "MusicSlider");
 		Player.Click("Language", 100, 0);
 		Assert.Equal("Deutsch", Text("LanguageLabel"));
 		Assert.Equal("Optionen", Text("Title"));
@@ -101,9 +103,10 @@ public class MenuTests : Fresh
 		ToMenu();
 		Assert.Equal("Beginnen", Text("Begin"));
 		Assert.Equal("de", Save.data.lan);
-		Assert.Equal(0.5f, Save.data.SoundsValue);
-		Assert.True(Save.data.areSoundsON);
-		Assert.False(Save.data.isMusicON);
+		Assert.Equal(0, Save.data.SoundsValue);
+		Assert.False(Save.data.areSoundsON);
+		Assert.Equal(0.5f, Save.data.MusicValue);
+		Assert.True(Save.data.isMusicON);
 		NoErrors();
 	}
 

@@ -4,13 +4,12 @@ using Xunit;
 public class SaveTests : Fresh
 {
 	[Fact]
-	public void FirstRunDataTakesTheSystemLanguageAndAProfileIsReadBackOnTheNextLaunch()
+	public void FirstRunDataIsEmptyAndAProfileIsReadBackOnTheNextLaunch()
 	{
-		Launch(() => Host.SystemLanguage = SystemLanguage.Spanish);
+		Launch();
 		Assert.Equal(6, Save.data.profiles.Length);
 		Assert.All(Save.data.profiles, Assert.Null);
 		Assert.Equal(-1, Save.data.currentProfile);
-		Assert.Equal("es", Save.data.lan);
 
 		Save.CreateProfile(2, "Ann");
 		Launch();
@@ -18,6 +17,5 @@ public class SaveTests : Fresh
 		Assert.Equal("Ann", Save.data.profiles[2].name);
 		Assert.Equal(ScreenID.MainGate, Save.data.profiles[2].currentScreen);
 		Assert.Equal(4, Save.data.profiles[2].screens[22].completeCount);
-		Assert.Equal("es", Save.data.lan);
 	}
 }

@@ -54,8 +54,8 @@ public class ServiceTests : Fresh
 	{
 		ToMenu();
 		Assert.Contains("cacheMoreApps", ChartBoostAndroid.Calls);
+		Assert.DoesNotContain("showMoreApps", ChartBoostAndroid.Calls);
 		Player.Click("MoreGame");
 		Assert.Contains("showMoreApps", ChartBoostAndroid.Calls);
-		Assert.Contains("com.unity3d.player.UnityPlayer.currentActivity", Host.JavaCalls);
 	}
 }

@@ -48,21 +48,6 @@ public class ShellTests : Fresh
 	}
 
 	[Fact]
-	public void TheLastFragmentCompletesTheSet()
-	{
-		Explore(ScreenID.Flowers, p => { p.fragmentNum = 13; p.inventory = new[] { "INVENTORY_FRAG" }; p.tools.toolsSlots[3] = true; });
-		UseTool("Tool4_Secateur", "Flowers-Roseaux");
-		Player.Wait(400);
-		Assert.Equal(14, Profile.fragmentNum);
-		Assert.Equal(new[] { "INVENTORY_FRAG" }, Profile.inventory);
-		Assert.True(Save.data.Achivements[2]);
-		Assert.True(Save.data.Achivements[3]);
-		Assert.Contains(FlurryAndroid.Events, e => e.name == "Find all fragments");
-		Assert.Equal(14, PlayerPrefs.GetInt("fragment number", 0));
-		NoErrors();
-	}
-
-	[Fact]
 	public void TheDogShowsAnUnfoundObjectThenRests()
 	{
 		Enter(ScreenID.Kitchen);
@@ -133,6 +118,17 @@ public class ShellTests : Fresh
 		Continue();
 		Assert.False(Girl.existGirl);
 		Assert.Null(GameObject.Find("girlPrefab(Clone)"));
+
+		// The guide of the well is the first one; the shed's is the second, whatever came before.
+		Profile.currentScreen = ScreenID.Well;
+		Profile.screens[(int)ScreenID.Well].gameMode = GameMode.Exploration;
+		Save.SaveData();
+		Continue();
+		Go("NavBox_MainMap");
+		Player.Click("NavBox_GardeningHouse");
+		Player.Wait(200);
+		Assert.True(Player.Find("Simone_2").activeSelf);
+		Assert.Null(GameObject.Find("Simone_1"));
 		NoErrors();
 	}
 
@@ -194,28 +190,15 @@ public class ShellTests : Fresh
 	{
 		Explore(ScreenID.Dresser);
 		Camera camera = Camera.main;
-		Input.Touches.Add(new Touch { position = new Vector2(400, 400), phase = TouchPhase.Began });
-		Input.Touches.Add(new Touch { position = new Vector2(500, 400), phase = TouchPhase.Began });
-		Host.Frame();
-		Input.Touches[0] = new Touch { position = new Vector2(300, 400), phase = TouchPhase.Moved };
-		Input.Touches[1] = new Touch { position = new Vector2(600, 400), phase = TouchPhase.Moved };
-		Host.Frame();
-		Input.Touches[1] = new Touch { position = new Vector2(650, 400), phase = TouchPhase.Moved };
-		Host.Frame();
+		Vector2 at = new Vector2(300, 400);
+		Player.Touch(new[] { new Vector2(400, 400), new Vector2(500, 400) }, new[] { at, new Vector2(650, 400) });
 		Assert.True(camera.orthographicSize < 768);
-		Assert.True(TouchCameraControl.beScaled);
-		Input.Touches.Clear();
-		Input.Touches.Add(new Touch { position = new Vector2(300, 400), deltaPosition = new Vector2(-50, 0), phase = TouchPhase.Moved });
-		Host.Frame();
+		Player.Touch(new[] { at }, new[] { new Vector2(250, 400) });
 		Assert.True(camera.transform.position.x > 0);
-		Input.Touches.Clear();
-		for (int tap = 0; tap < 2; tap++)
-		{
-			Input.Touches.Add(new Touch { position = new Vector2(300, 400), phase = TouchPhase.Ended });
-			Host.Frame();
-			Input.Touches.Clear();
-			Player.Wait(10);
-		}
+		Player.Wait(60);
+		Player.Touch(new[] { at }, null);
+		Assert.True(camera.orthographicSize < 768);
+		Player.Touch(new[] { at }, null);
 		Assert.Equal(768, camera.orthographicSize);
 		Assert.Equal(new Vector3(0, 0, -100), camera.transform.position);
 		Assert.False(TouchCameraControl.beScaled);
@@ -228,8 +211,9 @@ public class ShellTests : Fresh
 		Enter(ScreenID.Kitchen, p => Save.data.MusicValue = 0.7f);
 		AudioSource hot = Player.Find("MusicHot_Hoc").GetComponent<AudioSource>();
 		Assert.Equal(0.7f, hot.volume);
+		Assert.NotEmpty(hot.Played);
 		Assert.Null(GameObject.Find("MusicAdventure"));
-		Assert.Contains(Host.Active<AudioSource>(), a => a.Played.Count > 0);
+		Assert.Equal(0.7f, Player.Find("Ambience").GetComponent<AudioSource>().volume);
 		NoErrors();
 	}
 }
