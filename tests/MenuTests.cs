@@ -117,6 +117,8 @@ public class MenuTests : Fresh
 		Player.Click("Options");
 		Player.Click("CreditsButton");
 		Assert.Equal("Credits", Application.loadedLevelName);
+		// A heading row with its role, then the names under their roles.
+		Assert.Equal(new[] { "", "Role 0", "Name 2", "Role 1", "Name 4", "Role 3" }, new[] { "Row0/Name", "Row0/Post", "Row1/Name", "Row1/Post", "Row2/Name", "Row2/Post" }.Select(Text));
 		Player.Key(KeyCode.Escape);
 		Assert.Equal("Option", Application.loadedLevelName);
 		Player.Click("CreditsButton");
