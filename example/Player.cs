@@ -130,7 +130,6 @@ public static class Player
 	static string At(string text, out float dx, out float dy)
 	{
 		string[] at = text.Trim().Split(' ');
-		dx = dy = 0;
 		if (at.Length >= 3 && float.TryParse(at[at.Length - 2], out dx) && float.TryParse(at[at.Length - 1], out dy))
 			return string.Join(" ", at.Take(at.Length - 2));
 		dx = dy = 0;

@@ -129,8 +129,11 @@ public abstract class Fresh
 	protected static void FindAll(params string[] names)
 	{
 		foreach (string name in names)
-			for (int i = 0; i < 3 && GameObject.Find(name) != null && GameObject.Find(name).GetComponent<GameElement>().currentState == GameElementStateID.Hidden; i++)
+			for (int i = 0; i < 3; i++)
 			{
+				GameObject go = GameObject.Find(name);
+				if (go == null || go.GetComponent<GameElement>().currentState != GameElementStateID.Hidden)
+					break;
 				Player.Click(name);
 				Dismiss();
 			}
@@ -140,13 +143,21 @@ public abstract class Fresh
 
 	protected static readonly string[] Hot = { "Hot1", "Hot2", "Hot3" }, Hidden = { "Hidden1", "Hidden2", "Hidden3", "Hidden4" };
 
-	/// <summary>Opens the tool bag, takes the tool and drops it on the target.</summary>
-	protected static void UseTool(string tool, string target)
+	/// <summary>Opens the tool bag if it is shut (again, if the first tap only opened a tutorial).</summary>
+	protected static void OpenBag()
 	{
+		if (HUDTool.instance.IsOpen)
+			return;
 		Player.Click("HUDMask");
 		Dismiss();
 		if (!HUDTool.instance.IsOpen)
 			Player.Click("HUDMask");
+	}
+
+	/// <summary>Opens the tool bag, takes the tool and drops it on the target.</summary>
+	protected static void UseTool(string tool, string target)
+	{
+		OpenBag();
 		Player.Drag(tool, target);
 		Dismiss();
 	}

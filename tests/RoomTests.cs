@@ -266,10 +266,7 @@ public class RoomTests : Fresh
 	public void TheGloveTakesTheSecateurToTheToolBag()
 	{
 		Explore(ScreenID.Workbench, p => p.tools.toolsSlots[2] = true);
-		Player.Click("HUDMask");
-		Dismiss();
-		if (!HUDTool.instance.IsOpen)
-			Player.Click("HUDMask");
+		OpenBag();
 		// The bag holds only the tools owned.
 		Assert.NotNull(GameObject.Find("Tool3_Gant"));
 		Assert.Null(GameObject.Find("Tool4_Secateur"));

@@ -35,8 +35,8 @@ public class UISlider : MonoBehaviour
 	void Follow()
 	{
 		float width = GetComponent<BoxCollider>().size.x;
-		float x = Camera.main.ScreenToWorldPoint(Input.mousePosition).x - transform.position.x;
-		sliderValue = x / width + 0.5f < 0 ? 0 : x / width + 0.5f > 1 ? 1 : x / width + 0.5f;
+		float value = (Camera.main.ScreenToWorldPoint(Input.mousePosition).x - transform.position.x) / width + 0.5f;
+		sliderValue = value < 0 ? 0 : value > 1 ? 1 : value;
 	}
 }
 
