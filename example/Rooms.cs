@@ -210,9 +210,23 @@ public static class Rooms
 		if (id == ScreenID.Attic)
 			((Attic)screen).nav_Puzzle.transform.position += new Vector3(0, 0, 10);
 		if (id == ScreenID.Pond)
+		{
 			((Pond)screen).page.gameObject.SetActive(false);
+			Unlaid(((Pond)screen).Pond_ponton_Sprite);
+		}
 		if (id == ScreenID.Well)
-			((Well)screen).Well_Seau.gameObject.SetActive(false);
+		{
+			Well well = (Well)screen;
+			Inactive(well.Well_Seau.gameObject);
+			Unlaid(well.Well_Corde.geSprite);
+			Unlaid(well.Well_Seau.geSprite);
+		}
+		// The broken bottle comes with the hammer, the empty one with the page.
+		if (id == ScreenID.Cellar)
+		{
+			Inactive(((Cellar)screen).bouteillecasse.gameObject);
+			Inactive(((Cellar)screen).bouteillevide.gameObject);
+		}
 		if (id == ScreenID.Vestibule)
 			Vestibule((Vestibule)screen);
 		if (id == ScreenID.Puzzle)
@@ -225,6 +239,12 @@ public static class Rooms
 		GameElement nav = Element("NavBox_" + target, screen.navigationNode, -800 + 400 * (n % 5), 600 - 200 * (n / 5), null, true);
 		Add<GameNavigation>(nav.gameObject).targetScreen = target;
 		return nav;
+	}
+
+	/// <summary>What an item lays in place starts transparent: the rope, the bucket and the bridge.</summary>
+	static void Unlaid(exSprite sprite)
+	{
+		sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, 0);
 	}
 
 	/// <summary>One block of four lines of an element's texts, the unused lines empty.</summary>

@@ -85,6 +85,7 @@ public class GameTests : Fresh
 		Player.Click("Attic-Gants");
 		Player.Wait(200);
 		Assert.True(Profile.tools.toolsSlots[2]);
+		Assert.Contains(FlurryAndroid.Events, e => e.name == "Find a tool");
 		NoErrors();
 	}
 
@@ -97,7 +98,13 @@ public class GameTests : Fresh
 		Continue();
 		Assert.Equal(GameMode.Hot, ScreenManager.currentScreen.gameMode);
 		Assert.Equal("Things to find : 0/3", HotUI.main.label.text);
-		for (int i = 1; i <= 3; i++)
+		Player.Click("Hot1");
+		Dismiss();
+		int score = Profile.score;
+		// The find restored as the screen loads again is not scored again.
+		Continue();
+		Assert.InRange(Profile.score, score - 3, score);
+		for (int i = 2; i <= 3; i++)
 		{
 			Player.Click("Hot" + i);
 			Dismiss();
@@ -112,7 +119,7 @@ public class GameTests : Fresh
 		Player.Click("Hidden1");
 		Dismiss();
 		Assert.Equal("Object 1", HiddenObjectsUI.main.cells[0].label.text);
-		int score = Profile.score;
+		score = Profile.score;
 
 		Continue();
 		Assert.InRange(Profile.score, score - 3, score);

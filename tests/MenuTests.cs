@@ -37,6 +37,9 @@ public class MenuTests : Fresh
 		Player.Click("DeleteOk");
 		Assert.Null(Save.data.profiles[0]);
 		Assert.Equal("New profile", Player.Find("Slot0/PlayerName").GetComponent<UILabel>().text);
+		// An empty slot's name does not load the menu.
+		Player.Click("Slot0/PlayerName");
+		Assert.Equal("Profil", Application.loadedLevelName);
 
 		Player.Click("Slot1/PlayerName");
 		Assert.Equal("MainMenu", Application.loadedLevelName);

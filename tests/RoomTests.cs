@@ -11,14 +11,9 @@ public class RoomTests : Fresh
 	}
 
 	[Fact]
-	public void AtticGivesTheGloveAndOpensThePuzzleWithAllFragmentsAndFeathers()
+	public void AtticOpensThePuzzleWithAllFragmentsAndFeathers()
 	{
 		Explore(ScreenID.Attic);
-		Player.Click("Attic-Gants");
-		Player.Click("Attic-Gants");
-		Player.Wait(200);
-		Assert.True(Profile.tools.toolsSlots[2]);
-		Assert.Contains(FlurryAndroid.Events, e => e.name == "Find a tool");
 		Assert.Null(GameObject.Find("NavBox_Puzzle"));
 
 		Profile.fragmentNum = 14;
@@ -27,10 +22,10 @@ public class RoomTests : Fresh
 		Continue();
 		Assert.True(Profile.isGoPuzzle);
 		Assert.NotNull(GameObject.Find("NavBox_Puzzle"));
-		Assert.Equal(0, Profile.screens[(int)ScreenID.Attic].completeCount);
+		Assert.Equal(1, Profile.screens[(int)ScreenID.Attic].completeCount);
 		Continue();
 		Assert.NotNull(GameObject.Find("NavBox_Puzzle"));
-		Assert.Equal(0, Profile.screens[(int)ScreenID.Attic].completeCount);
+		Assert.Equal(1, Profile.screens[(int)ScreenID.Attic].completeCount);
 		Assert.DoesNotContain(FlurryAndroid.Events, e => e.name == "Complete a screen");
 		NoErrors();
 	}
@@ -39,6 +34,8 @@ public class RoomTests : Fresh
 	public void CellarTheHammerBreaksTheBottleAndTheGloveTakesThePage()
 	{
 		Explore(ScreenID.Cellar, p => { p.tools.toolsSlots[1] = true; p.tools.toolsSlots[2] = true; });
+		// Before the hammer the broken bottle, which holds the page, is not there.
+		Assert.Null(GameObject.Find("Cellar-bouteillecasse"));
 		UseTool("Tool2_Marteau", "Cellar-bouteille");
 		Assert.True(Profile.isUseMarteau);
 		UseTool("Tool3_Gant", "Cellar-bouteillecasse");
@@ -252,6 +249,8 @@ public class RoomTests : Fresh
 		Explore(ScreenID.Well, p => p.inventory = new[] { "TOOL_11", "TOOL_12" });
 		// The bucket has nowhere to go before the rope.
 		Assert.Null(GameObject.Find("Well_Seau"));
+		UseItem("Seau_Well_Item", "Well_Corde");
+		Assert.Equal("That is not the right object.", GUIManager.main.UIElement[0].label.text);
 		UseItem("Corde_Well_Item", "Well_Corde");
 		Assert.True(Profile.isUseCorde);
 		UseItem("Seau_Well_Item", "Well_Seau");
