@@ -105,6 +105,13 @@ public static class Rooms
 		{ "MainGate.mailBox", GameElementStateID.CanTake }, { "Watering.Watering_PlumeBleue", GameElementStateID.Empty },
 	};
 
+	// What is not there until an item or a tool brings it: the pond's page, the well's bucket, the
+	// broken bottle (the hammer) and the empty one (the page).
+	static readonly string[] unseen = { "Pond.page", "Well.Well_Seau", "Cellar.bouteillecasse", "Cellar.bouteillevide" };
+
+	// Where an item is laid, its sprite starts transparent: the bridge, the rope and the bucket.
+	static readonly string[] unlaid = { "Pond.Pond_ponton_Sprite", "Well.Well_Corde", "Well.Well_Seau" };
+
 	// Objects that fly away as items: the pages to the journal, the tools to the bag.
 	static readonly string[] flying = { "goPage", "goPage_2", "tool" };
 
@@ -204,29 +211,19 @@ public static class Rooms
 				string[] blocks = item.Split('/');
 				ge.state[0].topTextOnSelect = Block(blocks[0]).Concat(Block(blocks[1])).Concat(new[] { "BADOBJECT_1", "BADOBJECT_2", "BADOBJECT_3", "BADOBJECT_4" }).ToArray();
 			}
+			Component part = f.GetValue(screen) as Component;
+			if (unlaid.Contains(key))
+			{
+				exSprite sprite = part.GetComponent<exSprite>();
+				sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, 0);
+			}
+			if (unseen.Contains(key))
+				Inactive(part.gameObject);
 		}
 		if (id == ScreenID.MainGate)
 			MainGate((MainGate)screen);
 		if (id == ScreenID.Attic)
 			((Attic)screen).nav_Puzzle.transform.position += new Vector3(0, 0, 10);
-		if (id == ScreenID.Pond)
-		{
-			((Pond)screen).page.gameObject.SetActive(false);
-			Unlaid(((Pond)screen).Pond_ponton_Sprite);
-		}
-		if (id == ScreenID.Well)
-		{
-			Well well = (Well)screen;
-			Inactive(well.Well_Seau.gameObject);
-			Unlaid(well.Well_Corde.geSprite);
-			Unlaid(well.Well_Seau.geSprite);
-		}
-		// The broken bottle comes with the hammer, the empty one with the page.
-		if (id == ScreenID.Cellar)
-		{
-			Inactive(((Cellar)screen).bouteillecasse.gameObject);
-			Inactive(((Cellar)screen).bouteillevide.gameObject);
-		}
 		if (id == ScreenID.Vestibule)
 			Vestibule((Vestibule)screen);
 		if (id == ScreenID.Puzzle)
@@ -239,12 +236,6 @@ public static class Rooms
 		GameElement nav = Element("NavBox_" + target, screen.navigationNode, -800 + 400 * (n % 5), 600 - 200 * (n / 5), null, true);
 		Add<GameNavigation>(nav.gameObject).targetScreen = target;
 		return nav;
-	}
-
-	/// <summary>What an item lays in place starts transparent: the rope, the bucket and the bridge.</summary>
-	static void Unlaid(exSprite sprite)
-	{
-		sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, 0);
 	}
 
 	/// <summary>One block of four lines of an element's texts, the unused lines empty.</summary>
