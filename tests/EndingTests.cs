@@ -12,15 +12,18 @@ public class EndingTests : Fresh
 		Host.MouseAt(new Vector3(p.x * unit + Screen.width / 2f, p.y * unit + Screen.height / 2f, 0));
 	}
 
-	/// <summary>Takes the fragment by its middle and lets it go with its corner at the point.</summary>
-	static void Move(Fragment fragment, Vector3 to)
+	/// <summary>Takes the fragment by its middle, moves its corner through the points and lets it go.</summary>
+	static void Move(Fragment fragment, params Vector3[] path)
 	{
 		Vector3 grip = new Vector3(50, -50, 0);
 		MouseAt(fragment.obj.transform.position + grip);
 		Host.MouseDown();
 		Host.Frame();
-		MouseAt(to + grip);
-		Host.Frame();
+		foreach (Vector3 to in path)
+		{
+			MouseAt(to + grip);
+			Host.Frame();
+		}
 		Host.MouseUp();
 		Host.Frame();
 	}
@@ -40,6 +43,11 @@ public class EndingTests : Fresh
 		Fragment[] pieces = PuzzleFragment.main.fragments;
 		Vector3 corner = pieces[0].obj.transform.position;
 		Move(pieces[1], corner + new Vector3(100, 0, 0));
+		// The joined pair moves as one, all the way.
+		Move(pieces[0], corner + new Vector3(-20, 10, 0), corner + new Vector3(-40, 20, 0));
+		corner += new Vector3(-40, 20, 0);
+		Assert.Equal(new Vector2(corner.x, corner.y), (Vector2)pieces[0].obj.transform.position);
+		Assert.Equal(new Vector2(corner.x + 100, corner.y), (Vector2)pieces[1].obj.transform.position);
 		Move(pieces[2], corner + new Vector3(0, -100, 0));
 		Move(pieces[3], corner + new Vector3(100, -100, 0));
 		Player.Wait(60);

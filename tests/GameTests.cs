@@ -4,23 +4,22 @@ using Xunit;
 
 public class GameTests : Fresh
 {
-	/// <summary>Takes the mailbox's page; it flies to the journal, which opens on it.</summary>
+	/// <summary>Takes the mailbox's page; it flies to the journal, which opens on it, and a tap closes it.</summary>
 	static void TakePage()
 	{
 		Player.Click("MailBox");
 		Player.Click("page");
 		Player.Wait(200);
-	}
-
-	/// <summary>The gate: the page to the journal, the key to the inventory and onto the lock, the movie, the map.</summary>
-	static void OpenTheGate()
-	{
-		TakePage();
 		Assert.True(Player.Find("CarnetFond").activeSelf);
 		Assert.True(Carnet.existCarnet);
 		Player.Click("Key");
 		Assert.False(Carnet.existCarnet);
 		Assert.Null(GameObject.Find("CarnetFond"));
+	}
+
+	/// <summary>The gate, its page taken: the key to the inventory and onto the lock, the movie, the map.</summary>
+	static void OpenTheGate()
+	{
 		Player.Click("Key");
 		Assert.Equal(new[] { "GATE_KEY" }, Profile.inventory);
 		Dismiss();
@@ -35,6 +34,10 @@ public class GameTests : Fresh
 	{
 		BeginGame();
 		Assert.Equal(ScreenID.MainGate, ScreenManager.currentScreenID);
+		TakePage();
+		// Relaunched before the key is taken, the gate shows the key.
+		Continue();
+		Assert.True(Player.Find("Key").GetComponent<exSprite>().enabled);
 		OpenTheGate();
 		Assert.False(MainGate.moviePlay);
 		Assert.Equal(ScreenID.MainMap, ScreenManager.currentScreenID);
@@ -54,6 +57,7 @@ public class GameTests : Fresh
 	public void FromTheGateTheGardenKeyTheLitHallAndTheStairsLeadToTheAtticsGlove()
 	{
 		BeginGame();
+		TakePage();
 		OpenTheGate();
 		Go("NavBox_Garden");
 		FindAll(Hot.Concat(Hidden).ToArray());

@@ -44,6 +44,8 @@ public class ShellTests : Fresh
 		Assert.Contains(FlurryAndroid.Events, e => e.name == "Find all tools");
 		Assert.True(Save.data.Achivements[7]);
 		Assert.Empty(Profile.inventory);
+		// The hammer's flight to the bag gives the inventory's arrows back.
+		Assert.True(Inventory.buttonsActive);
 		NoErrors();
 	}
 

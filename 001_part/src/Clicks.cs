@@ -20,7 +20,7 @@ public class Clicks : MonoBehaviour {
 	public virtual void OnClick()
 		{
 		// Clicks are ignored while the popup is open.
-		if (popUpBox.activeSelf) return;
+		if (popUpBox && popUpBox.activeSelf) return;
 		// Running tweens are stopped first so two fades do not fight over the label alpha.
 		iTween.Stop(gameObject);
 		// Fades the label from 1 to 0.1 in 0.1 s, then Restoration fades it back, so End fires
@@ -74,7 +74,7 @@ public class Clicks : MonoBehaviour {
 		{
 		// Begin game and load the main screen or profile selector
 		case "Begin":
-			MainMenu.GameplayTime = (int)Time.deltaTime;
+			MainMenu.GameplayTime = (int)Time.time;
 			// A profile of -1 means none is selected, so the player goes to profile selection
 			// first.
 			if(Save.data.currentProfile <0 && Save.data.currentProfile == -1)
@@ -100,7 +100,7 @@ public class Clicks : MonoBehaviour {
 		
 		// Continue the game and load the main screen
 		case "Continuer":
-			MainMenu.GameplayTime = (int)Time.deltaTime;
+			MainMenu.GameplayTime = (int)Time.time;
 			MenuMusic.menuecreated = false;
 			MainMenu.GameplayScore = Save.data.profiles[Save.data.currentProfile].score;
 			GameObject menuMusic = GameObject.FindGameObjectWithTag("MenuMusic");

@@ -19,7 +19,7 @@ public class Entrance : GameScreen {
 	public bool PlayHotSound;
 	public bool PlayHocSound;
 	private bool temp = false;
-	private int tempNum = 100;
+	private int tempNum = 0;
 
 	//Gameobjects
 	public GameObject goPage;
@@ -59,8 +59,7 @@ public class Entrance : GameScreen {
 			porte.gameObject.GetComponent<exSprite>().color = new Color(1,1,1, tempNum/100f);
 			tempNum++;
 		}
-		// Capping at 100 stops the fade and leaves tempNum ready; because tempNum is already 100
-		// when the door opens, the fade ends after a single frame.
+		// Capping at 100 stops the fade once the door is fully shown.
 		if(tempNum > 100) {
 			temp = false;
 			tempNum = 100;

@@ -666,7 +666,7 @@ public class GUIManager : UnityEngine.MonoBehaviour
 						tmpColor = new UnityEngine.Color(1, 1, 1, 0);
 						ui.bgtc = (TweenColor) ui.background.gameObject.AddComponent(typeof(TweenColor));
 					}
-					ui.bgtc.duration = time;
+					ui.bgtc.duration = fadeInTime + time;
 					ui.bgtc.method = UITweener.Method.EaseIn;
 					ui.bgtc.from = ui.background.color;
 					ui.bgtc.to = new UnityEngine.Color(1, 1, 1, 1);

@@ -241,8 +241,8 @@ public class GameElement : MonoBehaviour {
 		&& ((GameElementState)state[0]).topTextOnSelect.Length != 0)
 		{
 			// topTextOnSelect holds blocks of four lines per text kind, so kind 1 reads indices 4
-			// to 7; the first line of a block being empty disables the whole block.
-			if(string.IsNullOrEmpty(((GameElementState)state[0]).topTextOnSelect[showTopTextType * 4]))
+			// to 7; a block past the array's end, or whose first line is empty, is disabled.
+			if(showTopTextType * 4 >= ((GameElementState)state[0]).topTextOnSelect.Length || string.IsNullOrEmpty(((GameElementState)state[0]).topTextOnSelect[showTopTextType * 4]))
 				return;
 			
 			int curIndex;

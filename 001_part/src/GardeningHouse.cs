@@ -153,7 +153,7 @@ public class GardeningHouse : GameScreen {
 						
 						// The unlock sound is played before the profile flag is set, while
 						// porte_Cabane.currentState is still Open.
-						if(porte_Cabane.currentState == GameElementStateID.Open && Save.data.areSoundsON) porte_Cabane.audio.PlayOneShot(OpenLock);
+						if(porte_Cabane.currentState == GameElementStateID.Open && Save.data.areSoundsON) audio.PlayOneShot(OpenLock);
 						// Saving this flag makes Start restore the open door on later visits and
 						// blocks every later key check.
 						Save.data.profiles[Save.data.currentProfile].isUseClede_La = true;

@@ -500,6 +500,8 @@ public class Item : MonoBehaviour {
 		if(itemMove == true) {
 			itemMove = false;
 		}
+		// A flight that ends here began with startMoving, which took the inventory's buttons.
+		Inventory.buttonsActive = true;
 		// Destroy only takes effect at the end of the frame, so the save updates below still run.
 		Destroy(this.gameObject);
 		// The first tool obtained opens tutorial 3 at step 100, but only if it has never been

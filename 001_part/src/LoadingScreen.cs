@@ -35,6 +35,8 @@ public class LoadingScreen : MonoBehaviour
         public virtual void InitData()
         {
                 loadingOver = false;
+                // Each load starts again with the rotation phase.
+                time = -1;
                 nugi = GameObject.Find("ScreenNGUI");
                 // The game UI is hidden for the whole loading animation and restored at the end.
                 nugi.SetActive(false);

@@ -292,7 +292,8 @@ public class Loca : MonoBehaviour
 			}
 			locaDictionary.Add(str, (693 + i));
 		}
-		locaDictionary.Add("CSHIDDEN_THEME", 693);
+		// The first id after the credits; 693 to 715 are all taken.
+		locaDictionary.Add("CSHIDDEN_THEME", 791);
 		locaDictionary.Add("CSDIARY_1", 713);
 		locaDictionary.Add("DRDIALOGUE_2", 714);
 		locaDictionary.Add("BEDINTERACTIVE_1", 715);

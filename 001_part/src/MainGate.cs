@@ -56,9 +56,10 @@ public class MainGate : GameScreen
                                 
                 if(Carnet.pageStatus[page.geName]){
                         page.gameObject.SetActive(false);
+                        key.gameObject.GetComponent<exSprite>().enabled=true;
                         // A page already in the notebook means the mailbox was opened before; it
-                        // is shown open unless already emptied.
-                        if(mailBox.currentState != GameElementStateID.Empty) { mailBox.currentState = GameElementStateID.Open; }
+                        // is shown open, its key to take, unless already emptied.
+                        if(mailBox.currentState != GameElementStateID.Empty) { mailBox.currentState = GameElementStateID.Open; activate_MainGate_Key(); }
                 }
         } 
         

@@ -6,10 +6,10 @@ public class NavBox : MonoBehaviour
 	public GameScreen destination;
 
 	/// <summary>
-	/// Runs when the component is constructed and only logs, so a NavBox without a BoxCollider
-	/// still works.
+	/// Runs when the component wakes and only logs, so a NavBox without a BoxCollider still
+	/// works.
 	/// </summary>
-	public NavBox()
+	public void Awake()
 	{
 		if(!GetComponent("BoxCollider"))
 			Debug.Log("The NavBox " + gameObject.name + " requires a Box Collider");

@@ -330,6 +330,9 @@ public class PuzzleFragment : MonoBehaviour {
 		foreach(int i in spliceFragments) {
 			for(int j=0 ; j < fragments[i].adjacentFragments.Length ; j++)
 			{
+				// A link already spliced moves with the group and is always in place.
+				if(fragments[i].adjacentFragments[j].splice)
+					continue;
 				Vector3 currentPosition = fragments[i].obj.transform.position;
 				Vector3 neighbourPosition = fragments[fragments[i].adjacentFragments[j].index].obj.transform.position;
 				// The spot this fragment should occupy for link j, worked out from the neighbour's

@@ -471,8 +471,8 @@ public class Save : MonoBehaviour {
 		// FileMode.Open throws if the file does not exist.
 		FileStream textReader = new FileStream(fileName, FileMode.Open);
 		// With "as", a document that is not Data sets data to null instead of throwing.
-		data = reader.Deserialize(textReader) as Data;
-		textReader.Close();
+		try { data = reader.Deserialize(textReader) as Data; }
+		finally { textReader.Close(); }
 		}
 		else{
 		XmlSerializer reader = null;

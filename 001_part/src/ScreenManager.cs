@@ -88,9 +88,8 @@ public class ScreenManager : MonoBehaviour {
 				
 				HUDTool.instance.Init();
 
+				GUIManager.inputActive = true;
 			}
-			
-			GUIManager.inputActive = true;
 			
 		}
 	}

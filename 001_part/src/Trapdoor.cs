@@ -147,7 +147,7 @@ public class Trapdoor : GameScreen {
 			NavBox_InsideHut.currentState = GameElementStateID.Idle;
 			navBox_Cellar.currentState = GameElementStateID.Idle;
 			
-			if(!Save.data.profiles[Save.data.currentProfile].isTrappeOpen)
+			if(!Save.data.profiles[Save.data.currentProfile].isTrappeUnLock)
 			{
 				go = Trappe.highlight(2);
 				var goPos = go.transform.localPosition;
@@ -238,12 +238,12 @@ public class Trapdoor : GameScreen {
 				if(Trappedoor.currentState == GameElementStateID.CanUse && !Save.data.profiles[Save.data.currentProfile].isTrappeOpen){
 					
 					Trappedoor.currentState = GameElementStateID.Open;
-					Trappe.gameObject.SetActive(false);
 					Destroy(go1);
 					navBox_Cellar.gameObject.SetActive(true);
 					if(GameObject.Find("Trapdoor-Others/Trappe/Prrticle_lightTip_1(Clone)") != null){
 						Destroy(GameObject.Find("Trapdoor-Others/Trappe/Prrticle_lightTip_1(Clone)"));
 					}
+					Trappe.gameObject.SetActive(false);
 					
 					tempDoor = true;
 					

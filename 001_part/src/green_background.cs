@@ -35,11 +35,14 @@ public class green_background : MonoBehaviour {
 		restored.a = color_a;
 		gameObject.GetComponent<UISprite>().color = restored;
 	}
-	// Hides at once when the girl prefab appears.
+	// Hides at once when the girl prefab appears, its starting alpha put back likewise.
 	if(GameObject.Find("girlPrefab(Clone)"))
 	{
 		live_time = 0;
 		gameObject.SetActive(false);
+		Color restored = gameObject.GetComponent<UISprite>().color;
+		restored.a = color_a;
+		gameObject.GetComponent<UISprite>().color = restored;
 	}
 	}
 }

@@ -44,6 +44,7 @@ public class MChartboostAnd : IChartboost
         else
         {
             ChartBoostAndroidManager.didFailToLoadInterstitialEvent -= CachedInterstitial;
+            ChartBoostAndroidManager.didCacheInterstitialEvent -= ShowInterstitial;
         }
 
         ChartBoostAndroid.cacheInterstitial(location);
@@ -76,6 +77,7 @@ public class MChartboostAnd : IChartboost
         else
         {
             ChartBoostAndroidManager.didFailToLoadMoreAppsEvent -= CachedMoreApps;
+            ChartBoostAndroidManager.didCacheMoreAppsEvent -= ShowMoreApps;
         }
 
         ChartBoostAndroid.cacheMoreApps();
