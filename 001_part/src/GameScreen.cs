@@ -449,7 +449,7 @@ public class GameScreen : MonoBehaviour
 				{
 					loadGameElementStates(hot, dataBase.hotState);
 				}
-				if ((gm == GameMode.Exploration || gm == GameMode.Complete) && (bool)othersNode)
+				if (gm == GameMode.Exploration && (bool)othersNode)
 				{
 					loadGameElementStates(others, dataBase.othersState);
 				}
@@ -521,7 +521,6 @@ public class GameScreen : MonoBehaviour
 			break;
 		}
 		case GameMode.Exploration:
-		case GameMode.Complete:
 			if (ScreenManager.currentScreenLoaded && dataBase != null && (bool)othersNode)
 			{
 				dataBase.othersState = new string[others.length];
