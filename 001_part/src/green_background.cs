@@ -25,18 +25,9 @@ public class green_background : MonoBehaviour {
 	gameObject.GetComponent<UISprite>().color = color;
 		
 	
-	// Once more than 60 frames have passed, the object hides and its starting alpha is put back
-	// for the next activation.
-	if(live_time> 60)
-	{
-		live_time = 0;
-		gameObject.SetActive(false);
-		Color restored = gameObject.GetComponent<UISprite>().color;
-		restored.a = color_a;
-		gameObject.GetComponent<UISprite>().color = restored;
-	}
-	// Hides at once when the girl prefab appears, its starting alpha put back likewise.
-	if(GameObject.Find("girlPrefab(Clone)"))
+	// Once more than 60 frames have passed, or at once when the girl prefab appears, the object
+	// hides and its starting alpha is put back for the next activation.
+	if(live_time> 60 || GameObject.Find("girlPrefab(Clone)"))
 	{
 		live_time = 0;
 		gameObject.SetActive(false);
