@@ -14,7 +14,7 @@ public class HotUI : MonoBehaviour
 	{
 	}
 
-	public new void Awake()
+	public void Awake()
 	{
 		// Last instance to wake becomes the shared reference; only one HotUI is expected per
 		// scene.
@@ -25,7 +25,7 @@ public class HotUI : MonoBehaviour
 	/// Clears every slot, then respawns its marker only when the current screen supplies a hot-slot
 	/// sprite.
 	/// </summary>
-	public new void init()
+	public void init()
 	{
 		for (int num = 0; num < this.slot.get_length(); num++)
 		{
@@ -72,7 +72,7 @@ public class HotUI : MonoBehaviour
 	/// Returns the first slot with no item; returns 0 when every slot is full, the same as when
 	/// slot 0 is free.
 	/// </summary>
-	public new int getEmptySlotID()
+	public int getEmptySlotID()
 	{
 		int result = default(int);
 		for (int num = 0; num < this.slot.get_length(); num++)
@@ -87,7 +87,7 @@ public class HotUI : MonoBehaviour
 		return result;
 	}
 
-	public new void updateHotLabel()
+	public void updateHotLabel()
 	{
 		this.label.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loca.NameCodetoText((GameScreen.hot[0] as GameElement).geName), " : "), GameScreen.hotFound), "/"), GameScreen.hot.length);
 		this.label.topColor = Color.white;
@@ -95,7 +95,7 @@ public class HotUI : MonoBehaviour
 		this.label.UpdateMesh(((MeshFilter)this.label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
 	}
 
-	public new void Main()
+	public void Main()
 	{
 	}
 

@@ -8,7 +8,7 @@ public class InGameBorder : MonoBehaviour
 	{
 	}
 
-	public new void Awake()
+	public void Awake()
 	{
 		// Aspect test scaled to 768 high: a width of 1024 or less (4:3 or narrower) drops the
 		// border.
@@ -18,15 +18,15 @@ public class InGameBorder : MonoBehaviour
 		}
 	}
 
-	public new void Start()
+	public void Start()
 	{
 	}
 
-	public new void Update()
+	public void Update()
 	{
 	}
 
-	public new void Main()
+	public void Main()
 	{
 	}
 }

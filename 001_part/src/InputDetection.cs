@@ -36,7 +36,7 @@ public class InputDetection : MonoBehaviour
 	/// <summary>
 	/// Starts a new counting window; ignored during a lock, so the lock timer is not restarted.
 	/// </summary>
-	public new void Rest()
+	public void Rest()
 	{
 		if (!this._IsInPunishment)
 		{
@@ -48,7 +48,7 @@ public class InputDetection : MonoBehaviour
 	/// <summary>
 	/// Counts only outside a lock, so clicks made while locked do not extend it.
 	/// </summary>
-	public new void InvalidClick()
+	public void InvalidClick()
 	{
 		if (!this._IsInPunishment)
 		{
@@ -56,14 +56,14 @@ public class InputDetection : MonoBehaviour
 		}
 	}
 
-	public new void Awake()
+	public void Awake()
 	{
 		((LocalizationDBLoader)LocCtrl.i).LoadDB();
 		InputDetection.instance = this;
 		this.Rest();
 	}
 
-	public new void Update()
+	public void Update()
 	{
 		bool flag = true;
 		// With this product flag set, detection is skipped entirely.
@@ -121,7 +121,7 @@ public class InputDetection : MonoBehaviour
 		}
 	}
 
-	public new void StartPublish()
+	public void StartPublish()
 	{
 		GUIManager.main.displayTopText(((LocalizationDBLoader)LocCtrl.i).db.GetMessage(0x77));
 		GUIManager.inputActive = false;
@@ -131,7 +131,7 @@ public class InputDetection : MonoBehaviour
 		this.tem.SetActive(true);
 	}
 
-	public new void Main()
+	public void Main()
 	{
 	}
 }

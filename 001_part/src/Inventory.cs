@@ -53,7 +53,7 @@ public class Inventory : MonoBehaviour
 	{
 	}
 
-	public new void Start()
+	public void Start()
 	{
 		Inventory.main = this;
 		this.loadInventory();
@@ -73,7 +73,7 @@ public class Inventory : MonoBehaviour
 		this.boundingRectInventory.x = this.boundingRectInventory.x + (float)(Screen.width / 2);
 	}
 
-	public new void loadInventory()
+	public void loadInventory()
 	{
 		// Always starts empty, so missing save data leaves an empty bar rather than stale items.
 		this.itemsInInventory = new UnityScript.Lang.Array();
@@ -111,7 +111,7 @@ public class Inventory : MonoBehaviour
 		this.updateInventoryDisplay(false);
 	}
 
-	public new void saveInventory()
+	public void saveInventory()
 	{
 		// Rewrites the whole list in current order, so load and save keep the same ordering.
 		Save.data.profiles[Save.data.currentProfile].inventory = new string[this.itemsInInventory.length];
@@ -124,7 +124,7 @@ public class Inventory : MonoBehaviour
 	/// <summary>
 	/// Returns the first slot whose spawned item has the given object name, or -1.
 	/// </summary>
-	public new int getFragOrPlumeSlotID(string prefabName)
+	public int getFragOrPlumeSlotID(string prefabName)
 	{
 		int result = -1;
 		for (int num = 0; num < this.slot.get_length(); num++)
@@ -138,7 +138,7 @@ public class Inventory : MonoBehaviour
 		return result;
 	}
 
-	public new void Update()
+	public void Update()
 	{
 		if (!ScreenManager.currentScreen)
 		{
@@ -201,7 +201,7 @@ public class Inventory : MonoBehaviour
 	/// Appends the matching entry at the end and returns its index, or -1 if the prefab is not
 	/// listed; the bar then scrolls so the new item sits in the last slot.
 	/// </summary>
-	public new int addItem(Item item)
+	public int addItem(Item item)
 	{
 		int num = -1;
 		for (int num2 = 0; num2 < this.itemsList.get_length(); num2++)
@@ -233,7 +233,7 @@ public class Inventory : MonoBehaviour
 		return num;
 	}
 
-	public new void removeItem(Item item)
+	public void removeItem(Item item)
 	{
 		bool flag = false;
 		// Removes only the first entry with this prefab.
@@ -262,11 +262,11 @@ public class Inventory : MonoBehaviour
 		}
 	}
 
-	public new void moveToInventoryID(int id)
+	public void moveToInventoryID(int id)
 	{
 	}
 
-	public new void moveInventoryToLeft()
+	public void moveInventoryToLeft()
 	{
 		// Scrolling wraps: left from index 0 goes to the last item, right from the last goes to 0.
 		this.itemIDInLastSlot--;
@@ -277,7 +277,7 @@ public class Inventory : MonoBehaviour
 		this.updateInventoryDisplay(false);
 	}
 
-	public new void moveInventoryToRight()
+	public void moveInventoryToRight()
 	{
 		this.itemIDInLastSlot++;
 		if (this.itemIDInLastSlot >= this.itemsInInventory.length)
@@ -291,7 +291,7 @@ public class Inventory : MonoBehaviour
 	/// Rebuilds every slot from scratch; item objects previously spawned in slots are destroyed
 	/// first.
 	/// </summary>
-	public new void updateInventoryDisplay(bool keepLastEmpty)
+	public void updateInventoryDisplay(bool keepLastEmpty)
 	{
 		for (int num = 0; num < this.slot.get_length(); num++)
 		{
@@ -376,7 +376,7 @@ public class Inventory : MonoBehaviour
 	/// <summary>
 	/// Returns the first empty entry, or 0 when none is found.
 	/// </summary>
-	public new int getEmptyInventoryID()
+	public int getEmptyInventoryID()
 	{
 		int result = default(int);
 		for (int num = 0; num < this.itemsInInventory.length; num++)
@@ -393,7 +393,7 @@ public class Inventory : MonoBehaviour
 	/// <summary>
 	/// Index of the last filled slot: count-1 when it fits, else the final slot; -1 when empty.
 	/// </summary>
-	public new int getLastSlotID()
+	public int getLastSlotID()
 	{
 		int result = -1;
 		if (this.itemsInInventory.length <= this.slot.get_length())
@@ -407,7 +407,7 @@ public class Inventory : MonoBehaviour
 		return result;
 	}
 
-	public new int getSlotID(Item item)
+	public int getSlotID(Item item)
 	{
 		int num = -1;
 		for (int num2 = 0; num2 < this.slot.get_length(); num2++)
@@ -438,7 +438,7 @@ public class Inventory : MonoBehaviour
 		return num;
 	}
 
-	public new void Main()
+	public void Main()
 	{
 	}
 

@@ -16,13 +16,13 @@ public class NavBox : MonoBehaviour
 	}
 
 	// Use this for initialization
-	public new void Start ()
+	public void Start ()
 	{
 	
 	}
 	
 	// Update is called once per frame
-	public new void Update ()
+	public void Update ()
 	{
 
 	}

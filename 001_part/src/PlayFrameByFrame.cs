@@ -22,7 +22,7 @@ public class PlayFrameByFrame : MonoBehaviour
 	}
 	
 	// Use this for initialization
-	public new void Start ()
+	public void Start ()
 	{
 		texture = Resources.Load(sequencePrefix + "0000") as Texture;
 		
@@ -36,7 +36,7 @@ public class PlayFrameByFrame : MonoBehaviour
 	}
 	
 	// Update is called once per frame
-	public new void Update ()
+	public void Update ()
 	{
 		bool true1 = true;
 		if(dripPlaying == true1){

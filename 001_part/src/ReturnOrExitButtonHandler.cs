@@ -13,7 +13,7 @@ public class ReturnOrExitButtonHandler : MonoBehaviour
 	}
 	
 	// Use this for initialization
-	public new void Start ()
+	public void Start ()
 	{
 	
 	}
@@ -33,7 +33,7 @@ public class ReturnOrExitButtonHandler : MonoBehaviour
 	}
 	
 	// Update is called once per frame
-	public new void Update ()
+	public void Update ()
 	{
 		// Checked every frame, so the button is hidden again even after display() while a puzzle
 		// screen is current.
