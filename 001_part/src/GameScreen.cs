@@ -167,7 +167,7 @@ public class GameScreen : MonoBehaviour
 		}
 		if (Save.data != null)
 		{
-			if (Save.data.currentProfile != null && Save.data.profiles != null)
+			if (Save.data.profiles != null)
 			{
 				// Records the screen as the profile's current one before its stored state is read.
 				Save.data.profiles[Save.data.currentProfile].currentScreen = ScreenManager.currentScreenID;

@@ -120,7 +120,7 @@ public class Glassroof : GameScreen
 						int alphaValue = 0;
 						// Alpha is set to 0 to hide the page while keeping its object active.
 						Color color = ((exSprite)(page.gameObject.GetComponent (typeof(exSprite)))).color;
-						color.a = alphaValue = alphaValue;
+						color.a = alphaValue;
 						((exSprite)(page.gameObject.GetComponent (typeof(exSprite)))).color = color;
 						Carnet.geName = page.geName;
 						Carnet.existCarnet  =true;

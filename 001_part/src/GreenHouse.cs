@@ -33,11 +33,11 @@ public class GreenHouse : GameScreen
 			corde.gameObject.SetActive(false);
 			int alphaValue = 1;
 			Color color = corde_Sprite.color;
-			color.a = alphaValue = alphaValue;
+			color.a = alphaValue;
 			corde_Sprite.color = color;
 			int glassroof_position_z = -30;
 			Vector3 glassroof_position = navBox_GlassRoof.gameObject.transform.position;
-			glassroof_position.z = glassroof_position_z = glassroof_position_z;
+			glassroof_position.z = glassroof_position_z;
 			navBox_GlassRoof.gameObject.transform.position = glassroof_position;
 		}else
 			navBox_GlassRoof.gameObject.SetActive(false);
@@ -58,7 +58,7 @@ public class GreenHouse : GameScreen
 			{
 				float tmpColor = corde_Sprite.color.a+0.01f;
 				Color color = corde_Sprite.color;
-				color.a = tmpColor = tmpColor;
+				color.a = tmpColor;
 				corde_Sprite.color = color;				
 			}
 			
@@ -148,7 +148,7 @@ public class GreenHouse : GameScreen
 						// position restored in Start.
 						int glassroof_position_z = -30;
 						Vector3 glassroof_position = navBox_GlassRoof.gameObject.transform.position;
-						glassroof_position.z = glassroof_position_z = glassroof_position_z;
+						glassroof_position.z = glassroof_position_z;
 						navBox_GlassRoof.gameObject.transform.position = glassroof_position;
 						// showTopTextType is 1 after a cut, 2 for a wrong item or any tool, and 0
 						// otherwise. The top text is shown only in Exploration.

@@ -185,9 +185,8 @@ public class HUDTool : MonoBehaviour
 			((Component)ToolInHand).transform.position = GUIManager.main.GUICamera.ScreenToWorldPoint(Input.mousePosition);
 			int ortho = 0;
 			Vector3 localPosition = ((Component)ToolInHand).transform.localPosition;
-			float z;
 			// Keeps the dragged tool on z 0 in local space after projecting it from the mouse.
-			localPosition.z = z = ortho;
+			localPosition.z = ortho;
 			((Component)ToolInHand).transform.localPosition = localPosition;
 			if (Input.GetMouseButtonUp(0))
 			{
@@ -251,8 +250,7 @@ public class HUDTool : MonoBehaviour
 		{
 			int ortho = -30;
 			Vector3 position = navigation.transform.position;
-			float z;
-			position.z = z = ortho;
+			position.z = ortho;
 			navigation.transform.position = position;
 		}
 		((Component)HUD.transform.FindChild("ArcEnCiel")).gameObject.SetActive(false);

@@ -41,20 +41,14 @@ public class HotUI : MonoBehaviour
 				this.slot[num].sprite = (UnityEngine.Object.Instantiate(ScreenManager.currentScreen.hotSlotSprite, this.slot[num].go.transform.position, this.slot[num].go.transform.rotation) as GameObject);
 				this.slot[num].sprite.transform.parent = base.gameObject.transform;
 				Vector3 localPosition = this.slot[num].sprite.transform.localPosition;
-				float num2;
 				// z of -2 keeps the marker in front of the slot background.
-				localPosition.z = num2 = -2f;
-				Vector3 localPosition2;
-				this.slot[num].sprite.transform.localPosition = localPosition2 = localPosition;
+				localPosition.z = -2f;
+				this.slot[num].sprite.transform.localPosition = localPosition;
 				if (ScreenManager.currentScreenID == ScreenID.Kidroom)
 				{
 					// Kidroom markers are shifted 3 units left.
-					float num3 = this.slot[num].sprite.transform.localPosition.x - 3f;
-					Vector3 localPosition3 = this.slot[num].sprite.transform.localPosition;
-					float x;
-					localPosition3.x = x = num3;
-					Vector3 localPosition4;
-					this.slot[num].sprite.transform.localPosition = localPosition4 = localPosition3;
+					localPosition.x -= 3f;
+					this.slot[num].sprite.transform.localPosition = localPosition;
 				}
 			}
 		}

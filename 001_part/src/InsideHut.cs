@@ -116,7 +116,7 @@ public class InsideHut : GameScreen
 				// The page sprite's alpha is zeroed instead of deactivating it.
 				int alphaValue = 0;
 				Color color = ((exSprite)(page.gameObject.GetComponent (typeof(exSprite)))).color;
-				color.a = alphaValue = alphaValue;
+				color.a = alphaValue;
 				((exSprite)(page.gameObject.GetComponent (typeof(exSprite)))).color = color;
 				Carnet.geName = page.geName;
 				Carnet.existCarnet  =true;

@@ -81,7 +81,7 @@ public class Inventory : MonoBehaviour
 		{
 			Debug.LogError(RuntimeServices.op_Addition("No Save data at GameScreen ", ScreenManager.currentScreenID));
 		}
-		else if (RuntimeServices.EqualityOperator(Save.data.currentProfile, null) || Save.data.profiles == null)
+		else if (Save.data.profiles == null)
 		{
 			Debug.LogError(RuntimeServices.op_Addition("No Profile at GameScreen ", ScreenManager.currentScreenID));
 		}

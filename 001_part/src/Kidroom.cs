@@ -104,7 +104,7 @@ public class Kidroom : GameScreen
 					// Alpha 0 hides the page sprite while its object stays active.
 					int alphaValue = 0;
 					Color color = ((exSprite)(page.gameObject.GetComponent (typeof(exSprite)))).color;
-					color.a = alphaValue = alphaValue;
+					color.a = alphaValue;
 					((exSprite)(page.gameObject.GetComponent (typeof(exSprite)))).color = color;
 					Carnet.geName = page.geName;
 					Carnet.existCarnet  =true;

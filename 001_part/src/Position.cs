@@ -11,7 +11,7 @@ public class Position : MonoBehaviour
 	public virtual void Start ()
 	{
 		float tmpPosition = transform.position.x - 3;
-		transform.position = new Vector3 (tmpPosition = tmpPosition, 
+		transform.position = new Vector3 (tmpPosition, 
 			transform.position.y, 
 			transform.position.z);
  
