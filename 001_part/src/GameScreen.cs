@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityScript.Lang;
-using Boo.Lang.Runtime;
 using Array = UnityScript.Lang.Array;
 
 /// <summary>
@@ -314,29 +313,13 @@ public class GameScreen : MonoBehaviour
 		case GameMode.Hot:
 		{
 			hotFound = 0;
-			IEnumerator hiddenEnumerator = UnityRuntimeServices.GetEnumerator(hiddenObjects);
-			while (hiddenEnumerator.MoveNext())
+			foreach (GameElement gameElement in hiddenObjects)
 			{
-				object current = hiddenEnumerator.Current;
-				if (!(current is GameElement))
-				{
-					current = RuntimeServices.Coerce(current, typeof(GameElement));
-				}
-				GameElement gameElement = (GameElement)current;
 				gameElement.setStateInteractive(GameElementStateID.Hidden, false);
-				UnityRuntimeServices.Update(hiddenEnumerator, gameElement);
 			}
-			IEnumerator hotEnumerator = UnityRuntimeServices.GetEnumerator(hot);
-			while (hotEnumerator.MoveNext())
+			foreach (GameElement gameElement in hot)
 			{
-				object current = hotEnumerator.Current;
-				if (!(current is GameElement))
-				{
-					current = RuntimeServices.Coerce(current, typeof(GameElement));
-				}
-				GameElement gameElement = (GameElement)current;
 				gameElement.setStateInteractive(GameElementStateID.Hidden, true);
-				UnityRuntimeServices.Update(hotEnumerator, gameElement);
 			}
 			// In the Vestibule the hot panel only initializes once the profile's isLightUp flag is
 			// set.
@@ -363,29 +346,17 @@ public class GameScreen : MonoBehaviour
 				Item.hintNavTemp_2 = false;
 			}
 			hiddenObjectsFound = 0;
-			IEnumerator hiddenEnumerator = UnityRuntimeServices.GetEnumerator(hiddenObjects);
-			while (hiddenEnumerator.MoveNext())
+			foreach (GameElement gameElement in hiddenObjects)
 			{
-				object current = hiddenEnumerator.Current;
-				if (!(current is GameElement))
-				{
-					current = RuntimeServices.Coerce(current, typeof(GameElement));
-				}
-				GameElement gameElement = (GameElement)current;
 				gameElement.setStateInteractive(GameElementStateID.Hidden, true);
-				UnityRuntimeServices.Update(hiddenEnumerator, gameElement);
 			}
-			IEnumerator hotEnumerator = UnityRuntimeServices.GetEnumerator(hot);
-			while (hotEnumerator.MoveNext())
+			// hot is null until a screen with a hot node has started.
+			if (hot != null)
 			{
-				object current = hotEnumerator.Current;
-				if (!(current is GameElement))
+				foreach (GameElement gameElement in hot)
 				{
-					current = RuntimeServices.Coerce(current, typeof(GameElement));
+					gameElement.setStateInteractive(GameElementStateID.Hidden, false);
 				}
-				GameElement gameElement = (GameElement)current;
-				gameElement.setStateInteractive(GameElementStateID.Hidden, false);
-				UnityRuntimeServices.Update(hotEnumerator, gameElement);
 			}
 			HiddenObjectsUI.main.init();
 			if ((bool)HotNode)
@@ -414,17 +385,9 @@ public class GameScreen : MonoBehaviour
 			// Go.
 			if ((bool)navigationNode && !transition)
 			{
-				IEnumerator navEnumerator = UnityRuntimeServices.GetEnumerator(navBox);
-				while (navEnumerator.MoveNext())
+				foreach (GameElement gameElement in navBox)
 				{
-					object current = navEnumerator.Current;
-					if (!(current is GameElement))
-					{
-						current = RuntimeServices.Coerce(current, typeof(GameElement));
-					}
-					GameElement gameElement = (GameElement)current;
 					gameElement.currentState = GameElementStateID.Go;
-					UnityRuntimeServices.Update(navEnumerator, gameElement);
 				}
 			}
 			break;

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Displays the "find these items" counter and rebuilds the per-slot marker sprites when a hot
@@ -27,7 +25,7 @@ public class HotUI : MonoBehaviour
 	/// </summary>
 	public void init()
 	{
-		for (int num = 0; num < this.slot.get_length(); num++)
+		for (int num = 0; num < this.slot.Length; num++)
 		{
 			this.slot[num].item = null;
 			if (ScreenManager.currentScreen.hotSlotSprite)
@@ -54,7 +52,7 @@ public class HotUI : MonoBehaviour
 		}
 		// Reads "name : found/total", e.g. 3 of 8 found gives "Name : 3/8"; needs GameScreen.hot
 		// to hold at least one element.
-		this.label.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loca.NameCodetoText((GameScreen.hot[0] as GameElement).geName), " : "), GameScreen.hotFound), "/"), GameScreen.hot.length);
+		this.label.text = Loca.NameCodetoText((GameScreen.hot[0] as GameElement).geName) + " : " + GameScreen.hotFound + "/" + GameScreen.hot.length;
 		this.label.topColor = Color.white;
 		this.label.botColor = Color.white;
 		// The font mesh must be rebuilt, or the new text and colors are not drawn.
@@ -69,13 +67,13 @@ public class HotUI : MonoBehaviour
 	public int getEmptySlotID()
 	{
 		int result = default(int);
-		for (int num = 0; num < this.slot.get_length(); num++)
+		for (int num = 0; num < this.slot.Length; num++)
 		{
 			if (!this.slot[num].item)
 			{
 				result = num;
 				// Setting the index to the length ends the loop at the first match.
-				num = this.slot.get_length();
+				num = this.slot.Length;
 			}
 		}
 		return result;
@@ -83,7 +81,7 @@ public class HotUI : MonoBehaviour
 
 	public void updateHotLabel()
 	{
-		this.label.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loca.NameCodetoText((GameScreen.hot[0] as GameElement).geName), " : "), GameScreen.hotFound), "/"), GameScreen.hot.length);
+		this.label.text = Loca.NameCodetoText((GameScreen.hot[0] as GameElement).geName) + " : " + GameScreen.hotFound + "/" + GameScreen.hot.length;
 		this.label.topColor = Color.white;
 		this.label.botColor = Color.white;
 		this.label.UpdateMesh(((MeshFilter)this.label.gameObject.GetComponent(typeof(MeshFilter))).mesh);

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -79,24 +78,24 @@ public class Inventory : MonoBehaviour
 		this.itemsInInventory = new UnityScript.Lang.Array();
 		if (Save.data == null)
 		{
-			Debug.LogError(RuntimeServices.op_Addition("No Save data at GameScreen ", ScreenManager.currentScreenID));
+			Debug.LogError("No Save data at GameScreen " + ScreenManager.currentScreenID);
 		}
 		else if (Save.data.profiles == null)
 		{
-			Debug.LogError(RuntimeServices.op_Addition("No Profile at GameScreen ", ScreenManager.currentScreenID));
+			Debug.LogError("No Profile at GameScreen " + ScreenManager.currentScreenID);
 		}
 		else
 		{
 			// Saved names with no match in itemsList are dropped silently; duplicates are each
 			// added.
-			for (int num = 0; num < Save.data.profiles[Save.data.currentProfile].inventory.get_length(); num++)
+			for (int num = 0; num < Save.data.profiles[Save.data.currentProfile].inventory.Length; num++)
 			{
-				for (int num2 = 0; num2 < this.itemsList.get_length(); num2++)
+				for (int num2 = 0; num2 < this.itemsList.Length; num2++)
 				{
 					if (Save.data.profiles[Save.data.currentProfile].inventory[num] == this.itemsList[num2].geName)
 					{
 						this.itemsInInventory.Push(this.itemsList[num2]);
-						num2 = this.itemsList.get_length();
+						num2 = this.itemsList.Length;
 					}
 				}
 			}
@@ -127,7 +126,7 @@ public class Inventory : MonoBehaviour
 	public int getFragOrPlumeSlotID(string prefabName)
 	{
 		int result = -1;
-		for (int num = 0; num < this.slot.get_length(); num++)
+		for (int num = 0; num < this.slot.Length; num++)
 		{
 			if (this.slot[num].item != null && ((UnityEngine.Object)this.slot[num].item.gameObject).name == prefabName)
 			{
@@ -204,18 +203,18 @@ public class Inventory : MonoBehaviour
 	public int addItem(Item item)
 	{
 		int num = -1;
-		for (int num2 = 0; num2 < this.itemsList.get_length(); num2++)
+		for (int num2 = 0; num2 < this.itemsList.Length; num2++)
 		{
 			if (item.prefab == this.itemsList[num2].item)
 			{
 				num = this.itemsInInventory.length;
 				this.itemsInInventory.Push(this.itemsList[num2]);
-				num2 = this.itemsList.get_length();
+				num2 = this.itemsList.Length;
 			}
 		}
 		if (num == -1)
 		{
-			Debug.LogError(RuntimeServices.op_Addition(RuntimeServices.op_Addition("addItem. Item ", item.prefab.name), " is not in the items list of the Inventory. Check in the inspector!"));
+			Debug.LogError("addItem. Item " + item.prefab.name + " is not in the items list of the Inventory. Check in the inspector!");
 		}
 		else
 		{
@@ -248,7 +247,7 @@ public class Inventory : MonoBehaviour
 		}
 		if (!flag)
 		{
-			Debug.LogError(RuntimeServices.op_Addition(RuntimeServices.op_Addition("removeItem. Item ", item.gameObject.name), " is not in the items of the player's Inventory!"));
+			Debug.LogError("removeItem. Item " + item.gameObject.name + " is not in the items of the player's Inventory!");
 		}
 		else
 		{
@@ -293,7 +292,7 @@ public class Inventory : MonoBehaviour
 	/// </summary>
 	public void updateInventoryDisplay(bool keepLastEmpty)
 	{
-		for (int num = 0; num < this.slot.get_length(); num++)
+		for (int num = 0; num < this.slot.Length; num++)
 		{
 			this.slot[num].item = null;
 			this.slot[num].itemInventoryID = -1;
@@ -313,7 +312,7 @@ public class Inventory : MonoBehaviour
 		this.buttonLeft.SetActive(false);
 		this.buttonRight.SetActive(false);
 		// Fits: items fill slots from 0 in order and no scroll buttons show.
-		if (this.itemsInInventory.length <= this.slot.get_length())
+		if (this.itemsInInventory.length <= this.slot.Length)
 		{
 			for (int num = 0; num < this.itemsInInventory.length; num++)
 			{
@@ -338,7 +337,7 @@ public class Inventory : MonoBehaviour
 			// Overflow: fill slots from the last one backwards, wrapping the index. With 7 items,
 			// 5 slots and last id 1, slots show 4,5,6,0,1 (labels 5,6,7,1,2).
 			int num = this.itemIDInLastSlot;
-			for (int num2 = this.slot.get_length() - 1; num2 >= 0; num2--)
+			for (int num2 = this.slot.Length - 1; num2 >= 0; num2--)
 			{
 				if (!keepLastEmpty || num != this.itemIDInLastSlot)
 				{
@@ -381,7 +380,7 @@ public class Inventory : MonoBehaviour
 		int result = default(int);
 		for (int num = 0; num < this.itemsInInventory.length; num++)
 		{
-			if (!RuntimeServices.ToBool(this.itemsInInventory[num]))
+			if (this.itemsInInventory[num] == null)
 			{
 				result = num;
 				num = this.itemsInInventory.length;
@@ -396,13 +395,13 @@ public class Inventory : MonoBehaviour
 	public int getLastSlotID()
 	{
 		int result = -1;
-		if (this.itemsInInventory.length <= this.slot.get_length())
+		if (this.itemsInInventory.length <= this.slot.Length)
 		{
 			result = this.itemsInInventory.length - 1;
 		}
 		else
 		{
-			result = this.slot.get_length() - 1;
+			result = this.slot.Length - 1;
 		}
 		return result;
 	}
@@ -410,7 +409,7 @@ public class Inventory : MonoBehaviour
 	public int getSlotID(Item item)
 	{
 		int num = -1;
-		for (int num2 = 0; num2 < this.slot.get_length(); num2++)
+		for (int num2 = 0; num2 < this.slot.Length; num2++)
 		{
 			// Slots fill from 0 when the bar fits, so the first empty slot ends the search.
 			if (this.slot[num2].item == null)
@@ -420,19 +419,19 @@ public class Inventory : MonoBehaviour
 			if (((UnityEngine.Object)this.slot[num2].item.gameObject).name == ((UnityEngine.Object)item.gameObject).name)
 			{
 				num = num2;
-				num2 = this.slot.get_length();
+				num2 = this.slot.Length;
 			}
 		}
 		// Not shown: fall back to the last filled slot.
 		if (num == -1)
 		{
-			if (this.itemsInInventory.length < this.slot.get_length())
+			if (this.itemsInInventory.length < this.slot.Length)
 			{
 				num = this.itemsInInventory.length - 1;
 			}
 			else
 			{
-				num = this.slot.get_length() - 1;
+				num = this.slot.Length - 1;
 			}
 		}
 		return num;

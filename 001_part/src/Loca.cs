@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using System;
-using Boo.Lang.Runtime;
 /// <summary>
 /// Builds the static map from text keys to message ids in the loaded database, and turns a key into
 /// its translated text.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 
-using Boo.Lang.Runtime;
 [System.Serializable]
 public class PlumeBleueNumber : MonoBehaviour
 {

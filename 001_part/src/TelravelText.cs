@@ -178,13 +178,9 @@ public class TelravelText : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator TypeText (){
 		 
-		bool flagFun = true;
-		System.Collections.IEnumerator iterator  = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(word.ToString());
-		while (iterator.MoveNext()) {
-			char letter = Boo.Lang.Runtime.RuntimeServices.UnboxChar(iterator.Current);
-			if (clickFlag == flagFun) {
+		foreach (char letter in word.ToString()) {
+			if (clickFlag) {
 				Text += letter;
-				UnityScript.Lang.UnityRuntimeServices.Update(iterator, letter);
 				yield return new WaitForSeconds (letterPause);
 			}
 			

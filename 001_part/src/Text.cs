@@ -48,13 +48,9 @@ public class Text : MonoBehaviour
 	
 	public virtual IEnumerator TypeText (){
 		 
-		bool flagFun = true;
-		System.Collections.IEnumerator iterator  = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(word.ToString());
-		while (iterator.MoveNext()) {
-			char letter = Boo.Lang.Runtime.RuntimeServices.UnboxChar(iterator.Current);
-			if (clickFlag == flagFun) {
+		foreach (char letter in word.ToString()) {
+			if (clickFlag) {
 				az += letter;
-				UnityScript.Lang.UnityRuntimeServices.Update(iterator, letter);
 				yield return new WaitForSeconds (letterPause);
 			}
 			
