@@ -88,7 +88,7 @@ public class GameElement : MonoBehaviour {
 		}
 		// Skipped when setInitialized ran first, so state set from elsewhere before Start is not
 		// overwritten by the editor value.
-		if(!(bool)initialized)
+		if(!initialized)
 		{
 			currentState = CurrentState; //apply the editor setting
 			initialized = true;
@@ -128,19 +128,19 @@ public class GameElement : MonoBehaviour {
 				return;
 			
 			//current state info
-			((GameElementState)state[(int)CurrentState]).sName = CurrentState.ToString();
+			state[(int)CurrentState].sName = CurrentState.ToString();
 			
 		 	//renderer
-		    gameObject.renderer.enabled = ((GameElementState)state[(int)CurrentState]).render;
+		    gameObject.renderer.enabled = state[(int)CurrentState].render;
 			
 			//change mask enable with render enable
 			if(mask)
 			{
 				// A hidden element also stops catching clicks through its mask, whatever the
 				// interactive flag says.
-				mask.collider.enabled = ((GameElementState)state[(int)CurrentState]).render;
+				mask.collider.enabled = state[(int)CurrentState].render;
 				
-				if(((GameElementState)state[(int)CurrentState]).interactive)
+				if(state[(int)CurrentState].interactive)
 				{
 					mask.layer = LayerMask.NameToLayer("ActiveGE");
 				}
@@ -154,7 +154,7 @@ public class GameElement : MonoBehaviour {
 			//change hotspot with out mask where we use box collider
 			if(boxCollider)
 			{
-				if(((GameElementState)state[(int)CurrentState]).interactive)
+				if(state[(int)CurrentState].interactive)
 				{
 					gameObject.layer = LayerMask.NameToLayer("ActiveGE");
 				}
@@ -170,58 +170,58 @@ public class GameElement : MonoBehaviour {
 				Girl.mailGateFlag = false;
 			
 			//audio
-			if(((GameElementState)state[(int)CurrentState]).playAudioOnChange)playAudio();
+			if(state[(int)CurrentState].playAudioOnChange)playAudio();
 			
 			//sprite
-			if((bool)((GameElementState)state[(int)CurrentState]).sprite.atlas && (bool)gameObject.GetComponent("exSprite"))
+			if(state[(int)CurrentState].sprite.atlas && gameObject.GetComponent("exSprite"))
 			{
 				exSprite exSpt = gameObject.GetComponent("exSprite") as exSprite;
 				
 				// Without a texture the atlas's first sprite (index 0) is used.
-				if((bool)((GameElementState)state[(int)CurrentState]).sprite.texture)
-					exSpt.SetSprite(((GameElementState)state[(int)CurrentState]).sprite.atlas,((GameElementState)state[(int)CurrentState]).sprite.atlas.GetIndexByName(((GameElementState)state[(int)CurrentState]).sprite.texture.name),true);
+				if(state[(int)CurrentState].sprite.texture)
+					exSpt.SetSprite(state[(int)CurrentState].sprite.atlas,state[(int)CurrentState].sprite.atlas.GetIndexByName(state[(int)CurrentState].sprite.texture.name),true);
 				else{
-					exSpt.SetSprite(((GameElementState)state[(int)CurrentState]).sprite.atlas,0,true);
+					exSpt.SetSprite(state[(int)CurrentState].sprite.atlas,0,true);
 				}
 					
 				
 			}
 			
 			//animation
-			if((bool)((GameElementState)state[(int)CurrentState]).animationClip && (bool)gameObject.GetComponent("exSpriteAnimation"))
+			if(state[(int)CurrentState].animationClip && gameObject.GetComponent("exSpriteAnimation"))
 			{
 				exSpriteAnimation animation = null;
 				animation = gameObject.GetComponent("exSpriteAnimation") as exSpriteAnimation;
 				
 				// Plays only when the sprite animation already holds a clip with that name;
 				// otherwise the sprite is left unchanged.
-				if(animation.GetAnimation(((GameElementState)state[(int)CurrentState]).animationClip.name) != null)
-				animation.Play(((GameElementState)state[(int)CurrentState]).animationClip.name);
+				if(animation.GetAnimation(state[(int)CurrentState].animationClip.name) != null)
+				animation.Play(state[(int)CurrentState].animationClip.name);
 			}
 			
 			//item
-			if((bool)((GameElementState)state[(int)CurrentState]).itemObtained)
+			if(state[(int)CurrentState].itemObtained)
 			{
 				// The item appears at the cursor, projected through the GUI camera but kept at
 				// this element's depth.
 				Vector3 tempVector = GUIManager.main.GUICamera.ScreenToWorldPoint(Input.mousePosition);
 				tempVector.z = transform.position.z;
-				Item.create(((GameElementState)state[(int)CurrentState]).itemObtained,this, tempVector);
+				Item.create(state[(int)CurrentState].itemObtained,this, tempVector);
 				InputDetection.instance.Rest();
 			}
 			
-			if(!string.IsNullOrEmpty(((GameElementState)state[(int)CurrentState]).scriptOnChange))
+			if(!string.IsNullOrEmpty(state[(int)CurrentState].scriptOnChange))
 			{
 				// The component is added once and then reused; its target and callbacks are
 				// rewritten on every state change.
-				if(!(bool)gameObject.GetComponent(((GameElementState)state[(int)CurrentState]).scriptOnChange))
-					gameObject.AddComponent(((GameElementState)state[(int)CurrentState]).scriptOnChange);
+				if(!gameObject.GetComponent(state[(int)CurrentState].scriptOnChange))
+					gameObject.AddComponent(state[(int)CurrentState].scriptOnChange);
 				
-			 	((gameObject.GetComponent(((GameElementState)state[(int)CurrentState]).scriptOnChange) as GEBehaviour)).target = gameObject;
-				((gameObject.GetComponent(((GameElementState)state[(int)CurrentState]).scriptOnChange) as GEBehaviour)).functionOnStart = ((GameElementState)state[(int)CurrentState]).functionOnStartScript;
-				((gameObject.GetComponent(((GameElementState)state[(int)CurrentState]).scriptOnChange) as GEBehaviour)).parametersOnStart = ((GameElementState)state[(int)CurrentState]).parametersOnStartScript;
-				((gameObject.GetComponent(((GameElementState)state[(int)CurrentState]).scriptOnChange) as GEBehaviour)).functionOnComplete = ((GameElementState)state[(int)CurrentState]).functionOnCompleteScript;
-				((gameObject.GetComponent(((GameElementState)state[(int)CurrentState]).scriptOnChange) as GEBehaviour)).parametersOnComplete = ((GameElementState)state[(int)CurrentState]).parametersOnCompleteScript;
+			 	((gameObject.GetComponent(state[(int)CurrentState].scriptOnChange) as GEBehaviour)).target = gameObject;
+				((gameObject.GetComponent(state[(int)CurrentState].scriptOnChange) as GEBehaviour)).functionOnStart = state[(int)CurrentState].functionOnStartScript;
+				((gameObject.GetComponent(state[(int)CurrentState].scriptOnChange) as GEBehaviour)).parametersOnStart = state[(int)CurrentState].parametersOnStartScript;
+				((gameObject.GetComponent(state[(int)CurrentState].scriptOnChange) as GEBehaviour)).functionOnComplete = state[(int)CurrentState].functionOnCompleteScript;
+				((gameObject.GetComponent(state[(int)CurrentState].scriptOnChange) as GEBehaviour)).parametersOnComplete = state[(int)CurrentState].parametersOnCompleteScript;
 			}
 			
 			
@@ -238,23 +238,23 @@ public class GameElement : MonoBehaviour {
 		&& !TutoBulle.existBulle
 		&& LoadingScreen.loadingOver
 		&& !Carnet.existCarnet
-		&& ((GameElementState)state[0]).topTextOnSelect.Length != 0)
+		&& state[0].topTextOnSelect.Length != 0)
 		{
 			// topTextOnSelect holds blocks of four lines per text kind, so kind 1 reads indices 4
 			// to 7; a block past the array's end, or whose first line is empty, is disabled.
-			if(showTopTextType * 4 >= ((GameElementState)state[0]).topTextOnSelect.Length || string.IsNullOrEmpty(((GameElementState)state[0]).topTextOnSelect[showTopTextType * 4]))
+			if(showTopTextType * 4 >= state[0].topTextOnSelect.Length || string.IsNullOrEmpty(state[0].topTextOnSelect[showTopTextType * 4]))
 				return;
 			
 			int curIndex;
-			curIndex = ((GameElementState)state[0]).currentTopText + showTopTextType * 4;
+			curIndex = state[0].currentTopText + showTopTextType * 4;
 						
 			// Wraps to the block's first line when the index runs past the array or hits an empty
 			// line, so blocks may hold fewer than four texts.
-			if(curIndex >= ((GameElementState)state[0]).topTextOnSelect.Length || string.IsNullOrEmpty(((GameElementState)state[0]).topTextOnSelect[curIndex]) )
-				((GameElementState)state[0]).currentTopText = 0;
+			if(curIndex >= state[0].topTextOnSelect.Length || string.IsNullOrEmpty(state[0].topTextOnSelect[curIndex]) )
+				state[0].currentTopText = 0;
 			
-			curIndex = ((GameElementState)state[0]).currentTopText + showTopTextType * 4;
-			GUIManager.main.displayTopText(((GameElementState)state[0]).topTextOnSelect[curIndex]);
+			curIndex = state[0].currentTopText + showTopTextType * 4;
+			GUIManager.main.displayTopText(state[0].topTextOnSelect[curIndex]);
 			
 			//create tip sign for top text
 			if(showTopTextType == 0)
@@ -275,10 +275,10 @@ public class GameElement : MonoBehaviour {
 			
 			// Cycles 0,1,2,3,0 even when fewer lines exist; the wrap check above catches the short
 			// case on the next click.
-			if(((GameElementState)state[0]).currentTopText == 3)
-				((GameElementState)state[0]).currentTopText = 0;
+			if(state[0].currentTopText == 3)
+				state[0].currentTopText = 0;
 			else
-				++((GameElementState)state[0]).currentTopText;
+				++state[0].currentTopText;
 			
 	 	}
 
@@ -286,8 +286,8 @@ public class GameElement : MonoBehaviour {
 	
 	public virtual void playAudio()
 	{
-		if((bool)((GameElementState)state[(int)currentState]).audioClip && Save.data.areSoundsON)
-			gameObject.audio.PlayOneShot(((GameElementState)state[(int)currentState]).audioClip);
+		if(state[(int)currentState].audioClip && Save.data.areSoundsON)
+			gameObject.audio.PlayOneShot(state[(int)currentState].audioClip);
 	}
 	
 	public virtual void callFunction(string functionName)
@@ -301,7 +301,7 @@ public class GameElement : MonoBehaviour {
 	public virtual void setStateInteractive(GameElementStateID st, bool interact)
 	{
 		
-		((GameElementState)state[(int)st]).interactive = interact;
+		state[(int)st].interactive = interact;
 		if(mask)
 		{
 			if(interact)

@@ -19,7 +19,7 @@ public class GameScore : MonoBehaviour
 
 	public virtual void Update () 
 	{
-		if(!(bool)ScreenManager.currentScreen)
+		if(!ScreenManager.currentScreen)
 			return;
 		
 		if(ScreenManager.currentScreen.gameMode == GameMode.HiddenObjects || ScreenManager.currentScreen.gameMode == GameMode.Hot )

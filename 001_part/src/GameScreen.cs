@@ -245,7 +245,7 @@ public class GameScreen : MonoBehaviour
 		}
 		if (mouseOver)
 		{
-			if (((Component)ge).gameObject.CompareTag("HiddenObject"))
+			if (ge.gameObject.CompareTag("HiddenObject"))
 			{
 				SmartDog.instance.RemoveItem(ge);
 				if (ge.currentState == GameElementStateID.Hidden)
@@ -253,7 +253,7 @@ public class GameScreen : MonoBehaviour
 					ge.currentState = GameElementStateID.Found;
 				}
 			}
-			else if (((Component)ge).gameObject.CompareTag("Hot"))
+			else if (ge.gameObject.CompareTag("Hot"))
 			{
 				SmartDog.instance.RemoveItem(ge);
 				if (ge.currentState == GameElementStateID.Hidden)
@@ -261,7 +261,7 @@ public class GameScreen : MonoBehaviour
 					ge.currentState = GameElementStateID.Found;
 				}
 			}
-			else if (((Component)ge).gameObject.CompareTag("NavBox"))
+			else if (ge.gameObject.CompareTag("NavBox"))
 			{
 				if (ge.currentState == GameElementStateID.Idle)
 				{
@@ -273,7 +273,7 @@ public class GameScreen : MonoBehaviour
 					// happens with empty hands.
 					if ((Item.inHand == null) & (HUDTool.ToolInHand == null))
 					{
-						ScreenManager.main.loadScreen((((GameNavigation)((Component)ge).GetComponent(typeof(GameNavigation))) as GameNavigation).targetScreen);
+						ScreenManager.main.loadScreen((((GameNavigation)ge.GetComponent(typeof(GameNavigation))) as GameNavigation).targetScreen);
 					}
 				}
 			}
@@ -281,7 +281,7 @@ public class GameScreen : MonoBehaviour
 		else
 		{
 			// Leaving a NavBox returns it to Idle so the next hover has to re-arm it.
-			if (((Component)ge).gameObject.CompareTag("NavBox") && ge.currentState == GameElementStateID.Go)
+			if (ge.gameObject.CompareTag("NavBox") && ge.currentState == GameElementStateID.Go)
 			{
 				ge.currentState = GameElementStateID.Idle;
 			}
@@ -299,7 +299,7 @@ public class GameScreen : MonoBehaviour
 	public virtual void changeGameMode(GameMode gm, bool transition)
 	{
 		// Clears any hint particle left from the previous phase before the new one is set up.
-		if ((bool)SmartDog.instance.CurParticalGe)
+		if (SmartDog.instance.CurParticalGe)
 		{
 			UnityEngine.Object.DestroyImmediate(SmartDog.instance.CurParticalGe);
 			SmartDog.instance.CurParticalGe = null;
@@ -336,7 +336,7 @@ public class GameScreen : MonoBehaviour
 		case GameMode.HiddenObjects:
 		{
 			// Hint flags depend on whether finishing this list grants an item.
-			if (ScreenManager.currentScreen.itemObtainedOnCompleteHO == (UnityEngine.Object)null)
+			if (ScreenManager.currentScreen.itemObtainedOnCompleteHO == null)
 			{
 				Item.hintNavTemp_4 = true;
 			}
@@ -359,7 +359,7 @@ public class GameScreen : MonoBehaviour
 				}
 			}
 			HiddenObjectsUI.main.init();
-			if ((bool)HotNode)
+			if (HotNode)
 			{
 				HotNode.SetActive(false);
 			}
@@ -373,17 +373,17 @@ public class GameScreen : MonoBehaviour
 				Item.hintNavTemp_2 = true;
 				Item.hintNavTemp_4 = false;
 			}
-			if ((bool)HotNode)
+			if (HotNode)
 			{
 				HotNode.SetActive(false);
 			}
-			if ((bool)HiddenObjectsNode)
+			if (HiddenObjectsNode)
 			{
 				HiddenObjectsNode.SetActive(false);
 			}
 			// When arriving by transition the nav boxes are left alone instead of being forced to
 			// Go.
-			if ((bool)navigationNode && !transition)
+			if (navigationNode && !transition)
 			{
 				foreach (GameElement gameElement in navBox)
 				{
@@ -396,7 +396,7 @@ public class GameScreen : MonoBehaviour
 		{
 			if (transition)
 			{
-				if (gm == GameMode.HiddenObjects && (bool)HiddenObjectsNode)
+				if (gm == GameMode.HiddenObjects && HiddenObjectsNode)
 				{
 					// Entering the list fresh discards any old list progress so it starts over.
 					dataBase.hoState = new string[0];
@@ -404,15 +404,15 @@ public class GameScreen : MonoBehaviour
 			}
 			else
 			{
-				if (gm == GameMode.HiddenObjects && (bool)HiddenObjectsNode)
+				if (gm == GameMode.HiddenObjects && HiddenObjectsNode)
 				{
 					loadGameElementStates(hiddenObjects, dataBase.hoState);
 				}
-				if (gm == GameMode.Hot && (bool)HotNode)
+				if (gm == GameMode.Hot && HotNode)
 				{
 					loadGameElementStates(hot, dataBase.hotState);
 				}
-				if (gm == GameMode.Exploration && (bool)othersNode)
+				if (gm == GameMode.Exploration && othersNode)
 				{
 					loadGameElementStates(others, dataBase.othersState);
 				}
@@ -449,7 +449,7 @@ public class GameScreen : MonoBehaviour
 				changeGameMode(GameMode.HiddenObjects, true);
 				InputDetection.instance.Rest();
 			}
-			if (ScreenManager.currentScreenLoaded && dataBase != null && (bool)HotNode)
+			if (ScreenManager.currentScreenLoaded && dataBase != null && HotNode)
 			{
 				dataBase.hotState = new string[hot.length];
 				saveGameElementStates(hot, dataBase.hotState);
@@ -475,7 +475,7 @@ public class GameScreen : MonoBehaviour
 					MFlurryAnd.GetInstance().logEventWithParameters("Complete a screen", dictionary, false);
 				}
 			}
-			if (ScreenManager.currentScreenLoaded && dataBase != null && (bool)HiddenObjectsNode)
+			if (ScreenManager.currentScreenLoaded && dataBase != null && HiddenObjectsNode)
 			{
 				// Reallocated to the current length so the save always matches the element count.
 				dataBase.hoState = new string[hiddenObjects.length];
@@ -484,7 +484,7 @@ public class GameScreen : MonoBehaviour
 			break;
 		}
 		case GameMode.Exploration:
-			if (ScreenManager.currentScreenLoaded && dataBase != null && (bool)othersNode)
+			if (ScreenManager.currentScreenLoaded && dataBase != null && othersNode)
 			{
 				dataBase.othersState = new string[others.length];
 				saveGameElementStates(others, dataBase.othersState);

@@ -72,21 +72,21 @@ public class HUDTool : MonoBehaviour
 		// stale.
 		for (int i = 0; i < 4; i++)
 		{
-			ToolsPos[i] = ((Component)Tools[i]).gameObject.transform.position;
-			((Component)Tools[i]).GetComponent<exSprite>().Commit();
+			ToolsPos[i] = Tools[i].gameObject.transform.position;
+			Tools[i].GetComponent<exSprite>().Commit();
 		}
 	}
 
 	public virtual void Update()
 	{
-		Ray ray = ((Component)this).gameObject.camera.ScreenPointToRay(Input.mousePosition);
+		Ray ray = gameObject.camera.ScreenPointToRay(Input.mousePosition);
 		RaycastHit hitInfo = default(RaycastHit);
 		// The & 0x1F keeps the shift inside 0 to 31; a missing "GUI" layer gives -1, which maps to
 		// layer 31.
 		int layerMask = 1 << (LayerMask.NameToLayer("GUI") & 0x1F);
 		if (Physics.Raycast(ray, out hitInfo, 200f, layerMask) && ScreenManager.currentScreenLoaded && (Item.inHand == null) & (ToolInHand == null) && !TutoBulle.existBulle && !MainGate.moviePlay)
 		{
-			if (Input.GetMouseButtonDown(0) && ((Component)hitInfo.collider).CompareTag("HUD") && TexUtils.touchMask((object)((Component)hitInfo.collider).gameObject.renderer.material.mainTexture as Texture2D, hitInfo.textureCoord))
+			if (Input.GetMouseButtonDown(0) && hitInfo.collider.CompareTag("HUD") && TexUtils.touchMask((object)hitInfo.collider.gameObject.renderer.material.mainTexture as Texture2D, hitInfo.textureCoord))
 			{
 				InputDetection.instance.Rest();
 				navigation = GameObject.Find("Navigation");
@@ -101,7 +101,7 @@ public class HUDTool : MonoBehaviour
 						Save.data.profiles[Save.data.currentProfile].isBigTuto[3] = false;
 						return;
 					}
-					if ((bool)navigation)
+					if (navigation)
 					{
 						Vector3 position = navigation.transform.position;
 						// Pushes navigation back while the bag is open; ToolsBagClose puts it back
@@ -113,7 +113,7 @@ public class HUDTool : MonoBehaviour
 					((Component)HUD.transform.FindChild("Outil")).gameObject.SetActive(true);
 					if (Save.data.areSoundsON)
 					{
-						((Component)this).audio.PlayOneShot(OpenBagSound);
+						audio.PlayOneShot(OpenBagSound);
 					}
 					IsOpen = true;
 					UpdataTool();
@@ -124,10 +124,10 @@ public class HUDTool : MonoBehaviour
 				}
 				toolSelected = -1;
 			}
-			else if (IsOpen && ((Component)hitInfo.collider).CompareTag("HoT"))
+			else if (IsOpen && hitInfo.collider.CompareTag("HoT"))
 			{
 				InputDetection.instance.Rest();
-				string text = ((Component)hitInfo.collider).gameObject.name;
+				string text = hitInfo.collider.gameObject.name;
 				// Tools are picked by GameObject name, so renaming them in the scene breaks
 				// selection.
 				if (text == "Tool1_TourneVis")
@@ -136,7 +136,7 @@ public class HUDTool : MonoBehaviour
 					// hovering.
 					if (Save.data.areSoundsON && toolSelected != 0)
 					{
-						((Component)this).audio.PlayOneShot(TourneVisSound);
+						audio.PlayOneShot(TourneVisSound);
 					}
 					toolSelected = 0;
 				}
@@ -144,7 +144,7 @@ public class HUDTool : MonoBehaviour
 				{
 					if (Save.data.areSoundsON && toolSelected != 1)
 					{
-						((Component)this).audio.PlayOneShot(MarteauSound);
+						audio.PlayOneShot(MarteauSound);
 					}
 					toolSelected = 1;
 				}
@@ -152,7 +152,7 @@ public class HUDTool : MonoBehaviour
 				{
 					if (Save.data.areSoundsON && toolSelected != 2)
 					{
-						((Component)this).audio.PlayOneShot(GantSound);
+						audio.PlayOneShot(GantSound);
 					}
 					toolSelected = 2;
 				}
@@ -160,7 +160,7 @@ public class HUDTool : MonoBehaviour
 				{
 					if (Save.data.areSoundsON && toolSelected != 3)
 					{
-						((Component)this).audio.PlayOneShot(SecateurSound);
+						audio.PlayOneShot(SecateurSound);
 					}
 					toolSelected = 3;
 				}
@@ -168,7 +168,7 @@ public class HUDTool : MonoBehaviour
 				{
 					ToolInHand = Tools[toolSelected];
 					toolAnimations[toolSelected].SetActive(true);
-					((Component)Tools[toolSelected]).renderer.enabled = false;
+					Tools[toolSelected].renderer.enabled = false;
 				}
 			}
 			else
@@ -180,24 +180,24 @@ public class HUDTool : MonoBehaviour
 		{
 			ToolsBagClose();
 		}
-		if ((bool)ToolInHand && !IsBacking)
+		if (ToolInHand && !IsBacking)
 		{
-			((Component)ToolInHand).transform.position = GUIManager.main.GUICamera.ScreenToWorldPoint(Input.mousePosition);
+			ToolInHand.transform.position = GUIManager.main.GUICamera.ScreenToWorldPoint(Input.mousePosition);
 			int ortho = 0;
-			Vector3 localPosition = ((Component)ToolInHand).transform.localPosition;
+			Vector3 localPosition = ToolInHand.transform.localPosition;
 			// Keeps the dragged tool on z 0 in local space after projecting it from the mouse.
 			localPosition.z = ortho;
-			((Component)ToolInHand).transform.localPosition = localPosition;
+			ToolInHand.transform.localPosition = localPosition;
 			if (Input.GetMouseButtonUp(0))
 			{
-				GameObject gameObject = ((Component)ToolInHand).gameObject;
+				GameObject gameObject = ToolInHand.gameObject;
 				Hash hash=new Hash();
-				((Hash)(hash)).Add("position", ToolsPos[toolSelected]);
-				((Hash)(hash)).Add("speed", 650f);
-				((Hash)(hash)).Add("oncompletetarget", ((Component)this).gameObject);
-				((Hash)(hash)).Add("OnComplete", "GetInBag");
-				((Hash)(hash)).Add("easeType", iTween.EaseType.easeInOutSine);
-				iTween.MoveTo(gameObject, (Hash)(hash));
+				hash.Add("position", ToolsPos[toolSelected]);
+				hash.Add("speed", 650f);
+				hash.Add("oncompletetarget", this.gameObject);
+				hash.Add("OnComplete", "GetInBag");
+				hash.Add("easeType", iTween.EaseType.easeInOutSine);
+				iTween.MoveTo(gameObject, hash);
 				// IsBacking stops the follow code from fighting the tween; GetInBag clears it.
 				IsBacking = true;
 			}
@@ -211,19 +211,19 @@ public class HUDTool : MonoBehaviour
 			// Only tools owned in the profile are shown; the others stay as they were.
 			if (Save.data.profiles[Save.data.currentProfile].tools.toolsSlots[0])
 			{
-				((Component)Tools[0]).gameObject.SetActive(true);
+				Tools[0].gameObject.SetActive(true);
 			}
 			if (Save.data.profiles[Save.data.currentProfile].tools.toolsSlots[1])
 			{
-				((Component)Tools[1]).gameObject.SetActive(true);
+				Tools[1].gameObject.SetActive(true);
 			}
 			if (Save.data.profiles[Save.data.currentProfile].tools.toolsSlots[2])
 			{
-				((Component)Tools[2]).gameObject.SetActive(true);
+				Tools[2].gameObject.SetActive(true);
 			}
 			if (Save.data.profiles[Save.data.currentProfile].tools.toolsSlots[3])
 			{
-				((Component)Tools[3]).gameObject.SetActive(true);
+				Tools[3].gameObject.SetActive(true);
 			}
 		}
 	}
@@ -234,10 +234,10 @@ public class HUDTool : MonoBehaviour
 	/// </summary>
 	public virtual void GetInBag()
 	{
-		if ((bool)ToolInHand)
+		if (ToolInHand)
 		{
 			toolAnimations[toolSelected].SetActive(false);
-			((Component)Tools[toolSelected]).renderer.enabled = true;
+			Tools[toolSelected].renderer.enabled = true;
 			ToolInHand = null;
 			toolSelected = -1;
 			IsBacking = false;
@@ -246,7 +246,7 @@ public class HUDTool : MonoBehaviour
 
 	public virtual void ToolsBagClose()
 	{
-		if ((bool)navigation)
+		if (navigation)
 		{
 			int ortho = -30;
 			Vector3 position = navigation.transform.position;
@@ -259,7 +259,7 @@ public class HUDTool : MonoBehaviour
 		int i = 0;
 		for (int length = tools.Length; i < length; i++)
 		{
-			((Component)tools[i]).gameObject.SetActive(false);
+			tools[i].gameObject.SetActive(false);
 		}
 		IsOpen = false;
 	}
@@ -269,11 +269,11 @@ public class HUDTool : MonoBehaviour
 	/// </summary>
 	public virtual void ResetCursor()
 	{
-		if ((bool)ToolInHand)
+		if (ToolInHand)
 		{
 			toolAnimations[toolSelected].SetActive(false);
-			((Component)Tools[toolSelected]).renderer.enabled = true;
-			((Component)ToolInHand).transform.position = ToolsPos[toolSelected];
+			Tools[toolSelected].renderer.enabled = true;
+			ToolInHand.transform.position = ToolsPos[toolSelected];
 			ToolInHand = null;
 			IsBacking = false;
 			toolSelected = -1;

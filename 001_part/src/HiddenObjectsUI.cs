@@ -64,7 +64,7 @@ public class HiddenObjectsUI : MonoBehaviour
 				flag = true;
 			}
 		}
-		GUIManager.destroyAllItems(((Component)this).gameObject);
+		GUIManager.destroyAllItems(gameObject);
 	}
 
 	public virtual void Main()

@@ -46,12 +46,12 @@ public class HintFx : MonoBehaviour
 		}
 		else
 		{
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 		// Also removed at once when the dog's target has been found.
 		if (SmartDog.instance.geDogfind.currentState == GameElementStateID.Found)
 		{
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 

@@ -128,7 +128,7 @@ public class Inventory : MonoBehaviour
 		int result = -1;
 		for (int num = 0; num < this.slot.Length; num++)
 		{
-			if (this.slot[num].item != null && ((UnityEngine.Object)this.slot[num].item.gameObject).name == prefabName)
+			if (this.slot[num].item != null && this.slot[num].item.gameObject.name == prefabName)
 			{
 				result = num;
 				break;
@@ -416,7 +416,7 @@ public class Inventory : MonoBehaviour
 			{
 				break;
 			}
-			if (((UnityEngine.Object)this.slot[num2].item.gameObject).name == ((UnityEngine.Object)item.gameObject).name)
+			if (this.slot[num2].item.gameObject.name == item.gameObject.name)
 			{
 				num = num2;
 				num2 = this.slot.Length;

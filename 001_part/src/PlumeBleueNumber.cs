@@ -9,7 +9,7 @@ public class PlumeBleueNumber : MonoBehaviour
 	{
 		// Only an item in a slot shows the count. Both gradient alphas become opaque, and the text
 		// reads like "x3".
-		if (((Item)((Component)transform.parent).GetComponent(typeof(Item))).inSlot)
+		if (((Item)transform.parent.GetComponent(typeof(Item))).inSlot)
 		{
 			float T_NEW_top_alpha = 1;
 			// Color is a struct, so the copy is changed and then assigned back.

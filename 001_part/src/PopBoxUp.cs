@@ -21,26 +21,26 @@ public class PopBoxUp : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerStay(Collider other)
 	{
-		if (((UnityEngine.Object)other.gameObject).name == "MenuSprite")
+		if (other.gameObject.name == "MenuSprite")
 		{
 			float T_NEW_alpha = 1;
 			Color tempcol_ = menuLabel.color;
 			tempcol_.a = T_NEW_alpha;
 			menuLabel.color = tempcol_;
 		}
-		else if (((UnityEngine.Object)other.gameObject).name == "NoSprite")
+		else if (other.gameObject.name == "NoSprite")
 		{
 			noSprite.spriteName = "Profil_Bouton_Enfonce";
 		}
-		else if (((UnityEngine.Object)other.gameObject).name == "YesSprite")
+		else if (other.gameObject.name == "YesSprite")
 		{
 			yesSprite.spriteName = "Profil_Bouton_Enfonce";
 		}
-		else if (((UnityEngine.Object)other.gameObject).name == "ExitSprite")
+		else if (other.gameObject.name == "ExitSprite")
 		{
 			exitHighlight.gameObject.SetActive(true);
 		}
-		else if (((UnityEngine.Object)other.gameObject).name == "ReturnSprite")
+		else if (other.gameObject.name == "ReturnSprite")
 		{
 			returnHighlight.gameObject.SetActive(true);
 		}
