@@ -30,8 +30,6 @@ public class Girl : MonoBehaviour
 
 	public virtual void Update () 
 	{	
-		// Always true here; the checks that test it behave the same as those that do not.
-		bool flag = true;
 
 		if(initFlag){
 		// If sounds are off, initFlag is never cleared and the lookup runs every frame.
@@ -63,86 +61,86 @@ public class Girl : MonoBehaviour
 				Save.data.profiles[Save.data.currentProfile].MainMap_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Attic_GirlDisplayOrNot && screenName == "Attic" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Attic_GirlDisplayOrNot && screenName == "Attic")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Attic_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Boothstand_GirlDisplayOrNot && screenName == "Boothstand" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Boothstand_GirlDisplayOrNot && screenName == "Boothstand")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Boothstand_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Cellar_GirlDisplayOrNot && screenName == "Cellar" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Cellar_GirlDisplayOrNot && screenName == "Cellar")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Cellar_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Dresser_GirlDisplayOrNot && screenName == "Dresser" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Dresser_GirlDisplayOrNot && screenName == "Dresser")
 			{
                 Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Dresser_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].ElectricMeter_GirlDisplayOrNot && screenName == "ElectricMeter" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].ElectricMeter_GirlDisplayOrNot && screenName == "ElectricMeter")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].ElectricMeter_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Flowers_GirlDisplayOrNot && screenName == "Flowers" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Flowers_GirlDisplayOrNot && screenName == "Flowers")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Flowers_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Garden_GirlDisplayOrNot && screenName == "Garden" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Garden_GirlDisplayOrNot && screenName == "Garden")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Garden_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].GardeningHouse_GirlDisplayOrNot && screenName == "GardeningHouse" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].GardeningHouse_GirlDisplayOrNot && screenName == "GardeningHouse")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].GardeningHouse_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].GlassRoof_GirlDisplayOrNot && screenName == "GlassRoof" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].GlassRoof_GirlDisplayOrNot && screenName == "GlassRoof")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].GlassRoof_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].GreenHouse_GirlDisplayOrNot && screenName == "GreenHouse" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].GreenHouse_GirlDisplayOrNot && screenName == "GreenHouse")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].GreenHouse_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].InsideHut_GirlDisplayOrNot && screenName == "InsideHut" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].InsideHut_GirlDisplayOrNot && screenName == "InsideHut")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].InsideHut_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
 			
-			if(!Save.data.profiles[Save.data.currentProfile].Kidroom_GirlDisplayOrNot && screenName == "Kidroom" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Kidroom_GirlDisplayOrNot && screenName == "Kidroom")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Kidroom_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Kitchen_GirlDisplayOrNot && screenName == "Kitchen" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Kitchen_GirlDisplayOrNot && screenName == "Kitchen")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Kitchen_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Library_GirlDisplayOrNot && screenName == "Library" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Library_GirlDisplayOrNot && screenName == "Library")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Library_GirlDisplayOrNot = true ;
@@ -154,43 +152,43 @@ public class Girl : MonoBehaviour
 				Save.data.profiles[Save.data.currentProfile].Livingroom_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Mainroom_GirlDisplayOrNot && screenName == "Mainroom" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Mainroom_GirlDisplayOrNot && screenName == "Mainroom")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Mainroom_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Patio_GirlDisplayOrNot && screenName == "Patio" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Patio_GirlDisplayOrNot && screenName == "Patio")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Patio_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Pavilion_GirlDisplayOrNot && screenName == "Pavilion" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Pavilion_GirlDisplayOrNot && screenName == "Pavilion")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Pavilion_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Playground_GirlDisplayOrNot && screenName == "Playground" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Playground_GirlDisplayOrNot && screenName == "Playground")
 			{ 
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Playground_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Pond_GirlDisplayOrNot && screenName == "Pond" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Pond_GirlDisplayOrNot && screenName == "Pond")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Pond_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Sandbox_GirlDisplayOrNot && screenName == "Sandbox" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Sandbox_GirlDisplayOrNot && screenName == "Sandbox")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Sandbox_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Sink_GirlDisplayOrNot && screenName == "Sink" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Sink_GirlDisplayOrNot && screenName == "Sink")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Sink_GirlDisplayOrNot = true ;
@@ -202,51 +200,51 @@ public class Girl : MonoBehaviour
 				Save.data.profiles[Save.data.currentProfile].Stairs_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Statue_GirlDisplayOrNot && screenName == "Statue" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Statue_GirlDisplayOrNot && screenName == "Statue")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Statue_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].SwimmingPool_GirlDisplayOrNot && screenName == "SwimmingPool" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].SwimmingPool_GirlDisplayOrNot && screenName == "SwimmingPool")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].SwimmingPool_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Swing_GirlDisplayOrNot && screenName == "Swing" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Swing_GirlDisplayOrNot && screenName == "Swing")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Swing_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Table_GirlDisplayOrNot && screenName == "Table" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Table_GirlDisplayOrNot && screenName == "Table")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Table_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Trapdoor_GirlDisplayOrNot && screenName == "Trapdoor" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Trapdoor_GirlDisplayOrNot && screenName == "Trapdoor")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Trapdoor_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			// Here the guide also needs isLightUp to be true, since it is compared with flag.
-			if(!Save.data.profiles[Save.data.currentProfile].Vestibule_GirlDisplayOrNot && screenName == "Vestibule" && Save.data.profiles[Save.data.currentProfile].isLightUp == flag )
+			// Here the guide also needs isLightUp to be true.
+			if(!Save.data.profiles[Save.data.currentProfile].Vestibule_GirlDisplayOrNot && screenName == "Vestibule" && Save.data.profiles[Save.data.currentProfile].isLightUp)
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Vestibule_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Wardrobe_GirlDisplayOrNot && screenName == "Wardrobe" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Wardrobe_GirlDisplayOrNot && screenName == "Wardrobe")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Wardrobe_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
 			
-			if(!Save.data.profiles[Save.data.currentProfile].Watering_GirlDisplayOrNot && screenName == "Watering" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Watering_GirlDisplayOrNot && screenName == "Watering")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Watering_GirlDisplayOrNot = true ;
@@ -258,25 +256,25 @@ public class Girl : MonoBehaviour
 				Save.data.profiles[Save.data.currentProfile].Well_GirlDisplayOrNot = true ;
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Wheelbarrow_GirlDisplayOrNot && screenName == "Wheelbarrow" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Wheelbarrow_GirlDisplayOrNot && screenName == "Wheelbarrow")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Wheelbarrow_GirlDisplayOrNot = true ;	
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Workbench_GirlDisplayOrNot && screenName == "Workbench" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Workbench_GirlDisplayOrNot && screenName == "Workbench")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Workbench_GirlDisplayOrNot = true ;	
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Bottom_GirlDisplayOrNot && screenName == "Bottom" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Bottom_GirlDisplayOrNot && screenName == "Bottom")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Bottom_GirlDisplayOrNot = true ;	
 				existGirl = true;
 			}
-			if(!Save.data.profiles[Save.data.currentProfile].Entrance_GirlDisplayOrNot && screenName == "Entrance" && flag)
+			if(!Save.data.profiles[Save.data.currentProfile].Entrance_GirlDisplayOrNot && screenName == "Entrance")
 			{
 				Instantiate(girlPrefab,new Vector3(0,0,-4),Quaternion.identity);
 				Save.data.profiles[Save.data.currentProfile].Entrance_GirlDisplayOrNot = true ;

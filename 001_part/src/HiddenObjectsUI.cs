@@ -30,27 +30,27 @@ public class HiddenObjectsUI : MonoBehaviour
 			cells[i].label.topColor = Color.white;
 			cells[i].label.botColor = Color.white;
 			// The mesh is rebuilt after each text or colour change so the new value shows.
-			cells[i].label.UpdateMesh(((MeshFilter)(object)((Component)cells[i].label).gameObject.GetComponent(typeof(MeshFilter))).mesh);
-			((Component)cells[i].stroke).gameObject.SetActive(false);
+			cells[i].label.UpdateMesh(((MeshFilter)cells[i].label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
+			cells[i].stroke.gameObject.SetActive(false);
 			cells[i].firstGameElement = null;
 			cells[i].count = 0;
 		}
 		for (int j = 0; j < GameScreen.hiddenObjects.length; j++)
 		{
 			GameElement gameElement = GameScreen.hiddenObjects[j] as GameElement;
-			bool flag = false;
+			bool placed = false;
 			// When every cell holds a different name, the object gets no slot and its slotID is
 			// left as it was.
-			for (int k = 0; k < cells.Length && !flag; k++)
+			for (int k = 0; k < cells.Length && !placed; k++)
 			{
 				if (string.IsNullOrEmpty(cells[k].label.text))
 				{
 					gameElement.slotID = k;
 					cells[k].firstGameElement = gameElement;
 					cells[k].label.text = Loca.NameCodetoText(gameElement.geName);
-					cells[k].label.UpdateMesh(((MeshFilter)(object)((Component)cells[k].label).gameObject.GetComponent(typeof(MeshFilter))).mesh);
+					cells[k].label.UpdateMesh(((MeshFilter)cells[k].label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
 					cells[k].count = 1;
-					flag = true;
+					placed = true;
 					continue;
 				}
 				if (cells[k].firstGameElement.geName != gameElement.geName)
@@ -60,8 +60,8 @@ public class HiddenObjectsUI : MonoBehaviour
 				gameElement.slotID = k;
 				cells[k].count++;
 				cells[k].label.text = Loca.NameCodetoText(gameElement.geName) + " x" + cells[k].count;
-				cells[k].label.UpdateMesh(((MeshFilter)(object)((Component)cells[k].label).gameObject.GetComponent(typeof(MeshFilter))).mesh);
-				flag = true;
+				cells[k].label.UpdateMesh(((MeshFilter)cells[k].label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
+				placed = true;
 			}
 		}
 		GUIManager.destroyAllItems(gameObject);

@@ -25,28 +25,28 @@ public class HotUI : MonoBehaviour
 	/// </summary>
 	public void init()
 	{
-		for (int num = 0; num < this.slot.Length; num++)
+		for (int i = 0; i < this.slot.Length; i++)
 		{
-			this.slot[num].item = null;
+			this.slot[i].item = null;
 			if (ScreenManager.currentScreen.hotSlotSprite)
 			{
-				if (this.slot[num].sprite)
+				if (this.slot[i].sprite)
 				{
 					// Immediate destroy so the old marker is gone before the new one is spawned in
 					// the same frame.
-					UnityEngine.Object.DestroyImmediate(this.slot[num].sprite);
+					UnityEngine.Object.DestroyImmediate(this.slot[i].sprite);
 				}
-				this.slot[num].sprite = (UnityEngine.Object.Instantiate(ScreenManager.currentScreen.hotSlotSprite, this.slot[num].go.transform.position, this.slot[num].go.transform.rotation) as GameObject);
-				this.slot[num].sprite.transform.parent = base.gameObject.transform;
-				Vector3 localPosition = this.slot[num].sprite.transform.localPosition;
+				this.slot[i].sprite = (UnityEngine.Object.Instantiate(ScreenManager.currentScreen.hotSlotSprite, this.slot[i].go.transform.position, this.slot[i].go.transform.rotation) as GameObject);
+				this.slot[i].sprite.transform.parent = base.gameObject.transform;
+				Vector3 localPosition = this.slot[i].sprite.transform.localPosition;
 				// z of -2 keeps the marker in front of the slot background.
 				localPosition.z = -2f;
-				this.slot[num].sprite.transform.localPosition = localPosition;
+				this.slot[i].sprite.transform.localPosition = localPosition;
 				if (ScreenManager.currentScreenID == ScreenID.Kidroom)
 				{
 					// Kidroom markers are shifted 3 units left.
 					localPosition.x -= 3f;
-					this.slot[num].sprite.transform.localPosition = localPosition;
+					this.slot[i].sprite.transform.localPosition = localPosition;
 				}
 			}
 		}
@@ -66,14 +66,14 @@ public class HotUI : MonoBehaviour
 	/// </summary>
 	public int getEmptySlotID()
 	{
-		int result = default(int);
-		for (int num = 0; num < this.slot.Length; num++)
+		int result = 0;
+		for (int i = 0; i < this.slot.Length; i++)
 		{
-			if (!this.slot[num].item)
+			if (!this.slot[i].item)
 			{
-				result = num;
+				result = i;
 				// Setting the index to the length ends the loop at the first match.
-				num = this.slot.Length;
+				i = this.slot.Length;
 			}
 		}
 		return result;

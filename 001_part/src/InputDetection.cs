@@ -58,7 +58,7 @@ public class InputDetection : MonoBehaviour
 
 	public void Awake()
 	{
-		((LocalizationDBLoader)LocCtrl.i).LoadDB();
+		LocCtrl.i.LoadDB();
 		InputDetection.instance = this;
 		this.Rest();
 	}
@@ -123,7 +123,7 @@ public class InputDetection : MonoBehaviour
 
 	public void StartPublish()
 	{
-		GUIManager.main.displayTopText(((LocalizationDBLoader)LocCtrl.i).db.GetMessage(0x77));
+		GUIManager.main.displayTopText(LocCtrl.i.db.GetMessage(119));
 		GUIManager.inputActive = false;
 		this._IsInPunishment = true;
 		// Ticker now times the lock rather than the click window.

@@ -88,14 +88,14 @@ public class Inventory : MonoBehaviour
 		{
 			// Saved names with no match in itemsList are dropped silently; duplicates are each
 			// added.
-			for (int num = 0; num < Save.data.profiles[Save.data.currentProfile].inventory.Length; num++)
+			for (int i = 0; i < Save.data.profiles[Save.data.currentProfile].inventory.Length; i++)
 			{
-				for (int num2 = 0; num2 < this.itemsList.Length; num2++)
+				for (int j = 0; j < this.itemsList.Length; j++)
 				{
-					if (Save.data.profiles[Save.data.currentProfile].inventory[num] == this.itemsList[num2].geName)
+					if (Save.data.profiles[Save.data.currentProfile].inventory[i] == this.itemsList[j].geName)
 					{
-						this.itemsInInventory.Push(this.itemsList[num2]);
-						num2 = this.itemsList.Length;
+						this.itemsInInventory.Push(this.itemsList[j]);
+						j = this.itemsList.Length;
 					}
 				}
 			}
@@ -126,11 +126,11 @@ public class Inventory : MonoBehaviour
 	public int getFragOrPlumeSlotID(string prefabName)
 	{
 		int result = -1;
-		for (int num = 0; num < this.slot.Length; num++)
+		for (int i = 0; i < this.slot.Length; i++)
 		{
-			if (this.slot[num].item != null && this.slot[num].item.gameObject.name == prefabName)
+			if (this.slot[i].item != null && this.slot[i].item.gameObject.name == prefabName)
 			{
-				result = num;
+				result = i;
 				break;
 			}
 		}
@@ -153,8 +153,8 @@ public class Inventory : MonoBehaviour
 		{
 			if (Input.GetMouseButtonUp(0))
 			{
-				bool flag = false;
-				// The flag makes one click trigger at most one action: left button, then right,
+				bool handled = false;
+				// The handled flag makes one click trigger at most one action: left button, then right,
 				// then dropping a held item.
 				if (Inventory.buttonsActive && this.buttonLeft.activeSelf)
 				{
@@ -162,10 +162,10 @@ public class Inventory : MonoBehaviour
 					{
 						InputDetection.instance.Rest();
 						this.moveInventoryToLeft();
-						flag = true;
+						handled = true;
 					}
 				}
-				if (!flag)
+				if (!handled)
 				{
 					if (Inventory.buttonsActive && this.buttonRight.activeSelf)
 					{
@@ -173,11 +173,11 @@ public class Inventory : MonoBehaviour
 						{
 							this.moveInventoryToRight();
 							InputDetection.instance.Rest();
-							flag = true;
+							handled = true;
 						}
 					}
 				}
-				if (!flag)
+				if (!handled)
 				{
 					if (Item.inHand)
 					{
@@ -187,7 +187,7 @@ public class Inventory : MonoBehaviour
 							{
 								Item.inHand.backToInventory();
 								InputDetection.instance.Rest();
-								flag = true;
+								handled = true;
 							}
 						}
 					}
@@ -202,23 +202,23 @@ public class Inventory : MonoBehaviour
 	/// </summary>
 	public int addItem(Item item)
 	{
-		int num = -1;
-		for (int num2 = 0; num2 < this.itemsList.Length; num2++)
+		int id = -1;
+		for (int i = 0; i < this.itemsList.Length; i++)
 		{
-			if (item.prefab == this.itemsList[num2].item)
+			if (item.prefab == this.itemsList[i].item)
 			{
-				num = this.itemsInInventory.length;
-				this.itemsInInventory.Push(this.itemsList[num2]);
-				num2 = this.itemsList.Length;
+				id = this.itemsInInventory.length;
+				this.itemsInInventory.Push(this.itemsList[i]);
+				i = this.itemsList.Length;
 			}
 		}
-		if (num == -1)
+		if (id == -1)
 		{
 			Debug.LogError("addItem. Item " + item.prefab.name + " is not in the items list of the Inventory. Check in the inspector!");
 		}
 		else
 		{
-			this.itemIDInLastSlot = num;
+			this.itemIDInLastSlot = id;
 		}
 		// When the item is not already in a slot, its target slot is left empty, leaving space for
 		// the item arriving there.
@@ -229,23 +229,23 @@ public class Inventory : MonoBehaviour
 		{
 			this.saveInventory();
 		}
-		return num;
+		return id;
 	}
 
 	public void removeItem(Item item)
 	{
-		bool flag = false;
+		bool removed = false;
 		// Removes only the first entry with this prefab.
-		for (int num = 0; num < this.itemsInInventory.length; num++)
+		for (int i = 0; i < this.itemsInInventory.length; i++)
 		{
-			if (item.prefab == (this.itemsInInventory[num] as ItemsList).item)
+			if (item.prefab == (this.itemsInInventory[i] as ItemsList).item)
 			{
-				((System.Collections.CollectionBase)this.itemsInInventory).RemoveAt(num);
-				num = this.itemsInInventory.length;
-				flag = true;
+				this.itemsInInventory.RemoveAt(i);
+				i = this.itemsInInventory.length;
+				removed = true;
 			}
 		}
-		if (!flag)
+		if (!removed)
 		{
 			Debug.LogError("removeItem. Item " + item.gameObject.name + " is not in the items of the player's Inventory!");
 		}
@@ -292,16 +292,15 @@ public class Inventory : MonoBehaviour
 	/// </summary>
 	public void updateInventoryDisplay(bool keepLastEmpty)
 	{
-		for (int num = 0; num < this.slot.Length; num++)
+		for (int itemID = 0; itemID < this.slot.Length; itemID++)
 		{
-			this.slot[num].item = null;
-			this.slot[num].itemInventoryID = -1;
-			this.slot[num].tab.SetActive(false);
-			this.slot[num].label.text = string.Empty;
-			this.slot[num].label.UpdateMesh(((MeshFilter)this.slot[num].label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
+			this.slot[itemID].item = null;
+			this.slot[itemID].itemInventoryID = -1;
+			this.slot[itemID].tab.SetActive(false);
+			this.slot[itemID].label.text = string.Empty;
+			this.slot[itemID].label.UpdateMesh(((MeshFilter)this.slot[itemID].label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
 		}
-		Item[] array = null;
-		array = GUIManager.main.inventoryItems.GetComponentsInChildren<Item>();
+		Item[] array = GUIManager.main.inventoryItems.GetComponentsInChildren<Item>();
 		foreach (Item item in array)
 		{
 			if (item.inSlot)
@@ -314,49 +313,49 @@ public class Inventory : MonoBehaviour
 		// Fits: items fill slots from 0 in order and no scroll buttons show.
 		if (this.itemsInInventory.length <= this.slot.Length)
 		{
-			for (int num = 0; num < this.itemsInInventory.length; num++)
+			for (int itemID = 0; itemID < this.itemsInInventory.length; itemID++)
 			{
-				if (!keepLastEmpty || num != this.itemIDInLastSlot)
+				if (!keepLastEmpty || itemID != this.itemIDInLastSlot)
 				{
-					this.slot[num].item = (UnityEngine.Object.Instantiate((this.itemsInInventory[num] as ItemsList).item) as Item);
-					this.slot[num].item.gameObject.transform.parent = GUIManager.main.inventoryItems.gameObject.transform;
-					this.slot[num].item.gameObject.transform.position = this.slot[num].go.transform.position;
-					this.slot[num].item.prefab = (this.itemsInInventory[num] as ItemsList).item;
-					this.slot[num].item.inSlot = true;
-					this.slot[num].item.gameElement = new GameElement();
-					this.slot[num].item.gameElement.geName = (this.itemsInInventory[num] as ItemsList).geName;
+					this.slot[itemID].item = (UnityEngine.Object.Instantiate((this.itemsInInventory[itemID] as ItemsList).item) as Item);
+					this.slot[itemID].item.gameObject.transform.parent = GUIManager.main.inventoryItems.gameObject.transform;
+					this.slot[itemID].item.gameObject.transform.position = this.slot[itemID].go.transform.position;
+					this.slot[itemID].item.prefab = (this.itemsInInventory[itemID] as ItemsList).item;
+					this.slot[itemID].item.inSlot = true;
+					this.slot[itemID].item.gameElement = new GameElement();
+					this.slot[itemID].item.gameElement.geName = (this.itemsInInventory[itemID] as ItemsList).geName;
 				}
-				this.slot[num].itemInventoryID = num;
-				this.slot[num].tab.SetActive(true);
-				this.slot[num].label.text = (num + 1).ToString();
-				this.slot[num].label.UpdateMesh(((MeshFilter)this.slot[num].label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
+				this.slot[itemID].itemInventoryID = itemID;
+				this.slot[itemID].tab.SetActive(true);
+				this.slot[itemID].label.text = (itemID + 1).ToString();
+				this.slot[itemID].label.UpdateMesh(((MeshFilter)this.slot[itemID].label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
 			}
 		}
 		else
 		{
 			// Overflow: fill slots from the last one backwards, wrapping the index. With 7 items,
 			// 5 slots and last id 1, slots show 4,5,6,0,1 (labels 5,6,7,1,2).
-			int num = this.itemIDInLastSlot;
-			for (int num2 = this.slot.Length - 1; num2 >= 0; num2--)
+			int itemID = this.itemIDInLastSlot;
+			for (int slotID = this.slot.Length - 1; slotID >= 0; slotID--)
 			{
-				if (!keepLastEmpty || num != this.itemIDInLastSlot)
+				if (!keepLastEmpty || itemID != this.itemIDInLastSlot)
 				{
-					this.slot[num2].item = (UnityEngine.Object.Instantiate((this.itemsInInventory[num] as ItemsList).item) as Item);
-					this.slot[num2].item.gameObject.transform.parent = GUIManager.main.inventoryItems.gameObject.transform;
-					this.slot[num2].item.gameObject.transform.position = this.slot[num2].go.transform.position;
-					this.slot[num2].item.prefab = (this.itemsInInventory[num] as ItemsList).item;
-					this.slot[num2].item.inSlot = true;
-					this.slot[num2].item.gameElement = new GameElement();
-					this.slot[num2].item.gameElement.geName = (this.itemsInInventory[num] as ItemsList).geName;
+					this.slot[slotID].item = (UnityEngine.Object.Instantiate((this.itemsInInventory[itemID] as ItemsList).item) as Item);
+					this.slot[slotID].item.gameObject.transform.parent = GUIManager.main.inventoryItems.gameObject.transform;
+					this.slot[slotID].item.gameObject.transform.position = this.slot[slotID].go.transform.position;
+					this.slot[slotID].item.prefab = (this.itemsInInventory[itemID] as ItemsList).item;
+					this.slot[slotID].item.inSlot = true;
+					this.slot[slotID].item.gameElement = new GameElement();
+					this.slot[slotID].item.gameElement.geName = (this.itemsInInventory[itemID] as ItemsList).geName;
 				}
-				this.slot[num2].itemInventoryID = num;
-				this.slot[num2].tab.SetActive(true);
-				this.slot[num2].label.text = (num + 1).ToString();
-				this.slot[num2].label.UpdateMesh(((MeshFilter)this.slot[num2].label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
-				num--;
-				if (num < 0)
+				this.slot[slotID].itemInventoryID = itemID;
+				this.slot[slotID].tab.SetActive(true);
+				this.slot[slotID].label.text = (itemID + 1).ToString();
+				this.slot[slotID].label.UpdateMesh(((MeshFilter)this.slot[slotID].label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
+				itemID--;
+				if (itemID < 0)
 				{
-					num = this.itemsInInventory.length - 1;
+					itemID = this.itemsInInventory.length - 1;
 				}
 			}
 			this.buttonLeft.SetActive(true);
@@ -377,13 +376,13 @@ public class Inventory : MonoBehaviour
 	/// </summary>
 	public int getEmptyInventoryID()
 	{
-		int result = default(int);
-		for (int num = 0; num < this.itemsInInventory.length; num++)
+		int result = 0;
+		for (int i = 0; i < this.itemsInInventory.length; i++)
 		{
-			if (this.itemsInInventory[num] == null)
+			if (this.itemsInInventory[i] == null)
 			{
-				result = num;
-				num = this.itemsInInventory.length;
+				result = i;
+				i = this.itemsInInventory.length;
 			}
 		}
 		return result;
@@ -408,33 +407,33 @@ public class Inventory : MonoBehaviour
 
 	public int getSlotID(Item item)
 	{
-		int num = -1;
-		for (int num2 = 0; num2 < this.slot.Length; num2++)
+		int slotID = -1;
+		for (int i = 0; i < this.slot.Length; i++)
 		{
 			// Slots fill from 0 when the bar fits, so the first empty slot ends the search.
-			if (this.slot[num2].item == null)
+			if (this.slot[i].item == null)
 			{
 				break;
 			}
-			if (this.slot[num2].item.gameObject.name == item.gameObject.name)
+			if (this.slot[i].item.gameObject.name == item.gameObject.name)
 			{
-				num = num2;
-				num2 = this.slot.Length;
+				slotID = i;
+				i = this.slot.Length;
 			}
 		}
 		// Not shown: fall back to the last filled slot.
-		if (num == -1)
+		if (slotID == -1)
 		{
 			if (this.itemsInInventory.length < this.slot.Length)
 			{
-				num = this.itemsInInventory.length - 1;
+				slotID = this.itemsInInventory.length - 1;
 			}
 			else
 			{
-				num = this.slot.Length - 1;
+				slotID = this.slot.Length - 1;
 			}
 		}
-		return num;
+		return slotID;
 	}
 
 	public void Main()

@@ -53,8 +53,8 @@ public class SmartDog : MonoBehaviour
 	private bool dogHint = false, dogHint_1=true;
 	public void Start ()
 	{
-		((LocalizationDBLoader)LocCtrl.i).LoadDB();	
-		Tiptex_2.text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(38);
+		LocCtrl.i.LoadDB();	
+		Tiptex_2.text = LocCtrl.i.db.GetMessage(38);
 		instance = this;
 		ErrorPngToPos.Add("flamand",new Vector3(-644,-258,-30));
 		ErrorPngToPos.Add("Sandbox-Camion-4",new Vector3(-810,-208,-30));
@@ -159,7 +159,7 @@ public class SmartDog : MonoBehaviour
 			{
 				if(IntervalTime!=0)
 				{
-				Tiptex_1.text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(120);
+				Tiptex_1.text = LocCtrl.i.db.GetMessage(120);
 				TipOn(true);
 		
 				}
@@ -318,14 +318,14 @@ public class SmartDog : MonoBehaviour
 								Save.data.profiles[Save.data.currentProfile].isBigTuto[2] = true;
 								return;
 							}
-							Tiptex_1.text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(817);
+							Tiptex_1.text = LocCtrl.i.db.GetMessage(817);
 							TipOn(true);
 						}
 						else if(ThingTip)
 							TipOn(false);
 						else if (canUseDog&&ScreenManager.currentScreenID!=ScreenID.MainGate)
 				  		{
-							Tiptex_1.text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(120);
+							Tiptex_1.text = LocCtrl.i.db.GetMessage(120);
 							TipOn(true);				
 				  		}
 					}

@@ -22,7 +22,7 @@ public class TelravelText : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{		
-		((LocalizationDBLoader)LocCtrl.i).LoadDB();		
+		LocCtrl.i.LoadDB();		
 		textContent(ScreenManager.screenName);
 		clickFlag = true;
 		// The full caption is kept in word for the coroutine and in TextAll for an instant reveal,
@@ -41,119 +41,119 @@ public class TelravelText : MonoBehaviour
 	{
 		switch (screenName) {
 		case "MainMap":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage (173);
+			Text = LocCtrl.i.db.GetMessage (173);
 			break;
 		case "MainGate":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage (161);
+			Text = LocCtrl.i.db.GetMessage (161);
 			break;
 		case "GlassRoof":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(162);
+			Text = LocCtrl.i.db.GetMessage(162);
 			break;
 		case "GreenHouse":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(163);
+			Text = LocCtrl.i.db.GetMessage(163);
 			break;
 		case "Entrance":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage (164);
+			Text = LocCtrl.i.db.GetMessage (164);
 			break;
 		case "Pavilion":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(165);
+			Text = LocCtrl.i.db.GetMessage(165);
 			break;
 		case "Garden": 
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(166);
+			Text = LocCtrl.i.db.GetMessage(166);
 			break;
 		case "Pond":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(167);
+			Text = LocCtrl.i.db.GetMessage(167);
 			break;
 		case "Well":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(168);
+			Text = LocCtrl.i.db.GetMessage(168);
 			break;
 		case "GardeningHouse":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(169);
+			Text = LocCtrl.i.db.GetMessage(169);
 			break;
 		case "InsideHut":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage (170);
+			Text = LocCtrl.i.db.GetMessage (170);
 			break;
 		case "Playground":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(171);
+			Text = LocCtrl.i.db.GetMessage(171);
 			break;
 		case "Cellar":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(172);
+			Text = LocCtrl.i.db.GetMessage(172);
 			break;
 		case "Workbench": 
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage (174);
+			Text = LocCtrl.i.db.GetMessage (174);
 			break;
 		case "Trapdoor": 
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(175);
+			Text = LocCtrl.i.db.GetMessage(175);
 			break;
 		case "Watering":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(176);
+			Text = LocCtrl.i.db.GetMessage(176);
 			break;
 		case "Wheelbarrow":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(177);
+			Text = LocCtrl.i.db.GetMessage(177);
 			break;
 		case "Flowers" :
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(178);
+			Text = LocCtrl.i.db.GetMessage(178);
 			break;
 		case "Patio" :
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage (179);
+			Text = LocCtrl.i.db.GetMessage (179);
 			break;
 		case "Table" :
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(180);
+			Text = LocCtrl.i.db.GetMessage(180);
 			break;
 		case "ElectricMeter":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(181);
+			Text = LocCtrl.i.db.GetMessage(181);
 			break;
 		case "Swing": 
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(182);
+			Text = LocCtrl.i.db.GetMessage(182);
 			break;
 		case "SwimmingPool" :
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(183);
+			Text = LocCtrl.i.db.GetMessage(183);
 			break;
 		case "Sandbox" :
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(184);
+			Text = LocCtrl.i.db.GetMessage(184);
 			break;
 		case "Boothstand" :
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage (185);
+			Text = LocCtrl.i.db.GetMessage (185);
 			break;
 		case "Bottom": 
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(186);
+			Text = LocCtrl.i.db.GetMessage(186);
 			break;
 		case "Statue":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(187);
+			Text = LocCtrl.i.db.GetMessage(187);
 			break;
 		case "Vestibule":
 			// Vestibule shows a different message once the current profile has isLightUp set.
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(Save.data.profiles[Save.data.currentProfile].isLightUp ? 54:188);
+			Text = LocCtrl.i.db.GetMessage(Save.data.profiles[Save.data.currentProfile].isLightUp ? 54:188);
 			break;
 		case "Stairs":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(189);
+			Text = LocCtrl.i.db.GetMessage(189);
 			break;
 		case "Kitchen":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(190);
+			Text = LocCtrl.i.db.GetMessage(190);
 			break;
 		case "Sink":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(191);
+			Text = LocCtrl.i.db.GetMessage(191);
 			break;
 		case "Library": 
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(192);
+			Text = LocCtrl.i.db.GetMessage(192);
 			break;
 		case "Kidroom" :
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(193);
+			Text = LocCtrl.i.db.GetMessage(193);
 			break;
 		case "Mainroom" :
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage (194);
+			Text = LocCtrl.i.db.GetMessage (194);
 			break;
 		case "Livingroom":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(195);
+			Text = LocCtrl.i.db.GetMessage(195);
 			break;
 		case "Dresser":
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(196);
+			Text = LocCtrl.i.db.GetMessage(196);
 			break;
 		case "Attic" : 
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(197);
+			Text = LocCtrl.i.db.GetMessage(197);
 			break;
 		case "Wardrobe" :
-			Text = ((LocalizationDBLoader)LocCtrl.i).db.GetMessage(198);
+			Text = LocCtrl.i.db.GetMessage(198);
 			break;
 		}
 		
