@@ -330,16 +330,16 @@ public class GUIManager : UnityEngine.MonoBehaviour
 				if(ScreenManager.currentScreen.gameMode == GameMode.Exploration || ScreenManager.currentScreen.gameMode == GameMode.Complete)
 					Item.hintNavTemp = true;
 			}
-			// Game modes above 3 can show navigation hints and modes below 4 cannot; hintNavTemp
-			// is cleared in the lower modes so a pending hint waits for a suitable screen.
-			if(!ISExitNav && !Item.hintNavTemp && (int) ScreenManager.currentScreen.gameMode > 3 && Item.hintNavTemp_2){
+			// Exploration and Complete can show navigation hints and the modes before them cannot;
+			// hintNavTemp is cleared in the lower modes so a pending hint waits for a suitable screen.
+			if(!ISExitNav && !Item.hintNavTemp && ScreenManager.currentScreen.gameMode > GameMode.Hot && Item.hintNavTemp_2){
 				Item.hintNavTemp = true;
 				Item.hintNavTemp_2 = false;
 			}
-			if (Item.hintNavTemp && (int) ScreenManager.currentScreen.gameMode < 4) {
+			if (Item.hintNavTemp && ScreenManager.currentScreen.gameMode < GameMode.Exploration) {
 				Item.hintNavTemp = false;
 			}
-			if ((int) ScreenManager.currentScreen.gameMode > 3 && ScreenManager.currentScreenLoaded && Item.hintNavTemp) {
+			if (ScreenManager.currentScreen.gameMode > GameMode.Hot && ScreenManager.currentScreenLoaded && Item.hintNavTemp) {
 				Item.hintNavTemp = false;
 				if (UnityEngine.GameObject.Find("Navigation")) {
 					hintNavigation = UnityEngine.GameObject.Find("Navigation").GetComponentsInChildren<UnityEngine.Transform>();

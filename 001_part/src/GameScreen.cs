@@ -109,13 +109,11 @@ public class GameScreen : MonoBehaviour
 				GameElement gameElement = componentsInChildren[i] as GameElement;
 				gameElement.gameObject.tag = "HiddenObject";
 				gameElement.CurrentState = GameElementStateID.Hidden;
-				// State slots 4 and 10 are indexed positionally; renumbering the state array
-				// changes what these lines configure.
-				gameElement.state[4].render = true;
-				gameElement.state[4].interactive = true;
-				gameElement.state[4].mouseState = MouseState.Up;
-				gameElement.state[10].render = false;
-				gameElement.state[10].interactive = false;
+				gameElement.state[(int)GameElementStateID.Hidden].render = true;
+				gameElement.state[(int)GameElementStateID.Hidden].interactive = true;
+				gameElement.state[(int)GameElementStateID.Hidden].mouseState = MouseState.Up;
+				gameElement.state[(int)GameElementStateID.Found].render = false;
+				gameElement.state[(int)GameElementStateID.Found].interactive = false;
 				hiddenObjects.Push(gameElement);
 			}
 		}
@@ -123,45 +121,42 @@ public class GameScreen : MonoBehaviour
 		{
 			hot = new Array();
 			componentsInChildren = HotNode.GetComponentsInChildren(typeof(GameElement), true);
-			Component[] hotElements = componentsInChildren;
-			int j = 0;
-			for (int hotLength = hotElements.Length; j < hotLength; j++)
+			for (int i = 0; i < componentsInChildren.Length; i++)
 			{
-				((GameElement)hotElements[j]).gameObject.tag = "Hot";
-				((GameElement)hotElements[j]).CurrentState = GameElementStateID.Hidden;
-				((GameElement)hotElements[j]).state[4].render = true;
-				((GameElement)hotElements[j]).state[4].interactive = true;
-				((GameElement)hotElements[j]).state[4].mouseState = MouseState.Up;
-				((GameElement)hotElements[j]).state[10].render = false;
-				((GameElement)hotElements[j]).state[10].interactive = false;
-				hot.Push((GameElement)hotElements[j]);
+				GameElement gameElement = (GameElement)componentsInChildren[i];
+				gameElement.gameObject.tag = "Hot";
+				gameElement.CurrentState = GameElementStateID.Hidden;
+				gameElement.state[(int)GameElementStateID.Hidden].render = true;
+				gameElement.state[(int)GameElementStateID.Hidden].interactive = true;
+				gameElement.state[(int)GameElementStateID.Hidden].mouseState = MouseState.Up;
+				gameElement.state[(int)GameElementStateID.Found].render = false;
+				gameElement.state[(int)GameElementStateID.Found].interactive = false;
+				hot.Push(gameElement);
 			}
 		}
 		if (othersNode != null)
 		{
 			others = new Array();
 			componentsInChildren = othersNode.GetComponentsInChildren(typeof(GameElement), true);
-			Component[] otherElements = componentsInChildren;
-			int k = 0;
-			for (int othersLength = otherElements.Length; k < othersLength; k++)
+			for (int i = 0; i < componentsInChildren.Length; i++)
 			{
-				others.Push((GameElement)otherElements[k]);
+				GameElement gameElement = (GameElement)componentsInChildren[i];
+				others.Push(gameElement);
 			}
 		}
 		if (navigationNode != null)
 		{
 			navBox = new Array();
 			componentsInChildren = navigationNode.GetComponentsInChildren(typeof(GameElement), true);
-			Component[] navElements = componentsInChildren;
-			int l = 0;
-			for (int navLength = navElements.Length; l < navLength; l++)
+			for (int i = 0; i < componentsInChildren.Length; i++)
 			{
-				((GameElement)navElements[l]).gameObject.tag = "NavBox";
-				((GameElement)navElements[l]).state[0].mouseState = MouseState.None;
-				((GameElement)navElements[l]).state[9].mouseState = MouseState.Up;
-				((GameElement)navElements[l]).state[11].render = false;
-				((GameElement)navElements[l]).state[11].interactive = false;
-				navBox.Push((GameElement)navElements[l]);
+				GameElement gameElement = (GameElement)componentsInChildren[i];
+				gameElement.gameObject.tag = "NavBox";
+				gameElement.state[(int)GameElementStateID.Idle].mouseState = MouseState.None;
+				gameElement.state[(int)GameElementStateID.Go].mouseState = MouseState.Up;
+				gameElement.state[(int)GameElementStateID.Inactive].render = false;
+				gameElement.state[(int)GameElementStateID.Inactive].interactive = false;
+				navBox.Push(gameElement);
 			}
 		}
 		if (Save.data != null)

@@ -171,9 +171,9 @@ public class ProfilPlayer : MonoBehaviour{
 	public void SetPlayerSprite(int id){
 		ScreenID scene = Save.data.profiles[id].currentScreen;
 		
-		// Screens whose ID is below 2 keep the slot's existing sprite; all others get a place
-		// picture, and screens not listed get the house picture.
-		if ((int)scene < 2)
+		// The gate and the map keep the slot's existing sprite; all others get a place picture,
+		// and screens not listed get the house picture.
+		if (scene <= ScreenID.MainMap)
 			return ;
 		string prefab = null;
 		switch(scene){
