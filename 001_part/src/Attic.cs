@@ -143,7 +143,7 @@ public class Attic : GameScreen
 	               Destroy (GameObject.Find ("Attic-Others/Attic-Gants/Prrticle_lightTip_1(Clone)"));
 	               
                            tool.SetActive(true);
-                           tool.GetComponent<Item>().myParticale();
+                           tool.GetComponent<Item>().myParticle();
                  	   tool.GetComponent<Item>().othersMove(false);
                            
                                puzzleParticale.gameObject.SetActive(true); 

@@ -160,7 +160,7 @@ public class Cellar : GameScreen
 		  GameElement.showTopTextType = 1;
 		  
 			goPage.SetActive(true);
-			goPage.GetComponent<Item>().myParticale();
+			goPage.GetComponent<Item>().myParticle();
 			goPage.GetComponent<Item>().othersMove(true);
 			
 			GUIManager.main.hud.ToolsBagClose();

@@ -112,7 +112,7 @@ public class Dresser : GameScreen {
 					ScreenManager.main.SetGameModeComplete();
 
 					goPage.SetActive(true);
-					(goPage.GetComponent(typeof(Item)) as Item).myParticale();
+					(goPage.GetComponent(typeof(Item)) as Item).myParticle();
 					(goPage.GetComponent(typeof(Item)) as Item).othersMove(true);
 				}
 			}

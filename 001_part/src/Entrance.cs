@@ -182,7 +182,7 @@ public class Entrance : GameScreen {
 					ScreenManager.main.SetGameModeComplete();
 
 					goPage.SetActive(true);
-					(goPage.GetComponent(typeof(Item)) as Item).myParticale();
+					(goPage.GetComponent(typeof(Item)) as Item).myParticle();
 					(goPage.GetComponent(typeof(Item)) as Item).othersMove(true);
 				}
 			}

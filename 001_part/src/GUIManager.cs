@@ -298,7 +298,7 @@ public class GUIManager : UnityEngine.MonoBehaviour
 			// Clicking outside any GUI collider after an element has been clicked resets the input
 			// detection, unless product 3 is owned.
 			if (!Save.data.Products[3] && UnityEngine.Input.GetMouseButtonUp(0) && !UnityEngine.Physics.Raycast(ray, out hit, 200, 1 << (UnityEngine.LayerMask.NameToLayer("GUI") & 31)) && lastClickGe != null) {
-				InputDetection.instance.Rest();
+				InputDetection.instance.ResetClickCount();
 			}
 			// Space fires the scripted event of every element in the active list, hot list first,
 			// otherwise hidden objects.

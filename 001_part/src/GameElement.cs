@@ -207,7 +207,7 @@ public class GameElement : MonoBehaviour {
 				Vector3 tempVector = GUIManager.main.GUICamera.ScreenToWorldPoint(Input.mousePosition);
 				tempVector.z = transform.position.z;
 				Item.create(state[(int)CurrentState].itemObtained,this, tempVector);
-				InputDetection.instance.Rest();
+				InputDetection.instance.ResetClickCount();
 			}
 			
 			if(!string.IsNullOrEmpty(state[(int)CurrentState].scriptOnChange))

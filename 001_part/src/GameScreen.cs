@@ -442,7 +442,7 @@ public class GameScreen : MonoBehaviour
 				// pre-switch checks on currentScreenLoaded and HotNode.
 				greenback_go = true;
 				changeGameMode(GameMode.HiddenObjects, true);
-				InputDetection.instance.Rest();
+				InputDetection.instance.ResetClickCount();
 			}
 			if (ScreenManager.currentScreenLoaded && dataBase != null && HotNode)
 			{

@@ -129,7 +129,7 @@ public class Glassroof : GameScreen
 						// changeGameMode(Complete).
 						ScreenManager.main.SetGameModeComplete();
 						goPage.SetActive(true);
-						((Item)(goPage.GetComponent (typeof(Item)))).myParticale();
+						((Item)(goPage.GetComponent (typeof(Item)))).myParticle();
 						((Item)(goPage.GetComponent (typeof(Item)))).othersMove(true);
 					}}	
 		} 		

@@ -88,7 +88,7 @@ public class HUDTool : MonoBehaviour
 		{
 			if (Input.GetMouseButtonDown(0) && hitInfo.collider.CompareTag("HUD") && TexUtils.touchMask((object)hitInfo.collider.gameObject.renderer.material.mainTexture as Texture2D, hitInfo.textureCoord))
 			{
-				InputDetection.instance.Rest();
+				InputDetection.instance.ResetClickCount();
 				navigation = GameObject.Find("Navigation");
 				if (!IsOpen)
 				{
@@ -116,7 +116,7 @@ public class HUDTool : MonoBehaviour
 						audio.PlayOneShot(OpenBagSound);
 					}
 					IsOpen = true;
-					UpdataTool();
+					UpdateTool();
 				}
 				else
 				{
@@ -126,7 +126,7 @@ public class HUDTool : MonoBehaviour
 			}
 			else if (IsOpen && hitInfo.collider.CompareTag("HoT"))
 			{
-				InputDetection.instance.Rest();
+				InputDetection.instance.ResetClickCount();
 				string text = hitInfo.collider.gameObject.name;
 				// Tools are picked by GameObject name, so renaming them in the scene breaks
 				// selection.
@@ -204,7 +204,7 @@ public class HUDTool : MonoBehaviour
 		}
 	}
 
-	public virtual void UpdataTool()
+	public virtual void UpdateTool()
 	{
 		if (IsOpen)
 		{

@@ -36,7 +36,7 @@ public class InputDetection : MonoBehaviour
 	/// <summary>
 	/// Starts a new counting window; ignored during a lock, so the lock timer is not restarted.
 	/// </summary>
-	public void Rest()
+	public void ResetClickCount()
 	{
 		if (!this._IsInPunishment)
 		{
@@ -60,7 +60,7 @@ public class InputDetection : MonoBehaviour
 	{
 		LocCtrl.i.LoadDB();
 		InputDetection.instance = this;
-		this.Rest();
+		this.ResetClickCount();
 	}
 
 	public void Update()
@@ -86,7 +86,7 @@ public class InputDetection : MonoBehaviour
 		else
 		{
 			// Clicks count only when no overlay, movie, zoom, loading or popup is active;
-			// successful inventory clicks call Rest to clear the count.
+			// successful inventory clicks call ResetClickCount to clear the count.
 			if (!Girl.existGirl && !TutoBulle.existBulle && !Carnet.existCarnet && !MainGate.moviePlay && !TouchCameraControl.beScaled)
 			{
 				if (LoadingScreen.loadingOver)
@@ -105,23 +105,23 @@ public class InputDetection : MonoBehaviour
 				// Window elapsed: start a new window rather than punish.
 				if (!(Time.time - this._Ticker < (float)this.timeInterval))
 				{
-					this.Rest();
+					this.ResetClickCount();
 				}
 				else if (this._InvalidClickCount >= this.countThreshold)
 				{
-					this.StartPublish();
+					this.StartPunishment();
 				}
 			}
 			else if (!(Time.time - this._Ticker < (float)this.pulishTime))
 			{
-				this.Rest();
+				this.ResetClickCount();
 				GUIManager.inputActive = true;
 				this._IsInPunishment = false;
 			}
 		}
 	}
 
-	public void StartPublish()
+	public void StartPunishment()
 	{
 		GUIManager.main.displayTopText(LocCtrl.i.db.GetMessage(119));
 		GUIManager.inputActive = false;

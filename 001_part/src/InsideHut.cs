@@ -125,7 +125,7 @@ public class InsideHut : GameScreen
 				// reward if that mode change is a transition.
 				ScreenManager.main.SetGameModeComplete();
 				goPage.SetActive(true);
-				((Item)(goPage.GetComponent (typeof(Item)))).myParticale();
+				((Item)(goPage.GetComponent (typeof(Item)))).myParticle();
 				((Item)(goPage.GetComponent (typeof(Item)))).othersMove(true);
 				
 			}}	

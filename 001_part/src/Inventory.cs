@@ -160,7 +160,7 @@ public class Inventory : MonoBehaviour
 				{
 					if (this.boundingRectButtonLeft.Contains(Input.mousePosition))
 					{
-						InputDetection.instance.Rest();
+						InputDetection.instance.ResetClickCount();
 						this.moveInventoryToLeft();
 						handled = true;
 					}
@@ -172,7 +172,7 @@ public class Inventory : MonoBehaviour
 						if (this.boundingRectButtonRight.Contains(Input.mousePosition))
 						{
 							this.moveInventoryToRight();
-							InputDetection.instance.Rest();
+							InputDetection.instance.ResetClickCount();
 							handled = true;
 						}
 					}
@@ -186,7 +186,7 @@ public class Inventory : MonoBehaviour
 							if (this.boundingRectInventory.Contains(Input.mousePosition))
 							{
 								Item.inHand.backToInventory();
-								InputDetection.instance.Rest();
+								InputDetection.instance.ResetClickCount();
 								handled = true;
 							}
 						}

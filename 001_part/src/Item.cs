@@ -591,7 +591,7 @@ public class Item : MonoBehaviour {
 	}
 	
 	//to make the particules
-	public virtual void myParticale() {
+	public virtual void myParticle() {
         Vector3 itemLocalPos = gameObject.transform.localPosition;
         itemLocalPos.z = 0;
         gameObject.transform.localPosition = itemLocalPos;

@@ -111,7 +111,7 @@ public class Kidroom : GameScreen
 					Carnet.main.SetCarnetData();
 					ScreenManager.main.SetGameModeComplete();
 					goPage.SetActive(true);
-					((Item)(goPage.GetComponent (typeof(Item)))).myParticale();
+					((Item)(goPage.GetComponent (typeof(Item)))).myParticle();
 					((Item)(goPage.GetComponent (typeof(Item)))).othersMove(true);
 				}
 				else

@@ -210,7 +210,7 @@ public class Livingroom : GameScreen
                                         goPage_2.SetActive(true);
                                         // The flying copy gets its particle and move animation
                                         // toward the notebook.
-                                        goPage_2.GetComponent<Item>().myParticale();
+                                        goPage_2.GetComponent<Item>().myParticle();
                                         goPage_2.GetComponent<Item>().othersMove(true);
                                 }else
                                 {

@@ -143,7 +143,7 @@ public class MainGate : GameScreen
                                         // Sets achievement slot 5 on the first page pickup.
                                         if(!Save.data.Achivements[5])Save.data.Achivements[5] = true;
                                         goPage.SetActive(true);
-                                        goPage.GetComponent<Item>().myParticale();
+                                        goPage.GetComponent<Item>().myParticle();
                                         goPage.GetComponent<Item>().othersMove(true);
                                         Vector3 pagePosition = page.gameObject.transform.position;
                                         // Moving the page forward in z keeps it in front of the

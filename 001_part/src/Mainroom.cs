@@ -140,7 +140,7 @@ public class Mainroom: GameScreen
 						// Marked as collected so that Start and changeGameMode skip this page from
 						// now on.
 						Carnet.pageStatus[feuille.geName] = true;
-						goPage.GetComponent<Item> ().myParticale ();
+						goPage.GetComponent<Item> ().myParticle ();
 						goPage.GetComponent<Item> ().othersMove (true);
 					}
 			}

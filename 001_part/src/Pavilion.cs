@@ -154,7 +154,7 @@ public class Pavilion: GameScreen
 						ScreenManager.main.SetGameModeComplete();
 						//ページのパネルをアクティブに
 						goPage.SetActive (true);
-						goPage.GetComponent<Item> ().myParticale ();
+						goPage.GetComponent<Item> ().myParticle ();
 						goPage.GetComponent<Item> ().othersMove (true);
 					}
 			}

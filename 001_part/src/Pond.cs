@@ -298,7 +298,7 @@ public class Pond : GameScreen {
 						Carnet.main.SetCarnetData();
 						ScreenManager.main.SetGameModeComplete();
 						goPage.SetActive(true);
-						((Item)(goPage.GetComponent(typeof(Item)))).myParticale();
+						((Item)(goPage.GetComponent(typeof(Item)))).myParticle();
 						((Item)(goPage.GetComponent(typeof(Item)))).othersMove(true);
 					}
 					

@@ -301,20 +301,20 @@ public class PuzzleFragment : MonoBehaviour {
 	
 	public virtual void CurrentFragmentsMove () {
 		//--Get mouse position
-		Vector3 mousePositon = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		// The drag is ignored, not clamped, while the cursor is outside this world box.
-		if(mousePositon.x > -500 && mousePositon.x < 500 && mousePositon.y < 370 && mousePositon.y > -250)
+		if(mousePosition.x > -500 && mousePosition.x < 500 && mousePosition.y < 370 && mousePosition.y > -250)
 		{
 			//--Set the position of the current picture
 			foreach(int i in moveFragments) {
-				float x = (mousePositon.x-fragments[i].mPosition.x);
+				float x = (mousePosition.x-fragments[i].mPosition.x);
 				Vector3 pos = fragments[i].obj.transform.position;
 				
 				pos.x = x;
 				
 				fragments[i].obj.transform.position = pos;
 				
-				float y = (mousePositon.y-fragments[i].mPosition.y);
+				float y = (mousePosition.y-fragments[i].mPosition.y);
 				Vector3 pos2 = fragments[i].obj.transform.position;
 				
 				pos2.y = y;

@@ -84,7 +84,7 @@ public class ScreenManager : MonoBehaviour {
 				
 				SmartDog.instance.InitMyMemory();
 				
-				InputDetection.instance.Rest();
+				InputDetection.instance.ResetClickCount();
 				
 				HUDTool.instance.Init();
 

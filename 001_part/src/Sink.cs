@@ -82,7 +82,7 @@ public class Sink : GameScreen {
 					// Taking the page completes the scene before the page pickup animation runs.
 					ScreenManager.main.SetGameModeComplete();
 					goPage.SetActive(true);
-					((Item)goPage.GetComponent(typeof(Item))).myParticale();
+					((Item)goPage.GetComponent(typeof(Item))).myParticle();
 					((Item)goPage.GetComponent(typeof(Item))).othersMove(true);
 					
 				}else{

@@ -233,7 +233,7 @@ public class SmartDog : MonoBehaviour
 			{
 				if (hit.collider.gameObject.name == "Dog")
 				{
-					InputDetection.instance.Rest();
+					InputDetection.instance.ResetClickCount();
 					#region Tutorial
 					// First tap on the dog only opens its tutorial and does not spend a hint.
 					if(Save.data.profiles[Save.data.currentProfile].tutoIndex[2] == -1)
@@ -335,7 +335,7 @@ public class SmartDog : MonoBehaviour
 				{			
 					if(close)
 						close.enabled = false;
-					InputDetection.instance.Rest();
+					InputDetection.instance.ResetClickCount();
 					iTween.Stop(this.gameObject);
 					iTween.ValueTo(this.gameObject,
 						new Hashtable(){

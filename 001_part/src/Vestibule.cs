@@ -280,7 +280,7 @@ public class Vestibule
                     ScreenManager.main.SetGameModeComplete();
 
                     goPage.SetActive(true);
-                    (goPage.GetComponent(typeof(Item)) as Item).myParticale();
+                    (goPage.GetComponent(typeof(Item)) as Item).myParticle();
                     (goPage.GetComponent(typeof(Item)) as Item).othersMove(true);
                 }
             }

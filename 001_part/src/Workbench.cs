@@ -103,7 +103,7 @@ public class Workbench : GameScreen {
 						Secateur.gameObject.GetComponent<exSprite>().color = cd;
 						Araignee.SetActive(false);
 						tool.SetActive(true);
-						((Item)tool.GetComponent(typeof(Item))).myParticale();
+						((Item)tool.GetComponent(typeof(Item))).myParticle();
 						((Item)tool.GetComponent(typeof(Item))).othersMove(false);
 										
 						GameElement.showTopTextType = 1;
