@@ -11,16 +11,14 @@ public class PlumeBleueNumber : MonoBehaviour
 		// reads like "x3".
 		if (((Item)transform.parent.GetComponent(typeof(Item))).inSlot)
 		{
-			float T_NEW_top_alpha = 1;
 			// Color is a struct, so the copy is changed and then assigned back.
-			Color tempcol_top = ((exSpriteFont)gameObject.GetComponent(typeof(exSpriteFont))).topColor;
-			tempcol_top.a = T_NEW_top_alpha;
-			((exSpriteFont)gameObject.GetComponent(typeof(exSpriteFont))).topColor = tempcol_top;
+			Color topColor = ((exSpriteFont)gameObject.GetComponent(typeof(exSpriteFont))).topColor;
+			topColor.a = 1;
+			((exSpriteFont)gameObject.GetComponent(typeof(exSpriteFont))).topColor = topColor;
 
-			float T_NEW_bottom_alpha = 1;
-			Color tempcol_bottom = ((exSpriteFont)gameObject.GetComponent(typeof(exSpriteFont))).botColor;
-			tempcol_bottom.a = T_NEW_bottom_alpha;
-			((exSpriteFont)gameObject.GetComponent(typeof(exSpriteFont))).botColor = tempcol_bottom;
+			Color bottomColor = ((exSpriteFont)gameObject.GetComponent(typeof(exSpriteFont))).botColor;
+			bottomColor.a = 1;
+			((exSpriteFont)gameObject.GetComponent(typeof(exSpriteFont))).botColor = bottomColor;
 
 			if (Item.plumeBleme_1)
 			{

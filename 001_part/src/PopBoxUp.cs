@@ -23,10 +23,9 @@ public class PopBoxUp : MonoBehaviour
 	{
 		if (other.gameObject.name == "MenuSprite")
 		{
-			float T_NEW_alpha = 1;
-			Color tempcol_ = menuLabel.color;
-			tempcol_.a = T_NEW_alpha;
-			menuLabel.color = tempcol_;
+			Color color = menuLabel.color;
+			color.a = 1;
+			menuLabel.color = color;
 		}
 		else if (other.gameObject.name == "NoSprite")
 		{
@@ -53,10 +52,9 @@ public class PopBoxUp : MonoBehaviour
 	{
 		if (menuLabel)
 		{
-			float T_NEW_alpha = 0.5f;
-			Color tempcol_ = menuLabel.color;
-			tempcol_.a = T_NEW_alpha;
-			menuLabel.color = tempcol_;
+			Color color = menuLabel.color;
+			color.a = 0.5f;
+			menuLabel.color = color;
 		}
 		if (noSprite)
 		{

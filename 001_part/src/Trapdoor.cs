@@ -25,7 +25,7 @@ public class Trapdoor : GameScreen {
 	
 	
 	
-	bool temp = false;
+	bool trappeFading = false;
 	int tempNum = 100;
 	
 	
@@ -88,11 +88,11 @@ public class Trapdoor : GameScreen {
 		
 		// Trappe's alpha is tempNum / 100 each frame; the fade stops and clamps to 100 as soon as
 		// the counter passes 100.
-		if(temp){
+		if(trappeFading){
 			Trappe.gameObject.GetComponent<exSprite>().color = new Color(1,1,1,tempNum++ / 100.0f);
 			if(tempNum > 100){ 
 				tempNum = 100;
-				temp = false;
+				trappeFading = false;
 			}
 		}
 		
@@ -191,7 +191,7 @@ public class Trapdoor : GameScreen {
 						if(Trappe.currentState == GameElementStateID.Open && Save.data.areSoundsON) 
 						audio.PlayOneShot(OpenTrapLock);
 						
-						temp = true;
+						trappeFading = true;
 						Inventory.main.removeItem(Item.inHand);
 						// Removes the highlight placed on Trappe in Exploration. The door gets its
 						// own highlight, which is destroyed once the door opens.
