@@ -82,7 +82,7 @@ public class GUIManager : UnityEngine.MonoBehaviour
 		exitText.text = ((LocalizationDBLoader) LocCtrl.i).db.GetMessage(159);
 		// Reference height is fixed at 768 and width follows the aspect ratio, e.g. a 1024x600
 		// screen gives 1024*768/600 = 1310 (integer division), so the reference size is 1310x768.
-		refScreenSize = new UnityEngine.Vector2((float) (UnityEngine.Screen.width * 768 / UnityEngine.Screen.height), (float) 768);
+		refScreenSize = new UnityEngine.Vector2((float) (UnityEngine.Screen.width * 768 / UnityEngine.Screen.height), 768);
 		hideUIElement(UIElement[0], 0);
 		hideUIElement(UIElement[1], 0);
 		tipDisplayed = false;
@@ -617,7 +617,7 @@ public class GUIManager : UnityEngine.MonoBehaviour
 					ui.lbtc.duration = time;
 					ui.lbtc.from = ui.label.color;	
 					ui.lbtc.to = new UnityEngine.Color(1, 1, 1, 1);
-					ui.lbtc.animationCurve = new UnityEngine.AnimationCurve(new UnityEngine.Keyframe[]{(new UnityEngine.Keyframe((float) 0, (float) 0)), (new UnityEngine.Keyframe(fadeInTime / time, 1)), (new UnityEngine.Keyframe(fadeOutTime / time, 1)), (new UnityEngine.Keyframe((float) 1, (float) 0))});
+					ui.lbtc.animationCurve = new UnityEngine.AnimationCurve(new UnityEngine.Keyframe[]{new UnityEngine.Keyframe(0, 0), new UnityEngine.Keyframe(fadeInTime / time, 1), new UnityEngine.Keyframe(fadeOutTime / time, 1), new UnityEngine.Keyframe(1, 0)});
 					ui.lbtc.onFinished = delegate { UnityEngine.Object.Destroy(ui.lbtc); };
 					ui.lbtc.Play(true);
 					
@@ -654,7 +654,7 @@ public class GUIManager : UnityEngine.MonoBehaviour
 					ui.bgtc.duration = time;
 					ui.bgtc.from = ui.background.color;	
 					ui.bgtc.to = new UnityEngine.Color(1, 1, 1, 1);
-					ui.bgtc.animationCurve = new UnityEngine.AnimationCurve(new UnityEngine.Keyframe[]{(new UnityEngine.Keyframe((float) 0, (float) 0)), (new UnityEngine.Keyframe(fadeInTime / time, 1)), (new UnityEngine.Keyframe(fadeOutTime / time, 1)), (new UnityEngine.Keyframe((float) 1, (float) 0))});
+					ui.bgtc.animationCurve = new UnityEngine.AnimationCurve(new UnityEngine.Keyframe[]{new UnityEngine.Keyframe(0, 0), new UnityEngine.Keyframe(fadeInTime / time, 1), new UnityEngine.Keyframe(fadeOutTime / time, 1), new UnityEngine.Keyframe(1, 0)});
 					ui.bgtc.onFinished = delegate { UnityEngine.Object.Destroy(ui.bgtc); };
 					ui.bgtc.Play(true);
 					

@@ -268,7 +268,7 @@ public class GameScreen : MonoBehaviour
 					// happens with empty hands.
 					if ((Item.inHand == null) & (HUDTool.ToolInHand == null))
 					{
-						ScreenManager.main.loadScreen((((GameNavigation)ge.GetComponent(typeof(GameNavigation))) as GameNavigation).targetScreen);
+						ScreenManager.main.loadScreen(((GameNavigation)ge.GetComponent(typeof(GameNavigation))).targetScreen);
 					}
 				}
 			}

@@ -65,9 +65,9 @@ public class HUDTool : MonoBehaviour
 
 	public virtual void Init()
 	{
-		((Component)HUD.transform.FindChild("HUDMask")).renderer.enabled = false;
-		((Component)HUD.transform.FindChild("ArcEnCiel")).gameObject.SetActive(false);
-		((Component)HUD.transform.FindChild("Outil")).gameObject.SetActive(false);
+		HUD.transform.FindChild("HUDMask").renderer.enabled = false;
+		HUD.transform.FindChild("ArcEnCiel").gameObject.SetActive(false);
+		HUD.transform.FindChild("Outil").gameObject.SetActive(false);
 		// Home positions are captured once, so moving the tools later leaves the return targets
 		// stale.
 		for (int i = 0; i < 4; i++)
@@ -84,9 +84,9 @@ public class HUDTool : MonoBehaviour
 		// The & 0x1F keeps the shift inside 0 to 31; a missing "GUI" layer gives -1, which maps to
 		// layer 31.
 		int layerMask = 1 << (LayerMask.NameToLayer("GUI") & 0x1F);
-		if (Physics.Raycast(ray, out hitInfo, 200f, layerMask) && ScreenManager.currentScreenLoaded && (Item.inHand == null) & (ToolInHand == null) && !TutoBulle.existBulle && !MainGate.moviePlay)
+		if (Physics.Raycast(ray, out hitInfo, 200f, layerMask) && ScreenManager.currentScreenLoaded && Item.inHand == null && ToolInHand == null && !TutoBulle.existBulle && !MainGate.moviePlay)
 		{
-			if (Input.GetMouseButtonDown(0) && hitInfo.collider.CompareTag("HUD") && TexUtils.touchMask((object)hitInfo.collider.gameObject.renderer.material.mainTexture as Texture2D, hitInfo.textureCoord))
+			if (Input.GetMouseButtonDown(0) && hitInfo.collider.CompareTag("HUD") && TexUtils.touchMask(hitInfo.collider.gameObject.renderer.material.mainTexture as Texture2D, hitInfo.textureCoord))
 			{
 				InputDetection.instance.ResetClickCount();
 				navigation = GameObject.Find("Navigation");
@@ -109,8 +109,8 @@ public class HUDTool : MonoBehaviour
 						position.z = 150f;
 						navigation.transform.position = position;
 					}
-					((Component)HUD.transform.FindChild("ArcEnCiel")).gameObject.SetActive(true);
-					((Component)HUD.transform.FindChild("Outil")).gameObject.SetActive(true);
+					HUD.transform.FindChild("ArcEnCiel").gameObject.SetActive(true);
+					HUD.transform.FindChild("Outil").gameObject.SetActive(true);
 					if (Save.data.areSoundsON)
 					{
 						audio.PlayOneShot(OpenBagSound);
@@ -164,7 +164,7 @@ public class HUDTool : MonoBehaviour
 					}
 					toolSelected = 3;
 				}
-				if ((toolSelected != -1 && Input.GetMouseButtonDown(0)) & (Item.inHand == null) & (ToolInHand == null))
+				if (toolSelected != -1 && Input.GetMouseButtonDown(0) && Item.inHand == null && ToolInHand == null)
 				{
 					ToolInHand = Tools[toolSelected];
 					toolAnimations[toolSelected].SetActive(true);
@@ -176,7 +176,7 @@ public class HUDTool : MonoBehaviour
 				toolSelected = -1;
 			}
 		}
-		else if ((ToolInHand == null) && Input.GetMouseButton(0) && IsOpen)
+		else if (ToolInHand == null && Input.GetMouseButton(0) && IsOpen)
 		{
 			ToolsBagClose();
 		}
@@ -190,14 +190,14 @@ public class HUDTool : MonoBehaviour
 			ToolInHand.transform.localPosition = localPosition;
 			if (Input.GetMouseButtonUp(0))
 			{
-				GameObject gameObject = ToolInHand.gameObject;
+				GameObject tool = ToolInHand.gameObject;
 				Hash hash=new Hash();
 				hash.Add("position", ToolsPos[toolSelected]);
 				hash.Add("speed", 650f);
-				hash.Add("oncompletetarget", this.gameObject);
+				hash.Add("oncompletetarget", gameObject);
 				hash.Add("OnComplete", "GetInBag");
 				hash.Add("easeType", iTween.EaseType.easeInOutSine);
-				iTween.MoveTo(gameObject, hash);
+				iTween.MoveTo(tool, hash);
 				// IsBacking stops the follow code from fighting the tween; GetInBag clears it.
 				IsBacking = true;
 			}
@@ -253,13 +253,11 @@ public class HUDTool : MonoBehaviour
 			position.z = ortho;
 			navigation.transform.position = position;
 		}
-		((Component)HUD.transform.FindChild("ArcEnCiel")).gameObject.SetActive(false);
-		((Component)HUD.transform.FindChild("Outil")).gameObject.SetActive(false);
-		Item[] tools = Tools;
-		int i = 0;
-		for (int length = tools.Length; i < length; i++)
+		HUD.transform.FindChild("ArcEnCiel").gameObject.SetActive(false);
+		HUD.transform.FindChild("Outil").gameObject.SetActive(false);
+		for (int i = 0; i < Tools.Length; i++)
 		{
-			tools[i].gameObject.SetActive(false);
+			Tools[i].gameObject.SetActive(false);
 		}
 		IsOpen = false;
 	}

@@ -37,7 +37,7 @@ public class HotUI : MonoBehaviour
 					UnityEngine.Object.DestroyImmediate(this.slot[i].sprite);
 				}
 				this.slot[i].sprite = (UnityEngine.Object.Instantiate(ScreenManager.currentScreen.hotSlotSprite, this.slot[i].go.transform.position, this.slot[i].go.transform.rotation) as GameObject);
-				this.slot[i].sprite.transform.parent = base.gameObject.transform;
+				this.slot[i].sprite.transform.parent = gameObject.transform;
 				Vector3 localPosition = this.slot[i].sprite.transform.localPosition;
 				// z of -2 keeps the marker in front of the slot background.
 				localPosition.z = -2f;
@@ -57,7 +57,7 @@ public class HotUI : MonoBehaviour
 		this.label.botColor = Color.white;
 		// The font mesh must be rebuilt, or the new text and colors are not drawn.
 		this.label.UpdateMesh(((MeshFilter)this.label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
-		GUIManager.destroyAllItems(base.gameObject);
+		GUIManager.destroyAllItems(gameObject);
 	}
 
 	/// <summary>

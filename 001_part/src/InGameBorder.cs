@@ -14,7 +14,7 @@ public class InGameBorder : MonoBehaviour
 		// border.
 		if (Screen.width * 768 / Screen.height <= 1024)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 

@@ -217,7 +217,7 @@ public class ProfilPlayer : MonoBehaviour{
 		
 		(gamePlayers[id].addPlayer.GetComponent(typeof(UISprite)) as UISprite).spriteName = prefab;
 		(gamePlayers[id].addPlayer.GetComponent(typeof(UISprite)) as UISprite).MakePixelPerfect();
-		((Collider)((gamePlayers[id].addPlayer.GetComponent(typeof(BoxCollider)) as BoxCollider).collider)).enabled = false;
+		(gamePlayers[id].addPlayer.GetComponent(typeof(BoxCollider)) as BoxCollider).collider.enabled = false;
 	}
 	
 	/// <summary>
