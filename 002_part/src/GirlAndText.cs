@@ -7,11 +7,11 @@ public class GirlAndText : MonoBehaviour {
     public GameObject text;
     public bool flag = true;
 
-    public static bool exitfalg;
+    public static bool exitFlag;
 
     // Use this for initialization
     void Start () {
-        exitfalg = true;
+        exitFlag = true;
 	}
 	
 	// Update is called once per frame
