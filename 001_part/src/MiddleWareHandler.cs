@@ -11,7 +11,7 @@ public class MiddleWareHandler : MonoBehaviour
 		{
 			if (Application.loadedLevelName == "MainMenu" && Config.IsUseChartBoost && !Config.premium)
 			{
-				MiddleWareManager.Ins.adMag.Chartboost.DisplayInterstitia(null);
+				MiddleWareManager.Ins.adMag.Chartboost.DisplayInterstitial(null);
 			}
 		}
 	}

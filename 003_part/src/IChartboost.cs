@@ -9,7 +9,7 @@ public abstract class IChartboost
     protected string ChartBoostAppSignature;
 
     public abstract bool Init();
-    public abstract void DisplayInterstitia(string location);
+    public abstract void DisplayInterstitial(string location);
     public abstract void DisplayMoreApps();
     public abstract void didCacheInterstitial(Action<string> delegateItem);
     public abstract void didFailToLoadInterstitial(Action<string> delegateItem);

@@ -9,10 +9,10 @@ public class MChartboostAnd : IChartboost
 {
     //singleton
     static private MChartboostAnd instance = null;
-    private int CacheCount_Its;
-    private int tryTime_Its;
-    private int CacheCount_Mas;
-    private int tryTime_Mas;
+    private int CacheCount_Interstitial;
+    private int tryTime_Interstitial;
+    private int CacheCount_MoreApps;
+    private int tryTime_MoreApps;
     private MChartboostAnd()
     { }
     static public MChartboostAnd GetInstance()
@@ -37,9 +37,9 @@ public class MChartboostAnd : IChartboost
 
     private void CachedInterstitial(string location)
     {
-        if (CacheCount_Its < tryTime_Its)
+        if (CacheCount_Interstitial < tryTime_Interstitial)
         {
-            CacheCount_Its++;
+            CacheCount_Interstitial++;
         }
         else
         {
@@ -58,10 +58,10 @@ public class MChartboostAnd : IChartboost
         ChartBoostAndroidManager.didFailToLoadInterstitialEvent -= CachedInterstitial;
     }
 
-    public override void DisplayInterstitia(string location)
+    public override void DisplayInterstitial(string location)
     {
-        CacheCount_Its = 0;
-        tryTime_Its = Config.TryTimeInAd;
+        CacheCount_Interstitial = 0;
+        tryTime_Interstitial = Config.TryTimeInAd;
 
         CachedInterstitial(location);
         ChartBoostAndroidManager.didCacheInterstitialEvent += ShowInterstitial;
@@ -70,9 +70,9 @@ public class MChartboostAnd : IChartboost
 
     private void CachedMoreApps()
     {
-        if (CacheCount_Mas < tryTime_Mas)
+        if (CacheCount_MoreApps < tryTime_MoreApps)
         {
-            CacheCount_Mas++;
+            CacheCount_MoreApps++;
         }
         else
         {
@@ -93,8 +93,8 @@ public class MChartboostAnd : IChartboost
 
     public override void DisplayMoreApps()
     {
-        CacheCount_Mas = 0;
-        tryTime_Mas = Config.TryTimeInAd;
+        CacheCount_MoreApps = 0;
+        tryTime_MoreApps = Config.TryTimeInAd;
 
         CachedMoreApps();
         ChartBoostAndroidManager.didCacheMoreAppsEvent += ShowMoreApps;
