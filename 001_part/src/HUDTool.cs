@@ -81,9 +81,9 @@ public class HUDTool : MonoBehaviour
 	{
 		Ray ray = gameObject.camera.ScreenPointToRay(Input.mousePosition);
 		RaycastHit hitInfo = default(RaycastHit);
-		// The & 0x1F keeps the shift inside 0 to 31; a missing "GUI" layer gives -1, which maps to
+		// The & 31 keeps the shift inside 0 to 31; a missing "GUI" layer gives -1, which maps to
 		// layer 31.
-		int layerMask = 1 << (LayerMask.NameToLayer("GUI") & 0x1F);
+		int layerMask = 1 << (LayerMask.NameToLayer("GUI") & 31);
 		if (Physics.Raycast(ray, out hitInfo, 200f, layerMask) && ScreenManager.currentScreenLoaded && Item.inHand == null && ToolInHand == null && !TutoBulle.existBulle && !MainGate.moviePlay)
 		{
 			if (Input.GetMouseButtonDown(0) && hitInfo.collider.CompareTag("HUD") && TexUtils.touchMask(hitInfo.collider.gameObject.renderer.material.mainTexture as Texture2D, hitInfo.textureCoord))
