@@ -77,9 +77,9 @@ public class GUIManager : UnityEngine.MonoBehaviour
 		main = this;
 		HotMusic.SetActive(false);
 		AdventureMusic.SetActive(true);
-		((LocalizationDBLoader) LocCtrl.i).LoadDB();
-		returnText.text = ((LocalizationDBLoader) LocCtrl.i).db.GetMessage(80);
-		exitText.text = ((LocalizationDBLoader) LocCtrl.i).db.GetMessage(159);
+		LocCtrl.i.LoadDB();
+		returnText.text = LocCtrl.i.db.GetMessage(80);
+		exitText.text = LocCtrl.i.db.GetMessage(159);
 		// Reference height is fixed at 768 and width follows the aspect ratio, e.g. a 1024x600
 		// screen gives 1024*768/600 = 1310 (integer division), so the reference size is 1310x768.
 		refScreenSize = new UnityEngine.Vector2((float) (UnityEngine.Screen.width * 768 / UnityEngine.Screen.height), 768);

@@ -140,8 +140,7 @@ public class GameScreen : MonoBehaviour
 			componentsInChildren = othersNode.GetComponentsInChildren(typeof(GameElement), true);
 			for (int i = 0; i < componentsInChildren.Length; i++)
 			{
-				GameElement gameElement = (GameElement)componentsInChildren[i];
-				others.Push(gameElement);
+				others.Push((GameElement)componentsInChildren[i]);
 			}
 		}
 		if (navigationNode != null)
@@ -266,7 +265,7 @@ public class GameScreen : MonoBehaviour
 				{
 					// Non-short-circuit &, both operands are always evaluated; navigation only
 					// happens with empty hands.
-					if ((Item.inHand == null) & (HUDTool.ToolInHand == null))
+					if (Item.inHand == null && HUDTool.ToolInHand == null)
 					{
 						ScreenManager.main.loadScreen(((GameNavigation)ge.GetComponent(typeof(GameNavigation))).targetScreen);
 					}
