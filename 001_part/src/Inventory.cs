@@ -154,8 +154,8 @@ public class Inventory : MonoBehaviour
 			if (Input.GetMouseButtonUp(0))
 			{
 				bool handled = false;
-				// The handled flag makes one click trigger at most one action: left button, then right,
-				// then dropping a held item.
+				// The handled flag makes one click trigger at most one action: left button, then
+				// right, then dropping a held item.
 				if (Inventory.buttonsActive && this.buttonLeft.activeSelf)
 				{
 					if (this.boundingRectButtonLeft.Contains(Input.mousePosition))
@@ -292,13 +292,13 @@ public class Inventory : MonoBehaviour
 	/// </summary>
 	public void updateInventoryDisplay(bool keepLastEmpty)
 	{
-		for (int itemID = 0; itemID < this.slot.Length; itemID++)
+		for (int slotID = 0; slotID < this.slot.Length; slotID++)
 		{
-			this.slot[itemID].item = null;
-			this.slot[itemID].itemInventoryID = -1;
-			this.slot[itemID].tab.SetActive(false);
-			this.slot[itemID].label.text = string.Empty;
-			this.slot[itemID].label.UpdateMesh(((MeshFilter)this.slot[itemID].label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
+			this.slot[slotID].item = null;
+			this.slot[slotID].itemInventoryID = -1;
+			this.slot[slotID].tab.SetActive(false);
+			this.slot[slotID].label.text = string.Empty;
+			this.slot[slotID].label.UpdateMesh(((MeshFilter)this.slot[slotID].label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
 		}
 		Item[] array = GUIManager.main.inventoryItems.GetComponentsInChildren<Item>();
 		foreach (Item item in array)
