@@ -50,13 +50,7 @@ public class HotUI : MonoBehaviour
 				}
 			}
 		}
-		// Reads "name : found/total", e.g. 3 of 8 found gives "Name : 3/8"; needs GameScreen.hot
-		// to hold at least one element.
-		this.label.text = Loca.NameCodetoText((GameScreen.hot[0] as GameElement).geName) + " : " + GameScreen.hotFound + "/" + GameScreen.hot.length;
-		this.label.topColor = Color.white;
-		this.label.botColor = Color.white;
-		// The font mesh must be rebuilt, or the new text and colors are not drawn.
-		this.label.UpdateMesh(((MeshFilter)this.label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
+		this.updateHotLabel();
 		GUIManager.destroyAllItems(gameObject);
 	}
 
@@ -81,9 +75,12 @@ public class HotUI : MonoBehaviour
 
 	public void updateHotLabel()
 	{
+		// Reads "name : found/total", e.g. 3 of 8 found gives "Name : 3/8"; needs GameScreen.hot
+		// to hold at least one element.
 		this.label.text = Loca.NameCodetoText((GameScreen.hot[0] as GameElement).geName) + " : " + GameScreen.hotFound + "/" + GameScreen.hot.length;
 		this.label.topColor = Color.white;
 		this.label.botColor = Color.white;
+		// The font mesh must be rebuilt, or the new text and colors are not drawn.
 		this.label.UpdateMesh(((MeshFilter)this.label.gameObject.GetComponent(typeof(MeshFilter))).mesh);
 	}
 
